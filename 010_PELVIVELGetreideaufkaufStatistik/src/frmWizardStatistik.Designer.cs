@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+
+namespace PELVIVEL.Getreideaufkauf.Statistik
+{
+	partial class frmWizardStatistik
+	{
+		/// <summary>  
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>  
+		protected override void Dispose(bool disposing) {
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify  
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+            this.SuspendLayout();
+            // 
+            // frmWizardStatistikQT
+            // 
+            this.ClientSize = new System.Drawing.Size(694, 467);
+            this.Name = "frmWizardStatistikQT";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+
+        }
+
+		#endregion
+	}
+
+}
