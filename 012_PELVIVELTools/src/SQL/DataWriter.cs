@@ -245,7 +245,7 @@ namespace PELVIVEL.Tools.SQL
 					where += "=";
 					where += fi.ParamName;
 
-					object val = dr[fi.Index];
+					object val = dr.RowState == DataRowState.Deleted ? dr[fi.Index, DataRowVersion.Original] : dr[fi.Index];
 					SetQueryParam(pidx++, fi.ParamName, val);
 				}
 			}

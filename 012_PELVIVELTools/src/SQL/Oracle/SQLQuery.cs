@@ -339,7 +339,7 @@ namespace PELVIVEL.Tools.SQL.Oracle
 
                 // Only these two types go through a DataAdapter and fill dataTable; every other
                 // type runs as ExecuteNonQuery and returns the number of affected rows.
-                if (Type == SQLQueryType.SQLSelectExecuteDirect || Type == SQLQueryType.SQLQueryTypeUnknown)
+                if (Type == SQLQueryType.SQLSelectExecuteDirect || Type == SQLQueryType.SQLSelect)
                 {
                     OracleDataAdapter adapter = (OracleDataAdapter)NewDataAdapter();
                     DataSet dataSet = new DataSet();

@@ -1,0 +1,53 @@
+// Stand-in for SQL Server Compact's ADO.NET provider (System.Data.SqlServerCe; Windows only, not
+// served): the members that PELVIVEL.Tools.SQL.SqlServerCe.SQLQuery calls, handing every command on to
+// SQLite (stubs/Sqlite). It rewrites only the SQL Server phrases that the program's SQL uses and
+// SQLite lacks.
+using System;
+using System.Data.Common;
+using System.Text.RegularExpressions;
+using Stubs.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+	public sealed class SqlCeConnection : SqliteDbConnection
+	{
+		public SqlCeConnection(string connectionString) { ConnectionString = connectionString; }
+		protected override DbCommand CreateDbCommand() { return new SqlCeCommand { Connection = this }; }
+	}
+
+	public sealed class SqlCeCommand : SqliteDbCommand
+	{
+		private static readonly string[] Phrases = {
+			@"\bISNULL\s*\(", "IFNULL(",
+			@"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')",
+			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
+		};
+
+		protected override string Rewrite(string sql)
+		{
+			for (int i = 0; i < Phrases.Length; i += 2)
+				sql = Regex.Replace(sql, Phrases[i], Phrases[i + 1], RegexOptions.IgnoreCase);
+			return sql;
+		}
+		protected override bool Positional { get { return false; } }
+		protected override DbException Error(Exception ex) { return new SqlCeException(ex.Message, ex); }
+		protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
+	}
+
+	public sealed class SqlCeParameter : SqliteDbParameter
+	{
+		public SqlCeParameter() { }
+		public SqlCeParameter(string name, object value) { ParameterName = name; Value = value; }
+	}
+
+	public sealed class SqlCeDataAdapter : DbDataAdapter
+	{
+		public SqlCeDataAdapter() { }
+		public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
+	}
+
+	public sealed class SqlCeException : DbException
+	{
+		public SqlCeException(string message, Exception inner) : base(message, inner) { }
+	}
+}
