@@ -46,6 +46,20 @@ namespace System.Data.SqlServerCe
 		public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
 	}
 
+	/// <summary>Creates the database file: SQLite makes an empty one when it is first opened.</summary>
+	public sealed class SqlCeEngine
+	{
+		private readonly string connectionString;
+		public SqlCeEngine(string connectionString) { this.connectionString = connectionString; }
+		public void CreateDatabase()
+		{
+			using (SqlCeConnection connection = new SqlCeConnection(connectionString))
+			{
+				connection.Open();
+			}
+		}
+	}
+
 	public sealed class SqlCeException : DbException
 	{
 		public SqlCeException(string message, Exception inner) : base(message, inner) { }
