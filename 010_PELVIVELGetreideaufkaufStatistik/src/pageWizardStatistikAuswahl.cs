@@ -112,7 +112,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			}
 		}
 
-		protected override bool OnSetActive()
+		protected internal override bool OnSetActive()
 		{
 			if (!base.OnSetActive())
 				return false;

@@ -178,7 +178,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			}
 		}
 
-		protected override bool OnSetActive()
+		protected internal override bool OnSetActive()
 		{
 			if(!base.OnSetActive())
 				return false;
@@ -189,7 +189,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 		}
 
 
-		protected override string OnWizardNext()
+		protected internal override string OnWizardNext()
 		{
 			string sPageLabel = null;
 			// Returns null without calling the base when either input is missing.

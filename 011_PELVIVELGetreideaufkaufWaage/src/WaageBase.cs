@@ -98,7 +98,7 @@ namespace PELVIVEL.Getreideaufkauf.Waage
         /// </summary>
         private bool LoadXml(string name)
         {
-            string fileName = AfxFunc.CombineStartupOrDeploymentPath("Waagen\\" + name);
+            string fileName = AfxFunc.CombineStartupOrDeploymentPath(Path.Combine("Waagen", name));
             if (!File.Exists(fileName))
             {
                 MessageBox.Show("Die Wagendefinitionsdatei '" + fileName + "' wurde nicht gefunden");
