@@ -171,7 +171,7 @@ namespace PELVIVEL.Getreideaufkauf.Database
 				case SQLDatabaseType.SqlServer:
 					query = new PELVIVEL.Tools.SQL.SqlServer.SQLQuery(connectionString, true);				
 					break;
-				case SQLDatabaseType.SqlCompact:
+				case SQLDatabaseType.SqlServerCe:
 					query = new PELVIVEL.Tools.SQL.SqlServerCe.SQLQuery(connectionString + ";autoshrink threshold=100;flush interval=1;max database size=256", true);
 					break;
 				default:
@@ -217,7 +217,7 @@ namespace PELVIVEL.Getreideaufkauf.Database
 			
 			if(objPwaAdmin == null || objPwaAdmin == System.DBNull.Value)
 			{
-				return (pwd.ToLower() == "map" || DbType == SQLDatabaseType.SqlCompact);
+				return (pwd.ToLower() == "map" || DbType == SQLDatabaseType.SqlServerCe);
 			}
 			else
 			{
@@ -243,14 +243,14 @@ namespace PELVIVEL.Getreideaufkauf.Database
 			query.SetParam("map_table_name", "MAP_CFG");
 			string sqlExists = "select * from sysobjects WHERE xtype = 'U' AND name = :map_table_name";
 			
-			if(DbType == SQLDatabaseType.SqlCompact)
+			if(DbType == SQLDatabaseType.SqlServerCe)
 				sqlExists = "SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = :map_table_name";
 
-			query.ExecuteCommand(sqlExists, SQLQueryType.DataReader);
+			query.ExecuteCommand(sqlExists, SQLQueryType.SQLSelect);
 			if(query.GetRowCount() == 1)
 			{
 				query.SetParam("key_version", "VERSION");
-				query.ExecuteCommand("SELECT CFG_VAL FROM MAP_CFG WHERE CFG_KEY = :key_version", SQLQueryType.DataReader);
+				query.ExecuteCommand("SELECT CFG_VAL FROM MAP_CFG WHERE CFG_KEY = :key_version", SQLQueryType.SQLSelect);
 				if(query.GetRowCount() == 1)
 				{
 					version = System.Convert.ToInt32(query[0,0].ToString());
@@ -301,7 +301,7 @@ namespace PELVIVEL.Getreideaufkauf.Database
 								stmt = sb.ToString();
 								stmt = stmt.Replace(System.Environment.NewLine, " ");
 								stmt = stmt.Substring(0, stmt.Length-4);
-								if(DbType == SQLDatabaseType.SqlCompact)
+								if(DbType == SQLDatabaseType.SqlServerCe)
 								{
 									stmt = stmt.ToLowerInvariant().Replace(" varchar", " nvarchar");
 									stmt = stmt.ToLowerInvariant().Replace(" text", " ntext");
@@ -321,14 +321,14 @@ namespace PELVIVEL.Getreideaufkauf.Database
 
 				stmt = (nTargetVersion == 1) ? "INSERT INTO MAP_CFG (CFG_KEY, CFG_VAL) VALUES (:cfg_key, :cfg_val)" :
 					"UPDATE MAP_CFG SET CFG_VAL = :cfg_val WHERE CFG_KEY = :cfg_key";
-				query.ExecuteCommand(stmt, SQLQueryType.NonQuery);
+				query.ExecuteCommand(stmt, SQLQueryType.SQLUpdateData);
 			}
 			return true;
 		}
 
 		public bool CheckLicense()
 		{
-			if(DbType == SQLDatabaseType.SqlCompact)
+			if(DbType == SQLDatabaseType.SqlServerCe)
 			{
 				try
 				{

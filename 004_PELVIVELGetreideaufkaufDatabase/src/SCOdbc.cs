@@ -58,7 +58,7 @@ namespace PELVIVEL.Getreideaufkauf.Database
 			PELVIVEL.Tools.SQL.Odbc.SQLQuery query = new PELVIVEL.Tools.SQL.Odbc.SQLQuery(ConnectionString);
 			query.PassException = true;
 			query.ConnectDatabase();
-			query.ExecuteCommand(stmt, PELVIVEL.Tools.SQL.SQLQueryType.DataReader, false, false);
+			query.ExecuteCommand(stmt, PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect, false, false);
 			DataTable dt = query.GetTable();
 			query.DisConnectDatabase();		
 			return dt;

@@ -127,10 +127,10 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				if (table.Rows.Count > 0)
 				{
 					ISQLQuery query = dbInstance.CreateQuery();
-					query.ExecuteCommand("SELECT PELVIVEL_ARTIKEL.ART_ID, PELVIVEL_QT_TAB.QT_TAB_ID, PELVIVEL_QT_TAB.QT_TAB_NAME FROM ((" +
-						" PELVIVEL_ARTIKEL INNER JOIN PELVIVEL_ART_QT_TAB ON PELVIVEL_ARTIKEL.ART_ID = PELVIVEL_ART_QT_TAB.ART_ID ) INNER JOIN PELVIVEL_QT_TAB ON " + 
-						"PELVIVEL_ART_QT_TAB.QT_TAB_ID = PELVIVEL_QT_TAB.QT_TAB_ID ) ORDER BY PELVIVEL_ARTIKEL.ART_ID, PELVIVEL_QT_TAB.QT_TAB_KURZ, " +
-						"PELVIVEL_QT_TAB.QT_TAB_NAME, PELVIVEL_QT_TAB.QT_TAB_ID", SQLQueryType.SelectCommand, false, false);
+					query.ExecuteCommand("SELECT MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_ID, MAP_QT_TAB.QT_TAB_NAME FROM ((" +
+						" MAP_ARTIKEL INNER JOIN MAP_ART_QT_TAB ON MAP_ARTIKEL.ART_ID = MAP_ART_QT_TAB.ART_ID ) INNER JOIN MAP_QT_TAB ON " + 
+						"MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID ) ORDER BY MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_KURZ, " +
+						"MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID", SQLQueryType.SelectCommand, false, false);
 
 					DataTable tableQ = query.GetTable();
 					tableQ.TableName = "PELVIVEL_ART_QT";
@@ -241,13 +241,13 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 			// Each count runs only if the previous one found nothing. One usage is enough to block
 			// a physical delete. A DBNull count is treated as zero.
-			occurentArt = writer.Query.ExecuteScalar("SELECT COUNT(WG_ID) FROM PELVIVEL_WAAGE WHERE ART_ID = :ART_ID", false, false);
+			occurentArt = writer.Query.ExecuteScalar("SELECT COUNT(WG_ID) FROM MAP_WAAGE WHERE ART_ID = :ART_ID", false, false);
 			if (occurentArt == DBNull.Value || Convert.ToDecimal(occurentArt) <= 0 )
 			{
-				occurentWs = writer.Query.ExecuteScalar("SELECT COUNT(WS_ID) FROM PELVIVEL_WIEGESTR WHERE ART_ID = :ART_ID", false, false);
+				occurentWs = writer.Query.ExecuteScalar("SELECT COUNT(WS_ID) FROM MAP_WIEGESTR WHERE ART_ID = :ART_ID", false, false);
 				if (occurentWs == DBNull.Value || Convert.ToDecimal(occurentWs) <= 0 )
 				{	
-					occurentCh = writer.Query.ExecuteScalar("SELECT COUNT(CHARGE_ID) FROM PELVIVEL_CHARGE WHERE ART_ID = :ART_ID", false, false);
+					occurentCh = writer.Query.ExecuteScalar("SELECT COUNT(CHARGE_ID) FROM MAP_CHARGE WHERE ART_ID = :ART_ID", false, false);
 				}
 			}
 
@@ -264,8 +264,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			{
 				// delete art_qt_tab / art_zap
 				writer.BeginTransaction();
-				writer.Query.ExecuteCommand("DELETE FROM PELVIVEL_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
-				writer.Query.ExecuteCommand("DELETE FROM PELVIVEL_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
 
 				writer.Delete(e.RowData);
 				writer.CommitTransaction();

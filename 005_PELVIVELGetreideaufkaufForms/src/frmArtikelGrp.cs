@@ -96,7 +96,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
     {
       writer.Query.SetParam("ARTGRP_ID", e.RowData[0]);
       // The count may come back as DBNull; only a non-null value above zero counts as in use.
-      object count = writer.Query.ExecuteScalar("SELECT COUNT(ART_ID) FROM PELVIVEL_ARTIKEL WHERE ARTGRP_ID = :ARTGRP_ID", false, false);
+      object count = writer.Query.ExecuteScalar("SELECT COUNT(ART_ID) FROM MAP_ARTIKEL WHERE ARTGRP_ID = :ARTGRP_ID", false, false);
 
       if (count != DBNull.Value && Convert.ToDecimal(count) > 0) {
         // Noch verwendete Warengruppen nur als gelöscht markieren

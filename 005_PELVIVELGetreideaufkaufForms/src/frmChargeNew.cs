@@ -77,7 +77,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			qry = dbInstance.CreateQuery();
 
 			InitLookUpEditNullable(lookUpSilo, qry, 
-				"SELECT SILO_ID, SILO_NAME FROM PELVIVEL_SILO ORDER BY SILO_ID");
+				"SELECT SILO_ID, SILO_NAME FROM MAP_SILO ORDER BY SILO_ID");
 
 			InitLookUpEditNullable(lookUpArtKultur,
 				dbInstance.GetCachedQueryTable(Database.Tables.KULTUR.LookUpStatement(DBNull.Value), false), "<alle>");
@@ -99,8 +99,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 		private void InitLookUpEditArtikel()
 		{
-			string stmt = "SELECT ART_ID, PELVIVEL_ARTIKEL.ART_NR + ' - ' + PELVIVEL_ARTIKEL.ART_NAME"+
-                " FROM PELVIVEL_ARTIKEL WHERE ART_DELETED = 0";
+			string stmt = "SELECT ART_ID, MAP_ARTIKEL.ART_NR + ' - ' + MAP_ARTIKEL.ART_NAME"+
+                " FROM MAP_ARTIKEL WHERE ART_DELETED = 0";
 			// The KULTUR_ID parameter is bound only when a crop type is chosen. With "<alle>", all
 			// undeleted articles are listed.
 			if (lookUpArtKultur.EditValue != null && lookUpArtKultur.EditValue != DBNull.Value)
@@ -138,7 +138,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			qry.SetParam("SILO_ID", lookUpSilo.EditValue);
 			qry.ExecuteCommand(
 				"SELECT CHARGE_ID, CHARGE_NR"+
-				" FROM PELVIVEL_CHARGE"+
+				" FROM MAP_CHARGE"+
 				" WHERE SILO_ID = :SILO_ID AND "+
 				"CHARGE_ENDE IS NULL", SQLQueryType.Select);
 			// Only one charge per silo may be open (CHARGE_ENDE is null). The dialog refuses to
@@ -247,7 +247,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				// eventuell_vorhandene_unabgeschlossene_charge_im_silo
 				qry.ExecuteCommand(
 					"SELECT CHARGE_ID"+
-					" FROM PELVIVEL_CHARGE"+
+					" FROM MAP_CHARGE"+
 					" WHERE SILO_ID = :SILO_ID AND "+
 					"CHARGE_ENDE IS NULL", SQLQueryType.Select);
 				if (qry.GetRowCount() > 0)
@@ -262,7 +262,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					// previous one.
 					qry.ExecuteCommand(
 						"SELECT MAX(CHARGE_ID)"+
-						" FROM PELVIVEL_CHARGE"+
+						" FROM MAP_CHARGE"+
 						" WHERE SILO_ID = :SILO_ID AND NOT "+
 						"CHARGE_ENDE IS NULL", SQLQueryType.Select);
 					if (qry.GetRowCount() > 0)

@@ -176,7 +176,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             {
                 // The LIKE filter limits the result to client keys. ExtractClientName then drops
                 // any key whose suffix is unknown.
-                q.ExecuteCommand("SELECT CFG_KEY, CFG_VAL FROM PELVIVEL_CFG WHERE CFG_KEY LIKE 'CLIENT_%' ORDER BY CFG_KEY");
+                q.ExecuteCommand("SELECT CFG_KEY, CFG_VAL FROM MAP_CFG WHERE CFG_KEY LIKE 'CLIENT_%' ORDER BY CFG_KEY");
 
                 for (int i = 0; i < q.GetRowCount(); i++)
                 {

@@ -161,7 +161,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
     private void btnFnImport_Click(object sender, EventArgs e)
     {
-      lph83 importer = new lph83(dbInstance);
+      GrainPurchaseTransfer importer = new GrainPurchaseTransfer(dbInstance);
       if (importer.Import_FT_TAB())
       {
         // Oberfläche aktualisieren und Werte neu einlesen
@@ -180,7 +180,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         DataRow row = gridViewList.GetDataRow(nSelRows[i]);
 
         // Einzelne Feuchtigkeitstabelle exportieren in lph83 Format
-        lph83 exporter = new lph83(dbInstance);
+        GrainPurchaseTransfer exporter = new GrainPurchaseTransfer(dbInstance);
         // Each selected table is exported separately; the first failed export stops the remaining
         // ones.
         if (!exporter.Export_FT_TAB(row, 850))

@@ -102,7 +102,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
     protected override void OnDelete(XGridRowCancelEventArgs e)
     {
       writer.Query.SetParam("KULTUR_ID", e.RowData[0]);
-      writer.Query.ExecuteCommand("SELECT ART_ID FROM PELVIVEL_ARTIKEL WHERE KULTUR_ID = :KULTUR_ID");
+      writer.Query.ExecuteCommand("SELECT ART_ID FROM MAP_ARTIKEL WHERE KULTUR_ID = :KULTUR_ID");
 
       // One referencing article is enough to cancel; the row stays and the cache is kept.
       if (writer.Query.GetRowCount() > 0) {

@@ -91,7 +91,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// The parameter set here is reused by the DELETE below; both statements bind
 			// :QT_TAB_ID.
 			this.writer.Query.SetParam( "QT_TAB_ID", e.RowData[0]);
-			this.writer.Query.ExecuteCommand( "SELECT ART_ID FROM PELVIVEL_ART_QT_TAB WHERE QT_TAB_ID = :QT_TAB_ID");
+			this.writer.Query.ExecuteCommand( "SELECT ART_ID FROM MAP_ART_QT_TAB WHERE QT_TAB_ID = :QT_TAB_ID");
 			if( this.writer.Query.GetRowCount()>0)
 			{
 				MessageBox.Show ("Die Tabelle ist noch mindestens einem Artikel zugeordnet.","Löschen nicht möglich", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -102,7 +102,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				this.writer.BeginTransaction();
 				// Positions are deleted before the table row inside one transaction, so a failure
 				// does not leave a table without its positions or positions without their table.
-				this.writer.Query.ExecuteCommand( "DELETE FROM PELVIVEL_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", SQLQueryType.NonSelectCommand);
+				this.writer.Query.ExecuteCommand( "DELETE FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", SQLQueryType.NonSelectCommand);
 				this.writer.Delete( e.RowData );
 				this.writer.CommitTransaction();
 			}
@@ -127,9 +127,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			this.writer.Query.SetParam( "QT_TAB_ID_NEW", e.RowData[0]);
 			// Positions are copied by one INSERT ... SELECT in the same transaction as the header,
 			// keeping QT_POS_ID so the copy has the same range values under the new table ID.
-			string sSQL = "INSERT INTO PELVIVEL_QT_POS (QT_TAB_ID,QT_POS_ID,QT_POS_WERT_VON,QT_POS_WERT_BIS,QT_POS_AB) ";
+			string sSQL = "INSERT INTO MAP_QT_POS (QT_TAB_ID,QT_POS_ID,QT_POS_WERT_VON,QT_POS_WERT_BIS,QT_POS_AB) ";
 			sSQL = sSQL + "( SELECT :QT_TAB_ID_NEW, QT_POS_ID, QT_POS_WERT_VON,QT_POS_WERT_BIS, QT_POS_AB";
-			sSQL = sSQL + " FROM PELVIVEL_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID_OLD) ";
+			sSQL = sSQL + " FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID_OLD) ";
 			this.writer.Query.ExecuteCommand(  sSQL, SQLQueryType.NonSelectCommand);		
 			this.writer.CommitTransaction();
 			base.OnCopy (e);

@@ -100,12 +100,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // ORDER BY WS_ID DESC has to match the order of dtWiegeStr, or the merge below
                     // skips matches; the sort on QT_TAB_KURZ, QT_TAB_NAME, WS_QT_ID fixes which
                     // values become Q1, Q2 and Q3.
-                    query.ExecuteCommand("SELECT PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, WS_QT_WERT " +
-                        " FROM (( PELVIVEL_WIEGESTR INNER JOIN PELVIVEL_WIEGESTR_QT ON PELVIVEL_WIEGESTR.WS_ID = PELVIVEL_WIEGESTR_QT.WS_ID ) " +
-                        "LEFT OUTER JOIN PELVIVEL_QT_TAB ON PELVIVEL_WIEGESTR_QT.WS_QT_ID = PELVIVEL_QT_TAB.QT_TAB_ID ) " +
-                        "WHERE (PELVIVEL_WIEGESTR.WS_ID >= :WS_ID_MIN AND PELVIVEL_WIEGESTR.WS_ID <= :WS_ID_MAX) " +
-                        "OR (PELVIVEL_WIEGESTR.WS_ID <= :WS_ID_MIN_B AND PELVIVEL_WIEGESTR.WS_ID >= :WS_ID_MAX_B) " +
-                        "ORDER BY PELVIVEL_WIEGESTR.WS_ID DESC, PELVIVEL_WIEGESTR.WS_NR DESC, PELVIVEL_QT_TAB.QT_TAB_KURZ, PELVIVEL_QT_TAB.QT_TAB_NAME, WS_QT_ID");
+                    query.ExecuteCommand("SELECT MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, WS_QT_WERT " +
+                        " FROM (( MAP_WIEGESTR INNER JOIN MAP_WIEGESTR_QT ON MAP_WIEGESTR.WS_ID = MAP_WIEGESTR_QT.WS_ID ) " +
+                        "LEFT OUTER JOIN MAP_QT_TAB ON MAP_WIEGESTR_QT.WS_QT_ID = MAP_QT_TAB.QT_TAB_ID ) " +
+                        "WHERE (MAP_WIEGESTR.WS_ID >= :WS_ID_MIN AND MAP_WIEGESTR.WS_ID <= :WS_ID_MAX) " +
+                        "OR (MAP_WIEGESTR.WS_ID <= :WS_ID_MIN_B AND MAP_WIEGESTR.WS_ID >= :WS_ID_MAX_B) " +
+                        "ORDER BY MAP_WIEGESTR.WS_ID DESC, MAP_WIEGESTR.WS_NR DESC, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID");
                     dtWiegeStrQT = query.GetTable();
                     dtWiegeStrQT.TableName = "PELVIVEL_WIEGESTR_QT";
                     Log.Writer.Write(string.Format("DBG: frmStreifen.PrepareData - Append Q1-Q3 ({0} Values)", dtWiegeStrQT.Rows.Count));
@@ -172,13 +172,13 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // Inner joins mean only deliveries that sit in a batch position linked to a
                     // silo produce rows; the ordering must match dtWiegeStr as in the quality
                     // merge.
-                    query.ExecuteCommand("SELECT PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, PELVIVEL_SILO.SILO_NAME, PELVIVEL_CHARGE.CHARGE_NR, PELVIVEL_CHARGE_POS.CHARGE_POS_TEXT " +
-                        " FROM ((( PELVIVEL_WIEGESTR INNER JOIN PELVIVEL_CHARGE_POS ON PELVIVEL_WIEGESTR.WS_ID = PELVIVEL_CHARGE_POS.HKFT_WS_ID ) " +
-                        "INNER JOIN PELVIVEL_CHARGE ON PELVIVEL_CHARGE_POS.CHARGE_ID = PELVIVEL_CHARGE.CHARGE_ID ) " +
-                        "INNER JOIN PELVIVEL_SILO ON PELVIVEL_CHARGE.SILO_ID = PELVIVEL_SILO.SILO_ID ) " +
-                        "WHERE (PELVIVEL_WIEGESTR.WS_ID >= :WS_ID_MIN AND PELVIVEL_WIEGESTR.WS_ID <= :WS_ID_MAX) " +
-                        "OR (PELVIVEL_WIEGESTR.WS_ID <= :WS_ID_MIN_B AND PELVIVEL_WIEGESTR.WS_ID >= :WS_ID_MAX_B) " +
-                        "ORDER BY PELVIVEL_WIEGESTR.WS_ID DESC, PELVIVEL_WIEGESTR.WS_NR DESC, PELVIVEL_CHARGE.CHARGE_ID" );
+                    query.ExecuteCommand("SELECT MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, MAP_SILO.SILO_NAME, MAP_CHARGE.CHARGE_NR, MAP_CHARGE_POS.CHARGE_POS_TEXT " +
+                        " FROM ((( MAP_WIEGESTR INNER JOIN MAP_CHARGE_POS ON MAP_WIEGESTR.WS_ID = MAP_CHARGE_POS.HKFT_WS_ID ) " +
+                        "INNER JOIN MAP_CHARGE ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID ) " +
+                        "INNER JOIN MAP_SILO ON MAP_CHARGE.SILO_ID = MAP_SILO.SILO_ID ) " +
+                        "WHERE (MAP_WIEGESTR.WS_ID >= :WS_ID_MIN AND MAP_WIEGESTR.WS_ID <= :WS_ID_MAX) " +
+                        "OR (MAP_WIEGESTR.WS_ID <= :WS_ID_MIN_B AND MAP_WIEGESTR.WS_ID >= :WS_ID_MAX_B) " +
+                        "ORDER BY MAP_WIEGESTR.WS_ID DESC, MAP_WIEGESTR.WS_NR DESC, MAP_CHARGE.CHARGE_ID" );
                     dtWiegeStrSilo = query.GetTable();
                     dtWiegeStrSilo.TableName = "PELVIVEL_WIEGESTR_SILO";
                     Log.Writer.Write(string.Format("DBG: frmStreifen.PrepareData - Append Silo ({0} Values)", dtWiegeStrSilo.Rows.Count));
@@ -816,15 +816,15 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             writer.Query.SetParam("WS_ID_NEW", e.RowData[0]);
             // Copies the tap rows and quality rows of the original to the new id within the
             // writer's query.
-            writer.Query.ExecuteCommand("INSERT INTO PELVIVEL_WIEGESTR_ZAP (WS_ID,WS_ZAP_ID,WS_ZAP_AB,WS_ZAP_JA) "+
-                "( SELECT :WS_ID_NEW, WS_ZAP_ID, WS_ZAP_AB, WS_ZAP_JA FROM PELVIVEL_WIEGESTR_ZAP WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
-            writer.Query.ExecuteCommand("INSERT INTO PELVIVEL_WIEGESTR_QT (WS_ID,WS_QT_ID,WS_QT_WERT,WS_QT_AB) " +
-                "( SELECT :WS_ID_NEW, WS_QT_ID, WS_QT_WERT, WS_QT_AB FROM PELVIVEL_WIEGESTR_QT WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
+            writer.Query.ExecuteCommand("INSERT INTO MAP_WIEGESTR_ZAP (WS_ID,WS_ZAP_ID,WS_ZAP_AB,WS_ZAP_JA) "+
+                "( SELECT :WS_ID_NEW, WS_ZAP_ID, WS_ZAP_AB, WS_ZAP_JA FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
+            writer.Query.ExecuteCommand("INSERT INTO MAP_WIEGESTR_QT (WS_ID,WS_QT_ID,WS_QT_WERT,WS_QT_AB) " +
+                "( SELECT :WS_ID_NEW, WS_QT_ID, WS_QT_WERT, WS_QT_AB FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
 
             // Wenn Lieferung bereits in einer Charge enthalten ist (aber noch nicht geschlossen) dann auch 
             // die Position in die Chargen-Position kopieren.
-            writer.Query.ExecuteCommand("SELECT PELVIVEL_CHARGE.SILO_ID, PELVIVEL_CHARGE.CHARGE_ID, PELVIVEL_CHARGE.CHARGE_NR, PELVIVEL_CHARGE.CHARGE_BEGIN, PELVIVEL_CHARGE.CHARGE_ENDE " +
-                "FROM PELVIVEL_CHARGE INNER JOIN PELVIVEL_CHARGE_POS ON PELVIVEL_CHARGE_POS.CHARGE_ID = PELVIVEL_CHARGE.CHARGE_ID WHERE HKFT_WS_ID = :WS_ID_OLD");
+            writer.Query.ExecuteCommand("SELECT MAP_CHARGE.SILO_ID, MAP_CHARGE.CHARGE_ID, MAP_CHARGE.CHARGE_NR, MAP_CHARGE.CHARGE_BEGIN, MAP_CHARGE.CHARGE_ENDE " +
+                "FROM MAP_CHARGE INNER JOIN MAP_CHARGE_POS ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID WHERE HKFT_WS_ID = :WS_ID_OLD");
             // Only the first batch found for the original is used.
             if (writer.Query.GetRowCount() > 0)
             {
@@ -869,7 +869,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // 99 existing rows no new one can be created.
             if (!dbInstance.CheckLicense())
             {
-                ws900IdVal = dbInstance.CreateQuery().ExecuteScalar("SELECT COUNT(*) FROM PELVIVEL_WIEGESTR");
+                ws900IdVal = dbInstance.CreateQuery().ExecuteScalar("SELECT COUNT(*) FROM MAP_WIEGESTR");
                 if (ws900IdVal != null && ws900IdVal != System.DBNull.Value && Convert.ToInt32(ws900IdVal) >= 99)
                 {
                     MessageBox.Show("Limmit von 99 Lieferungen in der DEMO-Version erreicht.", "Lizenz erforderlich", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1102,7 +1102,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 // DataRow des selektierten Eintrags holen
                 DataRow dr = this.gridViewList.GetDataRow(indexSelected[ix]);
                 writer.Query.SetParam("WS_ID", dr[0]);
-                object countVal = writer.Query.ExecuteScalar("SELECT COUNT(*) FROM PELVIVEL_ABRECH WHERE WS_ID = :WS_ID");
+                object countVal = writer.Query.ExecuteScalar("SELECT COUNT(*) FROM MAP_ABRECH WHERE WS_ID = :WS_ID");
                 // Each selected delivery without settlements shows its own message; the first
                 // delivery that has settlements opens the view and ends the loop.
                 if (countVal == DBNull.Value || countVal.ToString() == "0")
@@ -1568,7 +1568,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         }
         private void fnImport(Boolean bSimulate)
         {
-            PELVIVEL.Getreideaufkauf.Import.lph83 Import = new PELVIVEL.Getreideaufkauf.Import.lph83(dbInstance);
+            PELVIVEL.Getreideaufkauf.Import.GrainPurchaseTransfer Import = new PELVIVEL.Getreideaufkauf.Import.GrainPurchaseTransfer(dbInstance);
             // The list is reloaded only when the import reports success; a simulated run passes
             // bSimulate through.
             if (Import.Import_WIEGESTR(bSimulate))
@@ -1608,7 +1608,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 drWs[ix] = this.gridViewList.GetDataRow(indexSelected[ix]);
             }
 
-            PELVIVEL.Getreideaufkauf.Import.lph83 Import = new PELVIVEL.Getreideaufkauf.Import.lph83(dbInstance);
+            PELVIVEL.Getreideaufkauf.Import.GrainPurchaseTransfer Import = new PELVIVEL.Getreideaufkauf.Import.GrainPurchaseTransfer(dbInstance);
             Import.Export_WIEGESTR(drWs, 850);
         }
         #endregion

@@ -399,7 +399,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       if(drWaage[1].ToString() == "1" || drWaage[1].ToString() == "2") {
         using(Tools.SQL.ISQLQuery query = dbInstance.CreateQuery()) {
           query.SetParam("WG_ID", drWaage[0]);
-          object wsidAsObject  = query.ExecuteScalar("SELECT WS_ID FROM PELVIVEL_WIEGESTR WHERE WG_ID = :WG_ID", false, false);
+          object wsidAsObject  = query.ExecuteScalar("SELECT WS_ID FROM MAP_WIEGESTR WHERE WG_ID = :WG_ID", false, false);
           
           // An existing delivery linked to this weighing is reused and opened for edit rather than
           // duplicated. Its id is written to column 36 first, because WiegestreifenEdit reads it
@@ -575,7 +575,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       writer.Query.SetParam("WG_ID", e.RowData[0]);
       // The linked delivery is looked up before deleting, so the user can choose to delete it too
       // (Yes), keep it but unlink it (No), or abort (Cancel).
-      writer.Query.ExecuteCommand(@"SELECT WS_ID, WS_NR FROM PELVIVEL_WIEGESTR WHERE WG_ID = :WG_ID", SQLQueryType.DQL);
+      writer.Query.ExecuteCommand(@"SELECT WS_ID, WS_NR FROM MAP_WIEGESTR WHERE WG_ID = :WG_ID", SQLQueryType.DQL);
       if(writer.Query.GetRowCount() > 0) {
 
         object wstr_id = writer.Query[0,0];
@@ -597,7 +597,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
               writer.BeginTransaction();
               WIEGESTR.PrepareDeleteWS(writer.Query, wstr_id);
               writer.Query.SetParam("WS_ID", wstr_id);
-              writer.Query.ExecuteCommand("DELETE FROM PELVIVEL_WIEGESTR WHERE WS_ID = :WS_ID", SQLQueryType.DML);
+              writer.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR WHERE WS_ID = :WS_ID", SQLQueryType.DML);
               writer.Delete(e.RowData);
               writer.CommitTransaction();
               frmAufgaben.InvalidateWiegestreifen(base.MdiParent);
@@ -610,7 +610,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             writer.Query.SetParam("WS_ID", wstr_id);
             // With No, the delivery survives with WG_ID set to NULL before the weighing row is
             // removed.
-            writer.Query.ExecuteCommand("UPDATE PELVIVEL_WIEGESTR SET WG_ID = NULL WHERE WS_ID = :WS_ID", SQLQueryType.DML);
+            writer.Query.ExecuteCommand("UPDATE MAP_WIEGESTR SET WG_ID = NULL WHERE WS_ID = :WS_ID", SQLQueryType.DML);
             writer.Delete(e.RowData);
             writer.CommitTransaction();
             break;

@@ -204,7 +204,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		protected override void OnDelete( PELVIVEL.Base.Forms.XGridRowCancelEventArgs e)
 		{
 			this.writer.Query.SetParam( "ZAP_ID", e.RowData[0]);
-			this.writer.Query.ExecuteCommand( "SELECT ART_ID FROM PELVIVEL_ART_ZAP WHERE ZAP_ID = :ZAP_ID");
+			this.writer.Query.ExecuteCommand( "SELECT ART_ID FROM MAP_ART_ZAP WHERE ZAP_ID = :ZAP_ID");
 			// Any result row, even one, blocks the delete and sets e.Cancel so the base class
 			// leaves the grid row in place.
 			if( this.writer.Query.GetRowCount()>0)

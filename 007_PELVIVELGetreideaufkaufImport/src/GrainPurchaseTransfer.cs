@@ -176,7 +176,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     // the new ones are inserted. No keeps the old table and creates a new one with
                     // " (neu)" added to the name.
                     drFT = dtFT.Rows[0];
-                    drFT[(int)FT_TAB.COL.FT_ANZ] = 0;
+                    drFT[(int)FT_TAB.Columns.FT_TAB_DELETED] = 0;
                 }
                 else
                 {
@@ -186,8 +186,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
             if (drFT == null)
             {
                 drFT = dtFT.NewRow();
-                drFT[(int)FT_TAB.COL.FT_ANZ] = 0;
-                drFT[(int)FT_TAB.COL.FT_NAME] = ftName;
+                drFT[(int)FT_TAB.Columns.FT_TAB_DELETED] = 0;
+                drFT[(int)FT_TAB.Columns.FT_TAB_NAME] = ftName;
                 dtFT.Rows.Add(drFT);
             }
             // The id -1 is used to get an empty table with the position schema for collecting the
@@ -209,9 +209,9 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 }
                 try
                 {
-                    drFTPOS[(int)FT_TAB_POS.COL.FT_POS_VON] = Convert.ToDecimal(parts.GetValue(0), nfi);
-                    drFTPOS[(int)FT_TAB_POS.COL.FT_POS_BIS] = Convert.ToDecimal(parts.GetValue(1), nfi);
-                    drFTPOS[(int)FT_TAB_POS.COL.FT_POS_ABF] = Convert.ToDecimal(parts.GetValue(2), nfi);
+                    drFTPOS[(int)FT_TAB_POS.Columns.FT_POS_WERT] = Convert.ToDecimal(parts.GetValue(0), nfi);
+                    drFTPOS[(int)FT_TAB_POS.Columns.FT_POS_AB] = Convert.ToDecimal(parts.GetValue(1), nfi);
+                    drFTPOS[(int)FT_TAB_POS.Columns.FT_POS_TR] = Convert.ToDecimal(parts.GetValue(2), nfi);
                 }
                 catch
                 {
@@ -229,10 +229,10 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 // An existing table row already has an id, so it is updated and its positions are
                 // replaced. A new row is inserted and gets its id from the insert, which is then
                 // copied into each position.
-                if (drFT[(int)FT_TAB.COL.FT_ID] != System.DBNull.Value)
+                if (drFT[(int)FT_TAB.Columns.FT_TAB_ID] != System.DBNull.Value)
                 {
-                    nFT_TAB.Query.SetParam("FT_TAB_ID", drFT[(int)FT_TAB.COL.FT_ID]);
-                    nFT_TAB.Query.ExecuteCommand("DELETE FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID", SQLQueryType.DATA_UPDATE);
+                    nFT_TAB.Query.SetParam("FT_TAB_ID", drFT[(int)FT_TAB.Columns.FT_TAB_ID]);
+                    nFT_TAB.Query.ExecuteCommand("DELETE FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID", SQLQueryType.SQLUpdateData);
                     nFT_TAB.Update(drFT);
                 }
                 else
@@ -243,7 +243,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 foreach (DataRow drFT_POS in dtFTPOS.Rows)
                 {
                     frmProg.Step();
-                    drFT_POS[(int)FT_TAB_POS.COL.FT_ID] = drFT[(int)FT_TAB.COL.FT_ID];
+                    drFT_POS[(int)FT_TAB_POS.Columns.FT_TAB_ID] = drFT[(int)FT_TAB.Columns.FT_TAB_ID];
                     nFT_POS.Insert(drFT_POS);
                 }
                 // The header and all positions are committed together. Any failure rolls the whole
@@ -268,16 +268,16 @@ namespace PELVIVEL.Getreideaufkauf.Import
         /// </summary>
         public bool Export_FT_TAB(DataRow dr, int codepage)
         {
-            string filename = this.SelectExportFile(dr[(int)FT_TAB.COL.FT_NAME].ToString());
+            string filename = this.SelectExportFile(dr[(int)FT_TAB.Columns.FT_TAB_NAME].ToString());
             if (filename == string.Empty) return false;
             StreamWriter fs = new System.IO.StreamWriter(filename, false, System.Text.Encoding.GetEncoding(codepage));
-            decimal ftId = dr[(int)FT_TAB.COL.FT_ID] != System.DBNull.Value ? Convert.ToDecimal(dr[(int)FT_TAB.COL.FT_ID]) : 0;
+            decimal ftId = dr[(int)FT_TAB.Columns.FT_TAB_ID] != System.DBNull.Value ? Convert.ToDecimal(dr[(int)FT_TAB.Columns.FT_TAB_ID]) : 0;
             DataTable dt = FT_TAB_POS.Select(dbInstance, ftId);
             foreach (DataRow drFT_POS in dt.Rows)
             {
                 // Values are written with the current culture's format, not with nfi. Re-importing
                 // the file needs a comma decimal separator.
-                fs.WriteLine("{0};{1};{2}", drFT_POS[(int)FT_TAB_POS.COL.FT_POS_VON], drFT_POS[(int)FT_TAB_POS.COL.FT_POS_BIS], drFT_POS[(int)FT_TAB_POS.COL.FT_POS_ABF]);
+                fs.WriteLine("{0};{1};{2}", drFT_POS[(int)FT_TAB_POS.Columns.FT_POS_WERT], drFT_POS[(int)FT_TAB_POS.Columns.FT_POS_AB], drFT_POS[(int)FT_TAB_POS.Columns.FT_POS_TR]);
             }
             fs.Close();
             return true;
@@ -348,7 +348,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     {
                         foreach (DataRow drWieg in dtWieg.Rows)
                         {
-                            if (drWieg[WIEGESTR.COL.WS_VHKST].Equals(parts.GetValue(2).ToString()))
+                            if (drWieg[(int)WIEGESTR.Columns.WS_NR].Equals(parts.GetValue(2).ToString()))
                             {
                                 sb.Append("ÜBERGANGEN. Lieferung mit Nr " + parts.GetValue(2).ToString() + " bereits vorhanden");
                                 ignore = true;
@@ -367,56 +367,56 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     // stores -1 and keeps the absolute weight. The export multiplies the stored
                     // weights by this sign again, so the sign round-trips. For example "-500" is
                     // stored as 500 with -1 and exported as "-500".
-                    drWsImport[WIEGESTR.COL.WS_VORGANG] = 1;
+                    drWsImport[(int)WIEGESTR.Columns.WS_EA] = 1;
                     if (parts.GetValue(2) != null && !string.IsNullOrEmpty(parts.GetValue(2).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_VHKST]= parts.GetValue(2).ToString();
+                        drWsImport[(int)WIEGESTR.Columns.WS_NR]= parts.GetValue(2).ToString();
                     else
                         throw new Exception("Keine Lieferscheinnummer.");
                     if (parts.GetValue(3) != null && !string.IsNullOrEmpty(parts.GetValue(3).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_DATUM] = DateTime.ParseExact(parts.GetValue(3).ToString(), "yyyyMMdd", null);
+                        drWsImport[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.ParseExact(parts.GetValue(3).ToString(), "yyyyMMdd", null);
                     else
                         throw new Exception("Keine Lieferdatum.");
                     if (parts.GetValue(4) != null && !string.IsNullOrEmpty(parts.GetValue(4).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_ASPABF] = Math.Abs(Convert.ToDecimal(parts.GetValue(4), nfi));
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_BRUTTO] = Math.Abs(Convert.ToDecimal(parts.GetValue(4), nfi));
                     else
                         throw new Exception("Kein Bruttogewicht.");
                     if (Convert.ToDecimal(parts.GetValue(4), nfi) < 0)
-                        drWsImport[(int)WIEGESTR.COL.WS_VORGANG] = -1;
-                    drWsImport[(int)WIEGESTR.COL.WS_ASPWERT] = 0;
+                        drWsImport[(int)WIEGESTR.Columns.WS_EA] = -1;
+                    drWsImport[(int)WIEGESTR.Columns.WS_GW_ABFALL] = 0;
                     // The row column constant is used as the field index here. Which field it
                     // reads depends on that enum value, not on the csv constants.
-                    if (parts.GetValue(WIEGESTR.COL.WS_ASPABF) != null && !string.IsNullOrEmpty(parts.GetValue(WIEGESTR.COL.WS_ASPABF).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_ASPWERT] = Math.Abs(Convert.ToDecimal(parts.GetValue(WIEGESTR.COL.WS_ASPABF), nfi));
+                    if (parts.GetValue((int)WIEGESTR.Columns.WS_GW_BRUTTO) != null && !string.IsNullOrEmpty(parts.GetValue((int)WIEGESTR.Columns.WS_GW_BRUTTO).ToString()))
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_ABFALL] = Math.Abs(Convert.ToDecimal(parts.GetValue((int)WIEGESTR.Columns.WS_GW_BRUTTO), nfi));
                     // The total is the weight from field 4 plus the value read above. With no such
                     // value it equals the weight, because that value defaults to 0.
-                    drWsImport[(int)WIEGESTR.COL.WS_ASP] = Convert.ToDecimal(drWsImport[(int)WIEGESTR.COL.WS_ASPABF]) + Convert.ToDecimal(drWsImport[(int)WIEGESTR.COL.WS_ASPWERT]);
+                    drWsImport[(int)WIEGESTR.Columns.WS_GW_WAAGE] = Convert.ToDecimal(drWsImport[(int)WIEGESTR.Columns.WS_GW_BRUTTO]) + Convert.ToDecimal(drWsImport[(int)WIEGESTR.Columns.WS_GW_ABFALL]);
                     if (parts.GetValue(5) != null && !string.IsNullOrEmpty(parts.GetValue(5).ToString()))
-                       drWsImport[(int)WIEGESTR.COL.WS_Q3WERT] = Convert.ToDecimal(parts.GetValue(5), nfi);
+                       drWsImport[(int)WIEGESTR.Columns.WS_FT_WERT] = Convert.ToDecimal(parts.GetValue(5), nfi);
                     if (parts.GetValue(6) != null && !string.IsNullOrEmpty(parts.GetValue(6).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_Q1TAB] = Math.Abs(Convert.ToDecimal(parts.GetValue(6), nfi));
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_FEUCHTE] = Math.Abs(Convert.ToDecimal(parts.GetValue(6), nfi));
                     if (parts.GetValue(9) != null && !string.IsNullOrEmpty(parts.GetValue(9).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_Q1WERT] = Math.Abs(Convert.ToDecimal(parts.GetValue(9), nfi));
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_NETTO] = Math.Abs(Convert.ToDecimal(parts.GetValue(9), nfi));
                     if (parts.GetValue(10) != null && !string.IsNullOrEmpty(parts.GetValue(10).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_HLWERT] = Convert.ToDecimal(parts.GetValue(10), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_HL_WERT] = Convert.ToDecimal(parts.GetValue(10), nfi);
                     if (parts.GetValue(11) != null && !string.IsNullOrEmpty(parts.GetValue(11).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_HLBTO] = Convert.ToDecimal(parts.GetValue(11), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_HL_AB] = Convert.ToDecimal(parts.GetValue(11), nfi);
                     if (parts.GetValue(12) != null && !string.IsNullOrEmpty(parts.GetValue(12).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_P2] = Convert.ToDecimal(parts.GetValue(12), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = Convert.ToDecimal(parts.GetValue(12), nfi);
                     if (parts.GetValue(13) != null && !string.IsNullOrEmpty(parts.GetValue(13).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_P1] = Convert.ToDecimal(parts.GetValue(13), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_FT_TR] = Convert.ToDecimal(parts.GetValue(13), nfi);
                     if (parts.GetValue(15) != null && !string.IsNullOrEmpty(parts.GetValue(15).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_Q2TAB] = Math.Abs(Convert.ToDecimal(parts.GetValue(15), nfi));
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_RETOUR] = Math.Abs(Convert.ToDecimal(parts.GetValue(15), nfi));
                     if (parts.GetValue(7) != null && !string.IsNullOrEmpty(parts.GetValue(7).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_FAKTORTROCKNEN] = Convert.ToDecimal(parts.GetValue(7), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_AS_WERT] = Convert.ToDecimal(parts.GetValue(7), nfi);
                     if (parts.GetValue(8) != null && !string.IsNullOrEmpty(parts.GetValue(8).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_SILOABF] = Math.Abs(Convert.ToDecimal(parts.GetValue(8), nfi));
+                        drWsImport[(int)WIEGESTR.Columns.WS_GW_BESATZ] = Math.Abs(Convert.ToDecimal(parts.GetValue(8), nfi));
                     if (parts.GetValue(30) != null && !string.IsNullOrEmpty(parts.GetValue(30).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_FTABNR] = Convert.ToDecimal(parts.GetValue(30), nfi);
+                        drWsImport[(int)WIEGESTR.Columns.WS_FT_AB] = Convert.ToDecimal(parts.GetValue(30), nfi);
                     // Field 32 only exists in longer lines, so the length check must come before
                     // reading it.
                     if (parts.Length>32 && parts.GetValue(32) != null && !string.IsNullOrEmpty(parts.GetValue(32).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_QKABF] = Convert.ToDecimal(parts.GetValue(32), nfi);
-                    drWsImport[(int)WIEGESTR.COL.WS_LAGERFALLEND] = 0;
+                        drWsImport[(int)WIEGESTR.Columns.WS_LAGER] = Convert.ToDecimal(parts.GetValue(32), nfi);
+                    drWsImport[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
                     // The transaction is started only after every field has parsed. A parse error
                     // throws before anything is written.
                     if (!bSimulate)
@@ -430,7 +430,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     {
                         foreach (DataRow drKUX in dtKU.Rows)
                         {
-                            if (drKUX[(int)KUNDE.COL.KU_KDNR].Equals(parts.GetValue(0).ToString()))
+                            if (drKUX[(int)KUNDE.Columns.KD_NR].Equals(parts.GetValue(0).ToString()))
                             {
                                 drKU = drKUX;
                                 break;
@@ -440,10 +440,10 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (drKU == null)
                     {
                         drKU = dtKU.NewRow();
-                        drKU[(int)KUNDE.COL.KU_KDNR] = parts.GetValue(0).ToString();
-                        drKU[(int)KUNDE.COL.KU_NAME] = parts.GetValue(0).ToString();
-                        drKU[(int)KUNDE.COL.KU_ANMERKUNGEN] = 0;
-                        drKU[(int)KUNDE.COL.KU_FTABNR] = "MAP";
+                        drKU[(int)KUNDE.Columns.KD_NR] = parts.GetValue(0).ToString();
+                        drKU[(int)KUNDE.Columns.KD_NAME] = parts.GetValue(0).ToString();
+                        drKU[(int)KUNDE.Columns.KD_DELETED] = 0;
+                        drKU[(int)KUNDE.Columns.KD_CREATOR] = "MAP";
                         dtKU.Rows.Add(drKU);
                         // In simulation the new row only lives in this local table and has no
                         // database id. Every later reference to its id therefore gets an empty
@@ -455,7 +455,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         logmessage += "Neuer Kunde '" + parts.GetValue(0).ToString() + "' ";
                         counterNewKU++;
                     }
-                    drWsImport[(int)WIEGESTR.COL.WS_KD_ID] = drKU[(int)KUNDE.COL.KU_ID];
+                    drWsImport[(int)WIEGESTR.Columns.KD_ID] = drKU[(int)KUNDE.Columns.KD_ID];
                     //parts.GetValue(1)
                     DataTable dtAR = ARTIKEL.Search(this.dbInstance, parts.GetValue(1).ToString(), true);
                     DataRow drAR = null;
@@ -463,7 +463,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     {
                         foreach (DataRow drARX in dtAR.Rows)
                         {
-                            if (drARX[(int)ARTIKEL.COL.ART_ARTNR].Equals(parts.GetValue(1).ToString()))
+                            if (drARX[(int)ARTIKEL.Columns.ART_NR].Equals(parts.GetValue(1).ToString()))
                             {
                                 drAR = drARX;
                                 break;
@@ -473,17 +473,17 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (drAR == null)
                     {
                         drAR = dtAR.NewRow();
-                        drAR[(int)ARTIKEL.COL.ART_ARTNR] = parts.GetValue(1).ToString();
-                        drAR[(int)ARTIKEL.COL.ART_BEZEICHNUNG] = parts.GetValue(1).ToString();
-                        drAR[(int)ARTIKEL.COL.ART_LEERWAGEN] = 0;
-                        drAR[(int)ARTIKEL.COL.ART_MHDTAGE] = "MAP";
+                        drAR[(int)ARTIKEL.Columns.ART_NR] = parts.GetValue(1).ToString();
+                        drAR[(int)ARTIKEL.Columns.ART_NAME] = parts.GetValue(1).ToString();
+                        drAR[(int)ARTIKEL.Columns.ART_DELETED] = 0;
+                        drAR[(int)ARTIKEL.Columns.ART_CREATOR] = "MAP";
                         // Configuration is read only when an article is created. Its default is
                         // copied only when it is present.
                         CFG cfg = new CFG(this.dbInstance);
                         var defArtAbrMenge = cfg.ART_ABRMENGE;
                         if (defArtAbrMenge != null && defArtAbrMenge!=System.DBNull.Value)
                         {
-                            drAR[(int)ARTIKEL.COL.ART_FRACHTTARIF] = defArtAbrMenge;
+                            drAR[(int)ARTIKEL.Columns.ART_ME] = defArtAbrMenge;
                         }
                         dtAR.Rows.Add(drAR);
                         if (!bSimulate)
@@ -495,12 +495,12 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     }
                     // The next three assignments take their values from the article row, so a new
                     // article passes on empty values.
-                    drWsImport[(int)WIEGESTR.COL.WS_ART_ID] = drAR[(int)ARTIKEL.COL.ART_ID];
-                    drWsImport[(int)WIEGESTR.COL.WS_QT3_ID] = drAR[(int)ARTIKEL.COL.ART_QT3_ID];
-                    drWsImport[(int)WIEGESTR.COL.WS_Q3TAB] = drAR[(int)ARTIKEL.COL.ART_QT1_ID];
-                    drWsImport[(int)WIEGESTR.COL.WS_QT2_ID] = drAR[(int)ARTIKEL.COL.ART_QT2_ID];
+                    drWsImport[(int)WIEGESTR.Columns.ART_ID] = drAR[(int)ARTIKEL.Columns.ART_ID];
+                    drWsImport[(int)WIEGESTR.Columns.WS_AS_ID] = drAR[(int)ARTIKEL.Columns.AS_TAB_ID];
+                    drWsImport[(int)WIEGESTR.Columns.WS_FT_ID] = drAR[(int)ARTIKEL.Columns.FT_TAB_ID];
+                    drWsImport[(int)WIEGESTR.Columns.WS_HL_ID] = drAR[(int)ARTIKEL.Columns.HL_TAB_ID];
                     if (!string.IsNullOrEmpty(parts.GetValue(29).ToString()))
-                        drWsImport[(int)WIEGESTR.COL.WS_VBEM] = parts.GetValue(29).ToString();
+                        drWsImport[(int)WIEGESTR.Columns.WS_TXT_1] = parts.GetValue(29).ToString();
                     //parts.GetValue(30) 
                     DataRow drFTImport = null;
                     if (dtFT.Rows.Count > 0)
@@ -508,7 +508,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         // There is no break here, so when several names match the last match wins.
                         foreach (DataRow drFTX in dtFT.Rows)
                         {
-                            if (drFTX[(int)FT_TAB.COL.FT_NAME].Equals(parts.GetValue(30).ToString()))
+                            if (drFTX[(int)FT_TAB.Columns.FT_TAB_NAME].Equals(parts.GetValue(30).ToString()))
                             {
                                 drFTImport = drFTX;
                             }
@@ -519,8 +519,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (parts.GetValue(30).ToString()!="0" && !string.IsNullOrEmpty(parts.GetValue(30).ToString().Trim()) && drFTImport == null)
                     {
                         drFTImport = dtFT.NewRow();
-                        drFTImport[(int)FT_TAB.COL.FT_ANZ] = 0;
-                        drFTImport[(int)FT_TAB.COL.FT_NAME] =  parts.GetValue(30).ToString();
+                        drFTImport[(int)FT_TAB.Columns.FT_TAB_DELETED] = 0;
+                        drFTImport[(int)FT_TAB.Columns.FT_TAB_NAME] =  parts.GetValue(30).ToString();
                         dtFT.Rows.Add(drFTImport);
                         if (!bSimulate)
                         {
@@ -530,7 +530,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     }
                     // A named moisture table overrides the value copied from the article above.
                     if (drFTImport != null)
-                        drWsImport[(int)WIEGESTR.COL.WS_Q3TAB] =  drFTImport[(int)FT_TAB.COL.FT_ID]; 
+                        drWsImport[(int)WIEGESTR.Columns.WS_FT_ID] =  drFTImport[(int)FT_TAB.Columns.FT_TAB_ID]; 
                     dtWieg.Rows.Add(drWsImport);
                     // The delivery is inserted before its quality, silo and surcharge rows because
                     // they all need its id.
@@ -549,11 +549,11 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         // created for an earlier line are in dtQT, so they are found again.
                         foreach (DataRow drQTX in dtQT.Rows)
                         {
-                            if (drQTX[(int)QT_TAB.COL.QT_NAME].Equals(parts.GetValue(20).ToString()))
+                            if (drQTX[(int)QT_TAB.Columns.QT_TAB_NAME].Equals(parts.GetValue(20).ToString()))
                             { drQT1Import = drQTX; }
-                            if (drQTX[(int)QT_TAB.COL.QT_NAME].Equals(parts.GetValue(22).ToString()))
+                            if (drQTX[(int)QT_TAB.Columns.QT_TAB_NAME].Equals(parts.GetValue(22).ToString()))
                             { drQT2Import = drQTX; }
-                            if (drQTX[(int)QT_TAB.COL.QT_NAME].Equals(parts.GetValue(24).ToString()))
+                            if (drQTX[(int)QT_TAB.Columns.QT_TAB_NAME].Equals(parts.GetValue(24).ToString()))
                             { drQT3Import = drQTX; }
                         }
                     }
@@ -562,8 +562,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (parts.GetValue(20).ToString() != "0" && !string.IsNullOrEmpty(parts.GetValue(20).ToString().Trim()) && drQT1Import == null)
                     {
                         drQT1Import = dtQT.NewRow();
-                        drQT1Import[(int)QT_TAB.COL.QT_INDEX] = 0;
-                        drQT1Import[(int)QT_TAB.COL.QT_NAME] = parts.GetValue(20).ToString();
+                        drQT1Import[(int)QT_TAB.Columns.QT_TAB_DELETED] = 0;
+                        drQT1Import[(int)QT_TAB.Columns.QT_TAB_NAME] = parts.GetValue(20).ToString();
                         dtQT.Rows.Add(drQT1Import);
                         if (!bSimulate)
                         {
@@ -574,8 +574,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (parts.GetValue(22).ToString() != "0" && !string.IsNullOrEmpty(parts.GetValue(22).ToString().Trim()) && drQT2Import == null)
                     {
                         drQT2Import = dtQT.NewRow();
-                        drQT2Import[(int)QT_TAB.COL.QT_INDEX] = 0;
-                        drQT2Import[(int)QT_TAB.COL.QT_NAME] = parts.GetValue(22).ToString();
+                        drQT2Import[(int)QT_TAB.Columns.QT_TAB_DELETED] = 0;
+                        drQT2Import[(int)QT_TAB.Columns.QT_TAB_NAME] = parts.GetValue(22).ToString();
                         dtQT.Rows.Add(drQT2Import);
                         if (!bSimulate)
                         {
@@ -586,8 +586,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (parts.GetValue(24).ToString() != "0" && !string.IsNullOrEmpty(parts.GetValue(24).ToString().Trim()) && drQT3Import == null)
                     {
                         drQT3Import = dtQT.NewRow();
-                        drQT3Import[(int)QT_TAB.COL.QT_INDEX] = 0;
-                        drQT3Import[(int)QT_TAB.COL.QT_NAME] = parts.GetValue(24).ToString();
+                        drQT3Import[(int)QT_TAB.Columns.QT_TAB_DELETED] = 0;
+                        drQT3Import[(int)QT_TAB.Columns.QT_TAB_NAME] = parts.GetValue(24).ToString();
                         dtQT.Rows.Add(drQT3Import);
                         if (!bSimulate)
                         {
@@ -595,14 +595,14 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         }
                         logmessage += "Neue Qualitätstabelle '" + parts.GetValue(24).ToString() + "' ";
                     }
-                    DataTable dtWSQ = WIEGESTR_QT.Select(dbInstance, drWsImport[WIEGESTR.COL.WS_ID]);
+                    DataTable dtWSQ = WIEGESTR_QT.Select(dbInstance, drWsImport[(int)WIEGESTR.Columns.WS_ID]);
                     if (drQT1Import != null)
                     {
                         DataRow drWSQ1 = dtWSQ.NewRow();
-                        drWSQ1[WIEGESTR_QT.COL.WS_ID] = drWsImport[WIEGESTR.COL.WS_ID];
-                        drWSQ1[WIEGESTR_QT.COL.QT_ID] = drQT1Import[(int)QT_TAB.COL.QT_ID];
+                        drWSQ1[(int)WIEGESTR_QT.Columns.WS_ID] = drWsImport[(int)WIEGESTR.Columns.WS_ID];
+                        drWSQ1[(int)WIEGESTR_QT.Columns.QT_ID] = drQT1Import[(int)QT_TAB.Columns.QT_TAB_ID];
                         if (parts.GetValue(21) != null && !string.IsNullOrEmpty(parts.GetValue(21).ToString()))
-                            drWSQ1[WIEGESTR_QT.COL.WSQ_MW] = Convert.ToDecimal(parts.GetValue(21), nfi);
+                            drWSQ1[(int)WIEGESTR_QT.Columns.QT_WERT] = Convert.ToDecimal(parts.GetValue(21), nfi);
                         dtWSQ.Rows.Add(drWSQ1);
                         if (!bSimulate)
                         {
@@ -612,10 +612,10 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (drQT2Import != null)
                     {
                         DataRow drWSQ2 = dtWSQ.NewRow();
-                        drWSQ2[WIEGESTR_QT.COL.WS_ID] = drWsImport[WIEGESTR.COL.WS_ID];
-                        drWSQ2[WIEGESTR_QT.COL.QT_ID] = drQT2Import[(int)QT_TAB.COL.QT_ID];
+                        drWSQ2[(int)WIEGESTR_QT.Columns.WS_ID] = drWsImport[(int)WIEGESTR.Columns.WS_ID];
+                        drWSQ2[(int)WIEGESTR_QT.Columns.QT_ID] = drQT2Import[(int)QT_TAB.Columns.QT_TAB_ID];
                         if (parts.GetValue(23) != null && !string.IsNullOrEmpty(parts.GetValue(23).ToString()))
-                            drWSQ2[WIEGESTR_QT.COL.WSQ_MW] = Convert.ToDecimal(parts.GetValue(23), nfi);
+                            drWSQ2[(int)WIEGESTR_QT.Columns.QT_WERT] = Convert.ToDecimal(parts.GetValue(23), nfi);
                         dtWSQ.Rows.Add(drWSQ2);
                         if (!bSimulate)
                         {
@@ -625,10 +625,10 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     if (drQT3Import != null)
                     {
                         DataRow drWSQ3 = dtWSQ.NewRow();
-                        drWSQ3[WIEGESTR_QT.COL.WS_ID] = drWsImport[WIEGESTR.COL.WS_ID];
-                        drWSQ3[WIEGESTR_QT.COL.QT_ID] = drQT3Import[(int)QT_TAB.COL.QT_ID];
+                        drWSQ3[(int)WIEGESTR_QT.Columns.WS_ID] = drWsImport[(int)WIEGESTR.Columns.WS_ID];
+                        drWSQ3[(int)WIEGESTR_QT.Columns.QT_ID] = drQT3Import[(int)QT_TAB.Columns.QT_TAB_ID];
                         if (parts.GetValue(25) != null && !string.IsNullOrEmpty(parts.GetValue(25).ToString()))
-                            drWSQ3[WIEGESTR_QT.COL.WSQ_MW] = Convert.ToDecimal(parts.GetValue(25), nfi);
+                            drWSQ3[(int)WIEGESTR_QT.Columns.QT_WERT] = Convert.ToDecimal(parts.GetValue(25), nfi);
                         dtWSQ.Rows.Add(drWSQ3);
                         if (!bSimulate)
                         {
@@ -646,7 +646,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         {
                             foreach (DataRow drSILOX in dtSILO.Rows)
                             {
-                                if (drSILOX[(int)SILO.COL.SILO_NAME].Equals(parts.GetValue(19).ToString()))
+                                if (drSILOX[(int)SILO.Columns.SILO_NAME].Equals(parts.GetValue(19).ToString()))
                                 {
                                     drSILO = drSILOX;
                                     break;
@@ -656,8 +656,8 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         if (drSILO == null)
                         {
                             drSILO = dtSILO.NewRow();
-                            drSILO[(int)SILO.COL.SILO_NAME] = parts.GetValue(19).ToString();
-                            drSILO[(int)SILO.COL.SILO_FILLED] = 0;
+                            drSILO[(int)SILO.Columns.SILO_NAME] = parts.GetValue(19).ToString();
+                            drSILO[(int)SILO.Columns.SILO_DELETED] = 0;
                             dtSILO.Rows.Add(drSILO);
                             if (!bSimulate)
                             {
@@ -669,12 +669,12 @@ namespace PELVIVEL.Getreideaufkauf.Import
                         DataTable dtWSCHARGE = CHARGE_POS.Select(this.dbInstance, -1, null);
 
                         DataRow drWSCHARGE = dtWSCHARGE.NewRow();
-                        nSILO.Query.SetParam("SILO_ID", drSILO[SILO.COL.SILO_ID]);
+                        nSILO.Query.SetParam("SILO_ID", drSILO[(int)SILO.Columns.SILO_ID]);
                         // An open batch (no end date) of the silo is reused. Otherwise a new batch
                         // is started on January 1 of the delivery year.
-                        nSILO.Query.ExecuteCommand("SELECT CHARGE_ID, CHARGE_NR, CHARGE_BEGIN FROM MAP_CHARGE WHERE SILO_ID = :SILO_ID AND CHARGE_ENDE IS NULL", SQLQueryType.DATA_SELECT);
+                        nSILO.Query.ExecuteCommand("SELECT CHARGE_ID, CHARGE_NR, CHARGE_BEGIN FROM MAP_CHARGE WHERE SILO_ID = :SILO_ID AND CHARGE_ENDE IS NULL", SQLQueryType.SQLSelect);
                         if (nSILO.Query.GetRowCount() > 0)
-                            drWSCHARGE[CHARGE_POS.COL.CP_CHARGE_ID] = nSILO.Query[0, 0];
+                            drWSCHARGE[(int)CHARGE_POS.Columns.CHARGE_ID] = nSILO.Query[0, 0];
                         else
                         {
                             //Charge einbuchen
@@ -682,35 +682,34 @@ namespace PELVIVEL.Getreideaufkauf.Import
                             DataRow drAddCharge = dtCHARGE.NewRow();
                             DateTime dtChargeDate = DateTime.ParseExact(parts.GetValue(3).ToString(), "yyyyMMdd", null);
                             int yearOfImport = dtChargeDate.Year;
-                            drAddCharge[CHARGE.COL.CHARGE_SILO_ID] = drSILO[SILO.COL.SILO_ID];
-                            drAddCharge[CHARGE.COL.CHARGE_SILO_TEXT] = drSILO[SILO.COL.SILO_NAME];
-                            drAddCharge[CHARGE.COL.CHARGE_BEGIN] = new DateTime(yearOfImport, 1, 1);
+                            drAddCharge[(int)CHARGE.Columns.SILO_ID] = drSILO[(int)SILO.Columns.SILO_ID];
+                            drAddCharge[(int)CHARGE.Columns.SILO_NAME] = drSILO[(int)SILO.Columns.SILO_NAME];
+                            drAddCharge[(int)CHARGE.Columns.CHARGE_BEGIN] = new DateTime(yearOfImport, 1, 1);
                             string chargeNo = string.Empty;
                             if (!bSimulate)
                             {
-                                // The result of NextNr is not assigned, so chargeNo stays empty
-                                // and the prefix check below never applies.
-                                CHARGE.NextNr(this.dbInstance, (DateTime)drAddCharge[CHARGE.COL.CHARGE_BEGIN]);
+                                // NextNr also advances the batch counter.
+                                chargeNo = CHARGE.NextNr(this.dbInstance, (DateTime)drAddCharge[(int)CHARGE.Columns.CHARGE_BEGIN]);
                             }
                             if (chargeNo.StartsWith("__"))
                             {
                                 chargeNo = "CH" + chargeNo.Substring(2);
                             }
-                            drAddCharge[CHARGE.COL.CHARGE_NR] = chargeNo;
+                            drAddCharge[(int)CHARGE.Columns.CHARGE_NR] = chargeNo;
                             dtCHARGE.Rows.Add(drAddCharge);
                             if (!bSimulate)
                             {
                                 nCHARGE.Insert(drAddCharge);
                             }
-                            drWSCHARGE[CHARGE_POS.COL.CP_CHARGE_ID] = drAddCharge[CHARGE.COL.CHARGE_ID];
+                            drWSCHARGE[(int)CHARGE_POS.Columns.CHARGE_ID] = drAddCharge[(int)CHARGE.Columns.CHARGE_ID];
                             logmessage += "Neue Charge " + chargeNo + " für Silozelle '" + parts.GetValue(19).ToString() + "' ";
                         }
-                        drWSCHARGE[CHARGE_POS.COL.CP_HLG] = drWsImport[(int)WIEGESTR.COL.WS_DATUM];
-                        drWSCHARGE[CHARGE_POS.COL.CP_F] = drWsImport[(int)WIEGESTR.COL.WS_Q1WERT];
-                        drWSCHARGE[CHARGE_POS.COL.CP_WS_ID] = drWsImport[(int)WIEGESTR.COL.WS_ID];
-                        drWSCHARGE[CHARGE_POS.COL.CP_VORG] = drWsImport[(int)WIEGESTR.COL.WS_VHKST];
+                        drWSCHARGE[(int)CHARGE_POS.Columns.CHARGE_POS_DATUM] = drWsImport[(int)WIEGESTR.Columns.WS_DATUM];
+                        drWSCHARGE[(int)CHARGE_POS.Columns.CHARGE_POS_MENGE] = drWsImport[(int)WIEGESTR.Columns.WS_GW_NETTO];
+                        drWSCHARGE[(int)CHARGE_POS.Columns.HKFT_WS_ID] = drWsImport[(int)WIEGESTR.Columns.WS_ID];
+                        drWSCHARGE[(int)CHARGE_POS.Columns.HKFT_WS_NR] = drWsImport[(int)WIEGESTR.Columns.WS_NR];
                         if (parts.Length > 31 && parts.GetValue(31) != null && !string.IsNullOrEmpty(parts.GetValue(31).ToString()))
-                            drWSCHARGE[CHARGE_POS.COL.CP_TEXT] = parts.GetValue(31).ToString();
+                            drWSCHARGE[(int)CHARGE_POS.Columns.CHARGE_POS_TEXT] = parts.GetValue(31).ToString();
                         dtWSCHARGE.Rows.Add(drWSCHARGE);
                         if (!bSimulate)
                         {
@@ -723,19 +722,19 @@ namespace PELVIVEL.Getreideaufkauf.Import
                     // One surcharge row is written per surcharge assigned to the article, in id
                     // order. Fields 26 and 27 set to "1" enable the amount for the first and
                     // second surcharge only; every other surcharge gets 0.
-                    nWIEGESTR.Query.SetParam("ART_ID", drWsImport[WIEGESTR.COL.WS_ART_ID]);
-                    nWIEGESTR.Query.ExecuteCommand("SELECT MAP_ART_ZAP.ZAP_ID, MAP_ZAP.ZAP_AB FROM MAP_ART_ZAP INNER JOIN MAP_ZAP ON MAP_ART_ZAP.ZAP_ID = MAP_ZAP.ZAP_ID WHERE ART_ID = :ART_ID ORDER BY ZAP_ID", SQLQueryType.DATA_SELECT);
+                    nWIEGESTR.Query.SetParam("ART_ID", drWsImport[(int)WIEGESTR.Columns.ART_ID]);
+                    nWIEGESTR.Query.ExecuteCommand("SELECT MAP_ART_ZAP.ZAP_ID, MAP_ZAP.ZAP_AB FROM MAP_ART_ZAP INNER JOIN MAP_ZAP ON MAP_ART_ZAP.ZAP_ID = MAP_ZAP.ZAP_ID WHERE ART_ID = :ART_ID ORDER BY ZAP_ID", SQLQueryType.SQLSelect);
                     for (int i = 0; i < nWIEGESTR.Query.GetRowCount(); i++)
                     {
                         DataRow drWSZape = dtWSZAP.NewRow();
-                        drWSZape[(int)WIEGESTR_ZAP.COL.WS_ID] = drWsImport[WIEGESTR.COL.WS_ID];
-                        drWSZape[(int)WIEGESTR_ZAP.COL.ZAP_ID] = nWIEGESTR.Query[i, 0];
+                        drWSZape[(int)WIEGESTR_ZAP.Columns.WS_ID] = drWsImport[(int)WIEGESTR.Columns.WS_ID];
+                        drWSZape[(int)WIEGESTR_ZAP.Columns.ZAP_ID] = nWIEGESTR.Query[i, 0];
                         if ((i == 0 && parts.GetValue(26).ToString() == "1") || (i == 1 && parts.GetValue(27).ToString() == "1"))
                         {
-                            drWSZape[(int)WIEGESTR_ZAP.COL.WSZ_ZAPAB] = nWIEGESTR.Query[i, 1];
+                            drWSZape[(int)WIEGESTR_ZAP.Columns.ZAP_AB] = nWIEGESTR.Query[i, 1];
                         }
                         else
-                            drWSZape[(int)WIEGESTR_ZAP.COL.WSZ_ZAPAB] = 0;
+                            drWSZape[(int)WIEGESTR_ZAP.Columns.ZAP_AB] = 0;
                         dtWSZAP.Rows.Add(drWSZape);
                         if (!bSimulate)
                         {
@@ -819,79 +818,79 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 // Unset entries are null, and writing a null produces an empty field.
                 string[] values = new string[csvFieldCountMax];
                 //KUNDE
-                if (drWS[(int)WIEGESTR.COL.WS_KD_ID] != System.DBNull.Value)
+                if (drWS[(int)WIEGESTR.Columns.KD_ID] != System.DBNull.Value)
                 {
-                    DataTable dt = KUNDE.Select(this.dbInstance, drWS[(int)WIEGESTR.COL.WS_KD_ID]);
+                    DataTable dt = KUNDE.Select(this.dbInstance, drWS[(int)WIEGESTR.Columns.KD_ID]);
                     if (dt.Rows.Count == 1)
-                        values[csvKUNDE] = dt.Rows[0][(int)KUNDE.COL.KU_KDNR].ToString();
+                        values[csvKUNDE] = dt.Rows[0][(int)KUNDE.Columns.KD_NR].ToString();
                 }
                 //ARTIKEL
-                if (drWS[(int)WIEGESTR.COL.WS_ART_ID] != System.DBNull.Value)
+                if (drWS[(int)WIEGESTR.Columns.ART_ID] != System.DBNull.Value)
                 {
-                    DataTable dt = ARTIKEL.Select(this.dbInstance, drWS[(int)WIEGESTR.COL.WS_ART_ID]);
+                    DataTable dt = ARTIKEL.Select(this.dbInstance, drWS[(int)WIEGESTR.Columns.ART_ID]);
                     if (dt.Rows.Count == 1)
-                        values[csvSORTE] = dt.Rows[0][(int)ARTIKEL.COL.ART_ARTNR].ToString();
+                        values[csvSORTE] = dt.Rows[0][(int)ARTIKEL.Columns.ART_NR].ToString();
                 }
                 //WGNR
-                if (drWS[(int)WIEGESTR.COL.WS_VHKST] != System.DBNull.Value)
-                    values[csvWGNR] = drWS[(int)WIEGESTR.COL.WS_VHKST].ToString();
+                if (drWS[(int)WIEGESTR.Columns.WS_NR] != System.DBNull.Value)
+                    values[csvWGNR] = drWS[(int)WIEGESTR.Columns.WS_NR].ToString();
                 //DATUM
-                if (drWS[(int)WIEGESTR.COL.WS_DATUM] != System.DBNull.Value)
-                    values[csvDATUM] = string.Format("{0:yyyyMMdd}", drWS[(int)WIEGESTR.COL.WS_DATUM]);
+                if (drWS[(int)WIEGESTR.Columns.WS_DATUM] != System.DBNull.Value)
+                    values[csvDATUM] = string.Format("{0:yyyyMMdd}", drWS[(int)WIEGESTR.Columns.WS_DATUM]);
                 //BRUTTO
-                if (drWS[(int)WIEGESTR.COL.WS_ASPABF] != System.DBNull.Value)
-                    values[csvBRUTTO] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_ASPABF])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_BRUTTO] != System.DBNull.Value)
+                    values[csvBRUTTO] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_BRUTTO])).ToString(nfi);
                 //F
-                if (drWS[(int)WIEGESTR.COL.WS_Q3WERT] != System.DBNull.Value)
-                    values[csvF] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_Q3WERT]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_FT_WERT] != System.DBNull.Value)
+                    values[csvF] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_FT_WERT]).ToString(nfi);
                 //FKG
-                if (drWS[(int)WIEGESTR.COL.WS_Q1TAB] != System.DBNull.Value)
-                    values[csvFKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_Q1TAB])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_FEUCHTE] != System.DBNull.Value)
+                    values[csvFKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_FEUCHTE])).ToString(nfi);
                 //B
-                if (drWS[(int)WIEGESTR.COL.WS_FAKTORTROCKNEN] != System.DBNull.Value)
-                    values[csvB] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_FAKTORTROCKNEN]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_AS_WERT] != System.DBNull.Value)
+                    values[csvB] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_AS_WERT]).ToString(nfi);
                 //BKG
-                if (drWS[(int)WIEGESTR.COL.WS_SILOABF] != System.DBNull.Value)
-                    values[csvBKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_SILOABF])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_BESATZ] != System.DBNull.Value)
+                    values[csvBKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_BESATZ])).ToString(nfi);
                 //NETTO
-                if (drWS[(int)WIEGESTR.COL.WS_Q1WERT] != System.DBNull.Value)
-                    values[csvNETTO] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_Q1WERT])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_NETTO] != System.DBNull.Value)
+                    values[csvNETTO] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_NETTO])).ToString(nfi);
                 //HLG
-                if (drWS[(int)WIEGESTR.COL.WS_HLWERT] != System.DBNull.Value)
-                    values[csvHLG] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_HLWERT]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_HL_WERT] != System.DBNull.Value)
+                    values[csvHLG] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_HL_WERT]).ToString(nfi);
                 //Zusätzliche HL
-                if (drWS[(int)WIEGESTR.COL.WS_HLBTO] != System.DBNull.Value)
-                    values[csvHLGZU] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_HLBTO]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_HL_AB] != System.DBNull.Value)
+                    values[csvHLGZU] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_HL_AB]).ToString(nfi);
                 //TK FAKT
-                if (drWS[(int)WIEGESTR.COL.WS_P2] != System.DBNull.Value)
-                    values[csvTKFAKT] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_P2]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] != System.DBNull.Value)
+                    values[csvTKFAKT] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR]).ToString(nfi);
                 //TK SATZ
-                if (drWS[(int)WIEGESTR.COL.WS_P1] != System.DBNull.Value)
-                    values[csvTKSATZ] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_P1]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_FT_TR] != System.DBNull.Value)
+                    values[csvTKSATZ] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_FT_TR]).ToString(nfi);
                 //R
                 values[csv_] = "";
                 //RETOURKG
-                if (drWS[(int)WIEGESTR.COL.WS_Q2TAB] != System.DBNull.Value)
-                    values[csvRETOURKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_Q2TAB])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_RETOUR] != System.DBNull.Value)
+                    values[csvRETOURKG] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_RETOUR])).ToString(nfi);
                 //ASP.%
                 values[csvASP] = "";
                 //ASP.WERT
                 values[csvASPWERT] = "";
                 //ASP.ABF.
-                if (drWS[(int)WIEGESTR.COL.WS_ASPWERT] != System.DBNull.Value)
-                    values[csvASPABF] = (Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_VORGANG]) * Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_ASPWERT])).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_GW_ABFALL] != System.DBNull.Value)
+                    values[csvASPABF] = (Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_EA]) * Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_GW_ABFALL])).ToString(nfi);
                 //FTABNR
-                if (drWS[(int)WIEGESTR.COL.WS_FTABNR] != System.DBNull.Value)
-                    values[csvFAKTORTR] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_FTABNR]).ToString(nfi) ;
+                if (drWS[(int)WIEGESTR.Columns.WS_FT_AB] != System.DBNull.Value)
+                    values[csvFAKTORTR] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_FT_AB]).ToString(nfi) ;
                 //Lagerung für Artikel
-                if (drWS[(int)WIEGESTR.COL.WS_QKABF] != System.DBNull.Value)
-                    values[csvLAGER] = Convert.ToDecimal(drWS[(int)WIEGESTR.COL.WS_QKABF]).ToString(nfi);
+                if (drWS[(int)WIEGESTR.Columns.WS_LAGER] != System.DBNull.Value)
+                    values[csvLAGER] = Convert.ToDecimal(drWS[(int)WIEGESTR.Columns.WS_LAGER]).ToString(nfi);
 
                 //concatinct ws_qt_*
-                nSILO.SetParam("WS_ID", drWS[(int)WIEGESTR.COL.WS_ID]);
+                nSILO.SetParam("WS_ID", drWS[(int)WIEGESTR.Columns.WS_ID]);
                 // Silo and batch text are exported only when exactly one batch position belongs to
                 // the delivery. Zero or several leave both fields empty.
-                nSILO.ExecuteCommand("SELECT MAP_SILO.SILO_NAME, MAP_CHARGE_POS.CHARGE_POS_TEXT FROM MAP_SILO INNER JOIN MAP_CHARGE ON MAP_CHARGE.SILO_ID = MAP_SILO.SILO_ID INNER JOIN MAP_CHARGE_POS ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID WHERE MAP_CHARGE_POS.HKFT_WS_ID = :WS_ID", SQLQueryType.DATA_SELECT, false, false);
+                nSILO.ExecuteCommand("SELECT MAP_SILO.SILO_NAME, MAP_CHARGE_POS.CHARGE_POS_TEXT FROM MAP_SILO INNER JOIN MAP_CHARGE ON MAP_CHARGE.SILO_ID = MAP_SILO.SILO_ID INNER JOIN MAP_CHARGE_POS ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID WHERE MAP_CHARGE_POS.HKFT_WS_ID = :WS_ID", SQLQueryType.SQLSelect, false, false);
                 if (nSILO.GetRowCount() == 1)
                 {
                     values[csvSILO] = nSILO[0, 0].ToString();
@@ -913,28 +912,28 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 values[csvQ2WERT] = "";
                 values[csvQ3WERT] = "";
                 int nQT = 1;
-                DataTable dtWSQ = WIEGESTR_QT.Select(this.dbInstance, drWS[(int)WIEGESTR.COL.WS_ID]);
+                DataTable dtWSQ = WIEGESTR_QT.Select(this.dbInstance, drWS[(int)WIEGESTR.Columns.WS_ID]);
                 // Only qualities that have a measured value fill the three quality slots, in the
                 // order returned. A fourth or later one is dropped.
                 foreach (DataRow drWSQ in dtWSQ.Rows)
                 {
-                    if (drWSQ[(int)WIEGESTR_QT.COL.WSQ_MW] != System.DBNull.Value)
+                    if (drWSQ[(int)WIEGESTR_QT.Columns.QT_WERT] != System.DBNull.Value)
                     {
                         if (nQT > 3) break;
                         if (nQT == 1)
                         {
-                            values[csvQ1TAB] = drWSQ[(int)WIEGESTR_QT.COL.QT_NAME].ToString();
-                            values[csvQ1WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.COL.WSQ_MW]).ToString(nfi);
+                            values[csvQ1TAB] = drWSQ[(int)WIEGESTR_QT.Columns.QT_NAME].ToString();
+                            values[csvQ1WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.Columns.QT_WERT]).ToString(nfi);
                         }
                         if (nQT == 2)
                         {
-                            values[csvQ2TAB] = drWSQ[(int)WIEGESTR_QT.COL.QT_NAME].ToString();
-                            values[csvQ2WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.COL.WSQ_MW]).ToString(nfi);
+                            values[csvQ2TAB] = drWSQ[(int)WIEGESTR_QT.Columns.QT_NAME].ToString();
+                            values[csvQ2WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.Columns.QT_WERT]).ToString(nfi);
                         }
                         if (nQT == 3)
                         {
-                            values[csvQ3TAB] = drWSQ[(int)WIEGESTR_QT.COL.QT_NAME].ToString();
-                            values[csvQ3WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.COL.WSQ_MW]).ToString(nfi);
+                            values[csvQ3TAB] = drWSQ[(int)WIEGESTR_QT.Columns.QT_NAME].ToString();
+                            values[csvQ3WERT] = Convert.ToDecimal(drWSQ[(int)WIEGESTR_QT.Columns.QT_WERT]).ToString(nfi);
                         }
                         nQT++;
                     }
@@ -943,7 +942,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 //concatinct ws_zap_*
                 values[csvP1] = "";
                 values[csvP2] = "";
-                DataTable dtWSZAP = WIEGESTR_ZAP.Select(this.dbInstance, drWS[(int)WIEGESTR.COL.WS_ID]);
+                DataTable dtWSZAP = WIEGESTR_ZAP.Select(this.dbInstance, drWS[(int)WIEGESTR.Columns.WS_ID]);
                 int nZP = 1;
                 // The first two surcharge rows become the flags in fields 26 and 27. "1" means a
                 // non-zero amount.
@@ -951,7 +950,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 {
                     if (nZP > 2) break;
                     bool hasZape = false;
-                    if (drWSZAP[(int)WIEGESTR_ZAP.COL.WSZ_ZAPAB] != System.DBNull.Value && Convert.ToDecimal(drWSZAP[(int)WIEGESTR_ZAP.COL.WSZ_ZAPAB]) != 0)
+                    if (drWSZAP[(int)WIEGESTR_ZAP.Columns.ZAP_AB] != System.DBNull.Value && Convert.ToDecimal(drWSZAP[(int)WIEGESTR_ZAP.Columns.ZAP_AB]) != 0)
                         hasZape=true;
                     if (nZP == 1) values[csvP1] = (hasZape?"1":"0");
                     if (nZP == 2) values[csvP2] = (hasZape?"1":"0"); 
@@ -959,18 +958,18 @@ namespace PELVIVEL.Getreideaufkauf.Import
                 }
                 //FTABNR
                 values[csvFTABNR] = "";
-                if (drWS[(int)WIEGESTR.COL.WS_Q3TAB] != System.DBNull.Value)
+                if (drWS[(int)WIEGESTR.Columns.WS_FT_ID] != System.DBNull.Value)
                 {
-                    DataTable dt = FT_TAB.Select(this.dbInstance, drWS[(int)WIEGESTR.COL.WS_Q3TAB]);
+                    DataTable dt = FT_TAB.Select(this.dbInstance, drWS[(int)WIEGESTR.Columns.WS_FT_ID]);
                     if (dt.Rows.Count == 1)
-                        values[csvFTABNR] = dt.Rows[0][(int)FT_TAB.COL.FT_NAME].ToString();
+                        values[csvFTABNR] = dt.Rows[0][(int)FT_TAB.Columns.FT_TAB_NAME].ToString();
                 }
                 values[csvANMERKUNG] = "";
-                if (drWS[(int)WIEGESTR.COL.WS_VBEM] != System.DBNull.Value)
+                if (drWS[(int)WIEGESTR.Columns.WS_TXT_1] != System.DBNull.Value)
                 {
                     // Semicolons in the remark would split the field, so they are replaced with
                     // commas.
-                    values[csvANMERKUNG] = drWS[(int)WIEGESTR.COL.WS_VBEM].ToString().Replace(';', ',');
+                    values[csvANMERKUNG] = drWS[(int)WIEGESTR.Columns.WS_TXT_1].ToString().Replace(';', ',');
                 }
 
                 //WRITE

@@ -78,7 +78,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT HL_TAB_ID, HL_TAB_NAME " +
-						"FROM PELVIVEL_HL_TAB " +
+						"FROM MAP_HL_TAB " +
 						"WHERE HL_TAB_ID IN (" + s_key + ")"
 						);
 
@@ -87,7 +87,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT HL_TAB_ID, HL_POS_ID, HL_POS_WERT, HL_POS_AB " +
-						"FROM PELVIVEL_HL_POS " +
+						"FROM MAP_HL_POS " +
 						"WHERE HL_TAB_ID IN (" + s_key + ") " +
 						"ORDER BY HL_TAB_ID, HL_POS_WERT, HL_POS_ID");
 

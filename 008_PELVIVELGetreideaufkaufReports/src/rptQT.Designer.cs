@@ -78,7 +78,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT QT_TAB_ID, QT_TAB_NAME " +
-						"FROM PELVIVEL_QT_TAB " +
+						"FROM MAP_QT_TAB " +
 						"WHERE QT_TAB_ID IN (" + s_key + ")"
 						);
 
@@ -87,7 +87,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT QT_TAB_ID, QT_POS_ID, QT_POS_WERT_VON, QT_POS_WERT_BIS, QT_POS_AB " +
-						"FROM PELVIVEL_QT_POS " +
+						"FROM MAP_QT_POS " +
 						"WHERE QT_TAB_ID IN (" + s_key + ") " +
 						"ORDER BY QT_TAB_ID, QT_POS_WERT_VON, QT_POS_WERT_BIS, QT_POS_ID ");
 

@@ -137,28 +137,28 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
                         query.ExecuteCommand(
                             "SELECT " +
-                            " PELVIVEL_WAAGE.WG_ID, PELVIVEL_WAAGE.WG_FALL, PELVIVEL_WAAGE.WG_NR, PELVIVEL_WAAGE.WG_KFZ_1, PELVIVEL_WAAGE.WG_KFZ_2, PELVIVEL_WAAGE.WG_FAHRER, " +
-                            " PELVIVEL_WAAGE.WG_DT_1, PELVIVEL_WAAGE.WG_GW_1, PELVIVEL_WAAGE.WG_TXT_1, PELVIVEL_WAAGE.WG_HEX_1, PELVIVEL_WAAGE.WG_XML_1, " +
-                            " PELVIVEL_WAAGE.WG_DT_2, PELVIVEL_WAAGE.WG_GW_2, PELVIVEL_WAAGE.WG_TXT_2, PELVIVEL_WAAGE.WG_HEX_2, PELVIVEL_WAAGE.WG_XML_2, " +
-                            " ABS(PELVIVEL_WAAGE.WG_GW_1-PELVIVEL_WAAGE.WG_GW_2) AS WG_GW_DIFF, " +
-                            " PELVIVEL_WAAGE.WG_ACKERSCHLAG, PELVIVEL_WAAGE.WG_VORFRACHT, PELVIVEL_WAAGE.WG_VORFRACHT2, PELVIVEL_WAAGE.WG_VORFRACHT3, PELVIVEL_WAAGE.WG_REIN_KFZ1, PELVIVEL_WAAGE.WG_REIN_KFZ2, PELVIVEL_WAAGE.WG_REIN_MDR, PELVIVEL_WAAGE.WG_MUSTER, PELVIVEL_WAAGE.WG_SENSO, PELVIVEL_WAAGE.WG_HKFT, " +
-                            " PELVIVEL_WAAGE.KD_ID, PELVIVEL_WAAGE.ART_ID, " +
-                            " PELVIVEL_KUNDE.KD_NR, PELVIVEL_KUNDE.KD_NAME, PELVIVEL_KUNDE.KD_ADR1_FIRMA, PELVIVEL_KUNDE.KD_ADR1_PERS, PELVIVEL_KUNDE.KD_ADR1_LZIP, PELVIVEL_KUNDE.KD_ADR1_ZIP, PELVIVEL_KUNDE.KD_ADR1_ORT, PELVIVEL_KUNDE.KD_ADR1_1, PELVIVEL_KUNDE.KD_ADR1_2, PELVIVEL_KUNDE.KD_ADR1_LAND, " +
-                            " PELVIVEL_KUNDE.KD_TEL1, PELVIVEL_KUNDE.KD_TEL2, PELVIVEL_KUNDE.KD_MOBIL1, PELVIVEL_KUNDE.KD_MOBIL2, PELVIVEL_KUNDE.KD_FAX1, PELVIVEL_KUNDE.KD_FAX2, PELVIVEL_KUNDE.KD_MAIL1, PELVIVEL_KUNDE.KD_MAIL2, PELVIVEL_KUNDE.KD_WWW1, PELVIVEL_KUNDE.KD_WWW2, " +
-                            " PELVIVEL_ARTIKEL.ART_NR, PELVIVEL_ARTIKEL.ART_NAME, PELVIVEL_ARTIKEL.ART_PREIS, PELVIVEL_ARTIKEL.ART_ME, PELVIVEL_ARTIKEL.ART_UST, PELVIVEL_ARTIKEL.ART_TEXT, PELVIVEL_ARTIKEL.KULTUR_ID, PELVIVEL_ARTIKEL.ART_KTO_ERLOES, PELVIVEL_ARTIKEL.ART_KTO_WARE, PELVIVEL_ARTIKEL.FT_TAB_ID, PELVIVEL_ARTIKEL.HL_TAB_ID, PELVIVEL_ARTIKEL.AS_TAB_ID, " +
-                            " PELVIVEL_SILO.SILO_ID, PELVIVEL_SILO.SILO_NAME, " +
-                            " PELVIVEL_WAAGE.WG_ANM, " +
-                            " PELVIVEL_KUNDE.KD_LIEFNR, PELVIVEL_KUNDE.KD_UST, PELVIVEL_KUNDE.KD_UID, " +
-                            " PELVIVEL_WAAGE.WG_LAGER, " +
+                            " MAP_WAAGE.WG_ID, MAP_WAAGE.WG_FALL, MAP_WAAGE.WG_NR, MAP_WAAGE.WG_KFZ_1, MAP_WAAGE.WG_KFZ_2, MAP_WAAGE.WG_FAHRER, " +
+                            " MAP_WAAGE.WG_DT_1, MAP_WAAGE.WG_GW_1, MAP_WAAGE.WG_TXT_1, MAP_WAAGE.WG_HEX_1, MAP_WAAGE.WG_XML_1, " +
+                            " MAP_WAAGE.WG_DT_2, MAP_WAAGE.WG_GW_2, MAP_WAAGE.WG_TXT_2, MAP_WAAGE.WG_HEX_2, MAP_WAAGE.WG_XML_2, " +
+                            " ABS(MAP_WAAGE.WG_GW_1-MAP_WAAGE.WG_GW_2) AS WG_GW_DIFF, " +
+                            " MAP_WAAGE.WG_ACKERSCHLAG, MAP_WAAGE.WG_VORFRACHT, MAP_WAAGE.WG_VORFRACHT2, MAP_WAAGE.WG_VORFRACHT3, MAP_WAAGE.WG_REIN_KFZ1, MAP_WAAGE.WG_REIN_KFZ2, MAP_WAAGE.WG_REIN_MDR, MAP_WAAGE.WG_MUSTER, MAP_WAAGE.WG_SENSO, MAP_WAAGE.WG_HKFT, " +
+                            " MAP_WAAGE.KD_ID, MAP_WAAGE.ART_ID, " +
+                            " MAP_KUNDE.KD_NR, MAP_KUNDE.KD_NAME, MAP_KUNDE.KD_ADR1_FIRMA, MAP_KUNDE.KD_ADR1_PERS, MAP_KUNDE.KD_ADR1_LZIP, MAP_KUNDE.KD_ADR1_ZIP, MAP_KUNDE.KD_ADR1_ORT, MAP_KUNDE.KD_ADR1_1, MAP_KUNDE.KD_ADR1_2, MAP_KUNDE.KD_ADR1_LAND, " +
+                            " MAP_KUNDE.KD_TEL1, MAP_KUNDE.KD_TEL2, MAP_KUNDE.KD_MOBIL1, MAP_KUNDE.KD_MOBIL2, MAP_KUNDE.KD_FAX1, MAP_KUNDE.KD_FAX2, MAP_KUNDE.KD_MAIL1, MAP_KUNDE.KD_MAIL2, MAP_KUNDE.KD_WWW1, MAP_KUNDE.KD_WWW2, " +
+                            " MAP_ARTIKEL.ART_NR, MAP_ARTIKEL.ART_NAME, MAP_ARTIKEL.ART_PREIS, MAP_ARTIKEL.ART_ME, MAP_ARTIKEL.ART_UST, MAP_ARTIKEL.ART_TEXT, MAP_ARTIKEL.KULTUR_ID, MAP_ARTIKEL.ART_KTO_ERLOES, MAP_ARTIKEL.ART_KTO_WARE, MAP_ARTIKEL.FT_TAB_ID, MAP_ARTIKEL.HL_TAB_ID, MAP_ARTIKEL.AS_TAB_ID, " +
+                            " MAP_SILO.SILO_ID, MAP_SILO.SILO_NAME, " +
+                            " MAP_WAAGE.WG_ANM, " +
+                            " MAP_KUNDE.KD_LIEFNR, MAP_KUNDE.KD_UST, MAP_KUNDE.KD_UID, " +
+                            " MAP_WAAGE.WG_LAGER, " +
                             " ' ' AS WG_SPEICHERNUMMER_1, ' ' AS WG_SPEICHERNUMMER_2, " + //Wird später mit Werten befüllt
                             " '' AS ART_RTF, '' AS ART_RTF_PLAINTEXT, " +
                             " '' AS KD_RTF, '' AS KD_RTF_PLAINTEXT " +
-                            " FROM ((( PELVIVEL_WAAGE " +
-                            " LEFT OUTER JOIN PELVIVEL_KUNDE ON PELVIVEL_WAAGE.KD_ID = PELVIVEL_KUNDE.KD_ID ) " +
-                            " LEFT OUTER JOIN PELVIVEL_ARTIKEL ON PELVIVEL_WAAGE.ART_ID = PELVIVEL_ARTIKEL.ART_ID ) " +
-                            " LEFT OUTER JOIN PELVIVEL_SILO ON PELVIVEL_WAAGE.SILO_ID = PELVIVEL_SILO.SILO_ID ) "
-                            + " WHERE PELVIVEL_WAAGE.WG_ID IN (" + s_key + ") " +
-                            " ORDER BY PELVIVEL_WAAGE.WG_ID "
+                            " FROM ((( MAP_WAAGE " +
+                            " LEFT OUTER JOIN MAP_KUNDE ON MAP_WAAGE.KD_ID = MAP_KUNDE.KD_ID ) " +
+                            " LEFT OUTER JOIN MAP_ARTIKEL ON MAP_WAAGE.ART_ID = MAP_ARTIKEL.ART_ID ) " +
+                            " LEFT OUTER JOIN MAP_SILO ON MAP_WAAGE.SILO_ID = MAP_SILO.SILO_ID ) "
+                            + " WHERE MAP_WAAGE.WG_ID IN (" + s_key + ") " +
+                            " ORDER BY MAP_WAAGE.WG_ID "
                             );
 
                         DataTable tableHd = query.GetTable();
@@ -168,34 +168,34 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                         {
                             query.ExecuteCommand(
                                 "SELECT " +
-                                " PELVIVEL_WIEGESTR.WG_ID, PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, " +
-                                " SUBSTRING (PELVIVEL_WIEGESTR.WS_NR, LEN(PELVIVEL_WIEGESTR.WS_NR) - 9 + 1, 9) AS WS_NR_KURZ, " +
-                                " PELVIVEL_WIEGESTR.WS_EA, " +
-                                " PELVIVEL_WIEGESTR.WS_DATUM, PELVIVEL_WIEGESTR.WS_GW_WAAGE, PELVIVEL_WIEGESTR.WS_GW_ABFALL, PELVIVEL_WIEGESTR.WS_GW_BRUTTO, PELVIVEL_WIEGESTR.WS_GW_BESATZ, PELVIVEL_WIEGESTR.WS_GW_FEUCHTE, PELVIVEL_WIEGESTR.WS_GW_BRUTTO-PELVIVEL_WIEGESTR.WS_GW_NETTO AS WS_GW_ABZUG, PELVIVEL_WIEGESTR.WS_GW_NETTO, PELVIVEL_WIEGESTR.WS_GW_RETOUR, " +
-                                " PELVIVEL_WIEGESTR.WS_FT_ID, PELVIVEL_WIEGESTR.WS_FT_WERT, PELVIVEL_WIEGESTR.WS_FT_AB, PELVIVEL_WIEGESTR.WS_FT_TR, " +
-                                " PELVIVEL_WIEGESTR.WS_AS_ID, PELVIVEL_WIEGESTR.WS_AS_WERT, PELVIVEL_WIEGESTR.WS_AS_AB, " +
-                                " PELVIVEL_WIEGESTR.WS_HL_ID, PELVIVEL_WIEGESTR.WS_HL_WERT, PELVIVEL_WIEGESTR.WS_HL_AB, " +
+                                " MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, " +
+                                " SUBSTRING (MAP_WIEGESTR.WS_NR, LEN(MAP_WIEGESTR.WS_NR) - 9 + 1, 9) AS WS_NR_KURZ, " +
+                                " MAP_WIEGESTR.WS_EA, " +
+                                " MAP_WIEGESTR.WS_DATUM, MAP_WIEGESTR.WS_GW_WAAGE, MAP_WIEGESTR.WS_GW_ABFALL, MAP_WIEGESTR.WS_GW_BRUTTO, MAP_WIEGESTR.WS_GW_BESATZ, MAP_WIEGESTR.WS_GW_FEUCHTE, MAP_WIEGESTR.WS_GW_BRUTTO-MAP_WIEGESTR.WS_GW_NETTO AS WS_GW_ABZUG, MAP_WIEGESTR.WS_GW_NETTO, MAP_WIEGESTR.WS_GW_RETOUR, " +
+                                " MAP_WIEGESTR.WS_FT_ID, MAP_WIEGESTR.WS_FT_WERT, MAP_WIEGESTR.WS_FT_AB, MAP_WIEGESTR.WS_FT_TR, " +
+                                " MAP_WIEGESTR.WS_AS_ID, MAP_WIEGESTR.WS_AS_WERT, MAP_WIEGESTR.WS_AS_AB, " +
+                                " MAP_WIEGESTR.WS_HL_ID, MAP_WIEGESTR.WS_HL_WERT, MAP_WIEGESTR.WS_HL_AB, " +
                                 " '' AS SILO_NAME, '' AS CHARGE_NR, '' AS CHARGE_POS_TEXT " +
-                                " FROM PELVIVEL_WIEGESTR " +
-                                " WHERE PELVIVEL_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                                " ORDER BY PELVIVEL_WIEGESTR.WG_ID "
+                                " FROM MAP_WIEGESTR " +
+                                " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
+                                " ORDER BY MAP_WIEGESTR.WG_ID "
                                 );
                         }
                         else
                         {
                             query.ExecuteCommand(
                                 "SELECT " +
-                                " PELVIVEL_WIEGESTR.WG_ID, PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, " +
-                                " right(PELVIVEL_WIEGESTR.WS_NR, 9) AS WS_NR_KURZ, " +
-                                " PELVIVEL_WIEGESTR.WS_EA, " +
-                                " PELVIVEL_WIEGESTR.WS_DATUM, PELVIVEL_WIEGESTR.WS_GW_WAAGE, PELVIVEL_WIEGESTR.WS_GW_ABFALL, PELVIVEL_WIEGESTR.WS_GW_BRUTTO, PELVIVEL_WIEGESTR.WS_GW_BESATZ, PELVIVEL_WIEGESTR.WS_GW_FEUCHTE, PELVIVEL_WIEGESTR.WS_GW_BRUTTO-PELVIVEL_WIEGESTR.WS_GW_NETTO AS WS_GW_ABZUG, PELVIVEL_WIEGESTR.WS_GW_NETTO, PELVIVEL_WIEGESTR.WS_GW_RETOUR, " +
-                                " PELVIVEL_WIEGESTR.WS_FT_ID, PELVIVEL_WIEGESTR.WS_FT_WERT, PELVIVEL_WIEGESTR.WS_FT_AB, PELVIVEL_WIEGESTR.WS_FT_TR, " +
-                                " PELVIVEL_WIEGESTR.WS_AS_ID, PELVIVEL_WIEGESTR.WS_AS_WERT, PELVIVEL_WIEGESTR.WS_AS_AB, " +
-                                " PELVIVEL_WIEGESTR.WS_HL_ID, PELVIVEL_WIEGESTR.WS_HL_WERT, PELVIVEL_WIEGESTR.WS_HL_AB, " +
+                                " MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, " +
+                                " right(MAP_WIEGESTR.WS_NR, 9) AS WS_NR_KURZ, " +
+                                " MAP_WIEGESTR.WS_EA, " +
+                                " MAP_WIEGESTR.WS_DATUM, MAP_WIEGESTR.WS_GW_WAAGE, MAP_WIEGESTR.WS_GW_ABFALL, MAP_WIEGESTR.WS_GW_BRUTTO, MAP_WIEGESTR.WS_GW_BESATZ, MAP_WIEGESTR.WS_GW_FEUCHTE, MAP_WIEGESTR.WS_GW_BRUTTO-MAP_WIEGESTR.WS_GW_NETTO AS WS_GW_ABZUG, MAP_WIEGESTR.WS_GW_NETTO, MAP_WIEGESTR.WS_GW_RETOUR, " +
+                                " MAP_WIEGESTR.WS_FT_ID, MAP_WIEGESTR.WS_FT_WERT, MAP_WIEGESTR.WS_FT_AB, MAP_WIEGESTR.WS_FT_TR, " +
+                                " MAP_WIEGESTR.WS_AS_ID, MAP_WIEGESTR.WS_AS_WERT, MAP_WIEGESTR.WS_AS_AB, " +
+                                " MAP_WIEGESTR.WS_HL_ID, MAP_WIEGESTR.WS_HL_WERT, MAP_WIEGESTR.WS_HL_AB, " +
                                 " '' AS SILO_NAME, '' AS CHARGE_NR, '' AS CHARGE_POS_TEXT " +
-                                " FROM PELVIVEL_WIEGESTR " +
-                                " WHERE PELVIVEL_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                                " ORDER BY PELVIVEL_WIEGESTR.WG_ID "
+                                " FROM MAP_WIEGESTR " +
+                                " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
+                                " ORDER BY MAP_WIEGESTR.WG_ID "
                                 );
                         }
 
@@ -203,26 +203,26 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                         tblHDChildQT.TableName = "WIEGESTR";
 
                         query.ExecuteCommand(
-                            "SELECT PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, " +
-                            " WS_QT_WERT, WS_QT_AB, PELVIVEL_WIEGESTR_QT.WS_QT_ID, " +
-                            " NVL(PELVIVEL_QT_TAB.QT_TAB_KURZ, PELVIVEL_QT_TAB.QT_TAB_NAME) AS TAB_BEZ " +
-                            " FROM (( PELVIVEL_WIEGESTR " +
-                            " INNER JOIN PELVIVEL_WIEGESTR_QT ON PELVIVEL_WIEGESTR.WS_ID = PELVIVEL_WIEGESTR_QT.WS_ID ) " +
-                            " LEFT OUTER JOIN PELVIVEL_QT_TAB ON PELVIVEL_WIEGESTR_QT.WS_QT_ID = PELVIVEL_QT_TAB.QT_TAB_ID ) " +
-                            " WHERE PELVIVEL_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                            " ORDER BY PELVIVEL_WIEGESTR.WG_ID, PELVIVEL_WIEGESTR.WS_NR, PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_QT_TAB.QT_TAB_KURZ, PELVIVEL_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.SelectCommand, false, false);
+                            "SELECT MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, " +
+                            " WS_QT_WERT, WS_QT_AB, MAP_WIEGESTR_QT.WS_QT_ID, " +
+                            " NVL(MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME) AS TAB_BEZ " +
+                            " FROM (( MAP_WIEGESTR " +
+                            " INNER JOIN MAP_WIEGESTR_QT ON MAP_WIEGESTR.WS_ID = MAP_WIEGESTR_QT.WS_ID ) " +
+                            " LEFT OUTER JOIN MAP_QT_TAB ON MAP_WIEGESTR_QT.WS_QT_ID = MAP_QT_TAB.QT_TAB_ID ) " +
+                            " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
+                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.SelectCommand, false, false);
 
                         DataTable tableChild_Grandchild = query.GetTable();
                         tableChild_Grandchild.TableName = "WIEGESTR_QT";
 
                         query.ExecuteCommand(
-                            "SELECT PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_WIEGESTR.WS_NR, PELVIVEL_SILO.SILO_NAME, PELVIVEL_CHARGE.CHARGE_NR, PELVIVEL_CHARGE_POS.CHARGE_POS_TEXT " +
-                            " FROM ((( PELVIVEL_WIEGESTR " +
-                            " INNER JOIN PELVIVEL_CHARGE_POS ON PELVIVEL_WIEGESTR.WS_ID = PELVIVEL_CHARGE_POS.HKFT_WS_ID) " +
-                            " INNER JOIN PELVIVEL_CHARGE ON PELVIVEL_CHARGE_POS.CHARGE_ID = PELVIVEL_CHARGE.CHARGE_ID) " +
-                            " INNER JOIN PELVIVEL_SILO ON PELVIVEL_CHARGE.SILO_ID = PELVIVEL_SILO.SILO_ID) " +
-                            " WHERE PELVIVEL_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                            " ORDER BY PELVIVEL_WIEGESTR.WG_ID, PELVIVEL_WIEGESTR.WS_NR, PELVIVEL_WIEGESTR.WS_ID, PELVIVEL_CHARGE.CHARGE_ID", SQLQueryType.SelectCommand, false, false);
+                            "SELECT MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR, MAP_SILO.SILO_NAME, MAP_CHARGE.CHARGE_NR, MAP_CHARGE_POS.CHARGE_POS_TEXT " +
+                            " FROM ((( MAP_WIEGESTR " +
+                            " INNER JOIN MAP_CHARGE_POS ON MAP_WIEGESTR.WS_ID = MAP_CHARGE_POS.HKFT_WS_ID) " +
+                            " INNER JOIN MAP_CHARGE ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID) " +
+                            " INNER JOIN MAP_SILO ON MAP_CHARGE.SILO_ID = MAP_SILO.SILO_ID) " +
+                            " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
+                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_CHARGE.CHARGE_ID", SQLQueryType.SelectCommand, false, false);
 
                         DataTable tableChild_Grandchild2 = query.GetTable();
                         tableChild_Grandchild2.TableName = "PELVIVEL_WIEGESTR_SILO";

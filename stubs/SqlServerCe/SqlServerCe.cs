@@ -20,14 +20,40 @@ namespace System.Data.SqlServerCe
 		private static readonly string[] Phrases = {
 			@"\bISNULL\s*\(", "IFNULL(",
 			@"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')",
-			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
+			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
 		};
 
 		protected override string Rewrite(string sql)
 		{
 			for (int i = 0; i < Phrases.Length; i += 2)
 				sql = Regex.Replace(sql, Phrases[i], Phrases[i + 1], RegexOptions.IgnoreCase);
-			return sql;
+			return JoinStrings(sql);
+		}
+
+		/// <summary>
+		/// SQL Server joins strings with "+", SQLite with "||": a "+" outside a literal that has a
+		/// string literal on either side, or a CASE after it, becomes "||".
+		/// </summary>
+		private static string JoinStrings(string sql)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(sql.Length);
+			bool inLiteral = false;
+			for (int i = 0; i < sql.Length; i++)
+			{
+				char c = sql[i];
+				if (c == '\'')
+					inLiteral = !inLiteral;
+				if (c != '+' || inLiteral)
+				{
+					sb.Append(c);
+					continue;
+				}
+				string before = sql.Substring(0, i).TrimEnd();
+				string after = sql.Substring(i + 1).TrimStart();
+				bool text = before.EndsWith("'") || after.StartsWith("'") || Regex.IsMatch(after, @"^CASE\b", RegexOptions.IgnoreCase);
+				sb.Append(text ? "||" : "+");
+			}
+			return sb.ToString();
 		}
 		protected override bool Positional { get { return false; } }
 		protected override DbException Error(Exception ex) { return new SqlCeException(ex.Message, ex); }

@@ -33,7 +33,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       sbStatement += " ORDER BY MAP_KUNDE.KD_NR";
 
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_AGRO_KD";
       return table;
@@ -53,11 +53,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AGRO_KD");
       // KD_ID is a plain key, so the customer id comes from the row and is not generated.
       dbWriter.AddField((int)Columns.KD_ID, "KD_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Key);
-      dbWriter.AddField((int)Columns.AGROKD_ID, "AGROKD_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROKD_IN, "AGROKD_IN", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROKD_OUT, "AGROKD_OUT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROKD_SRC, "AGROKD_SRC", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROKD_DEST, "AGROKD_DEST", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
+      dbWriter.AddField((int)Columns.AGROKD_ID, "AGROKD_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROKD_IN, "AGROKD_IN", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROKD_OUT, "AGROKD_OUT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROKD_SRC, "AGROKD_SRC", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROKD_DEST, "AGROKD_DEST", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;
     }
 

@@ -31,7 +31,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       sbStatement += " ORDER BY QT_TAB_KURZ, QT_TAB_NAME, QT_TAB_ID ";
 
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_AGRO_QT";
       return table;
@@ -73,7 +73,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AGRO_QT");
       dbWriter.AddField((int)Columns.QT_TAB_ID, "QT_TAB_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Key);
-      dbWriter.AddField((int)Columns.AGROQT_ELEMENT, "AGROQT_ELEMENT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
+      dbWriter.AddField((int)Columns.AGROQT_ELEMENT, "AGROQT_ELEMENT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;
     }
 
@@ -86,9 +86,9 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       ISQLQuery dbQuery = dbInstance.CreateQuery();
       dbQuery.SetParam("ID", id);
       dbQuery.SetParam("NAME", name);
-      dbQuery.ExecuteCommand("DELETE FROM MAP_AGRO_QT WHERE QT_TAB_ID = :ID", SQLQueryType.Other);
+      dbQuery.ExecuteCommand("DELETE FROM MAP_AGRO_QT WHERE QT_TAB_ID = :ID", SQLQueryType.SQLUpdateData);
       if(!String.IsNullOrEmpty(name))
-        dbQuery.ExecuteCommand("INSERT INTO MAP_AGRO_QT (QT_TAB_ID, AGROQT_ELEMENT) VALUES (:ID, :NAME)", SQLQueryType.Other);
+        dbQuery.ExecuteCommand("INSERT INTO MAP_AGRO_QT (QT_TAB_ID, AGROQT_ELEMENT) VALUES (:ID, :NAME)", SQLQueryType.SQLUpdateData);
     }
 
 

@@ -14,7 +14,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       ISQLQuery dbQuery = dbInstance.CreateQuery();
       dbQuery.SetParam("ID", key);
-      dbQuery.ExecuteCommand(SelectStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(SelectStatement, SQLQueryType.SQLSelect, false, false);
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_AGRO_XML";
       return table;
@@ -29,9 +29,9 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AGRO_XML");
       // WS_ID is a plain key, so its value comes from the row and is not generated.
       dbWriter.AddField((int)Columns.WS_ID, "WS_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Key);
-      dbWriter.AddField((int)Columns.AGROXML_LFDNR, "AGROXML_LFDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROXML_FILENAME, "AGROXML_FILENAME", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.AGROXML_CONTENT, "AGROXML_CONTENT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
+      dbWriter.AddField((int)Columns.AGROXML_LFDNR, "AGROXML_LFDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROXML_FILENAME, "AGROXML_FILENAME", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROXML_CONTENT, "AGROXML_CONTENT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;
     }
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.Data;
 
 namespace PELVIVEL.Getreideaufkauf.Database.Tables {
     //
@@ -326,12 +325,12 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
     		strSql += " ORDER BY ART_NR";
 	
 		    sq.WaitCursor = Cursors.WaitCursor;
-		    sq.ExecuteCommand(strSql, SQLQueryType.CommandType, false, true );
+		    sq.ExecuteCommand(strSql, SQLQueryType.SQLSelect, false, true );
 		    sq.WaitCursor = null;
 		    DataTable dt = sq.GetTable();
             // Columns from Postgres can come back read-only. The merge writes into these rows, so
             // the flag is cleared first.
-            if (dbInstance.DbType == SQLDatabaseType.postgres)
+            if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                     dt.Columns[i].ReadOnly = false;
@@ -372,7 +371,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 		    strSql += " ORDER BY ART_NR";
 	
 		    sq.WaitCursor = Cursors.WaitCursor;
-		    sq.ExecuteCommand(strSql, SQLQueryType.CommandType, false, false);
+		    sq.ExecuteCommand(strSql, SQLQueryType.SQLSelect, false, false);
 		    sq.WaitCursor = null;
 		    DataTable dt = sq.GetTable();
 		    dt.TableName = "MAP_ARTIKEL";
@@ -400,7 +399,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 		    strSql += " ORDER BY ART_NR ";
 	
 		    sq.WaitCursor = Cursors.WaitCursor;
-		    sq.ExecuteCommand(strSql, SQLQueryType.CommandType, false, false);
+		    sq.ExecuteCommand(strSql, SQLQueryType.SQLSelect, false, false);
 		    sq.WaitCursor = null;
 		    DataTable dt = sq.GetTable();
 		    dt.TableName = "MAP_ARTIKEL";
@@ -426,7 +425,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 		    strSql += " ORDER BY ART_NR ";
 	
 		    sq.WaitCursor = Cursors.WaitCursor;
-		    sq.ExecuteCommand(strSql, SQLQueryType.CommandType, false, false);
+		    sq.ExecuteCommand(strSql, SQLQueryType.SQLSelect, false, false);
 		    sq.WaitCursor = null;
 		    DataTable dt = sq.GetTable();
 		    dt.TableName = "MAP_ARTIKEL";
@@ -436,31 +435,31 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
         public static DataWriter CreateWriter(Instance dbInstance)
         {
             DataWriter dw = new DataWriter(dbInstance.CreateQuery(), "MAP_ARTIKEL");
-            dw.AddField((int)Columns.ART_ID, "ART_ID", DataWriter.FieldType.AutoIdentity);
-            dw.AddField((int)Columns.ART_NR, "ART_NR", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_NAME, "ART_NAME", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ARTGRP_ID, "ARTGRP_ID", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_HLG, "ART_HLG", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_PREIS, "ART_PREIS", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_ME, "ART_ME", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_UST, "ART_UST", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.KULTUR_ID, "KULTUR_ID", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.FT_TAB_ID, "FT_TAB_ID", DataWriter.FieldType.Modified );
-			dw.AddField((int)Columns.HL_TAB_ID, "HL_TAB_ID", DataWriter.FieldType.Modified );
-			dw.AddField((int)Columns.AS_TAB_ID, "AS_TAB_ID", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_KTO_ERLOES, "ART_KTO_ERLOES", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_KTO_ERLOES_EU, "ART_KTO_ERLOES_EU", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_KTO_WARE, "ART_KTO_WARE", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_KTO_WARE_EU, "ART_KTO_WARE_EU", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_SILOBUCH, "ART_SILOBUCH", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_BESATZ, "ART_BESATZ", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_RETOUR, "ART_RETOUR", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_ABFALL, "ART_ABFALL", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_PCK, "ART_PCK", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_ABR_SPERR, "ART_ABR_SPERR", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_NR_BUCH, "ART_NR_BUCH", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_CREATOR, "ART_CREATOR", DataWriter.FieldType.Modified );
-            dw.AddField((int)Columns.ART_DELETED, "ART_DELETED", DataWriter.FieldType.Modified);
+            dw.AddField((int)Columns.ART_ID, "ART_ID", DataWriter.FieldType.KeyGen);
+            dw.AddField((int)Columns.ART_NR, "ART_NR", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_NAME, "ART_NAME", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ARTGRP_ID, "ARTGRP_ID", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_HLG, "ART_HLG", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_PREIS, "ART_PREIS", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_ME, "ART_ME", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_UST, "ART_UST", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.KULTUR_ID, "KULTUR_ID", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.FT_TAB_ID, "FT_TAB_ID", DataWriter.FieldType.Value );
+			dw.AddField((int)Columns.HL_TAB_ID, "HL_TAB_ID", DataWriter.FieldType.Value );
+			dw.AddField((int)Columns.AS_TAB_ID, "AS_TAB_ID", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_KTO_ERLOES, "ART_KTO_ERLOES", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_KTO_ERLOES_EU, "ART_KTO_ERLOES_EU", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_KTO_WARE, "ART_KTO_WARE", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_KTO_WARE_EU, "ART_KTO_WARE_EU", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_SILOBUCH, "ART_SILOBUCH", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_BESATZ, "ART_BESATZ", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_RETOUR, "ART_RETOUR", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_ABFALL, "ART_ABFALL", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_PCK, "ART_PCK", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_ABR_SPERR, "ART_ABR_SPERR", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_NR_BUCH, "ART_NR_BUCH", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_CREATOR, "ART_CREATOR", DataWriter.FieldType.Value );
+            dw.AddField((int)Columns.ART_DELETED, "ART_DELETED", DataWriter.FieldType.Value);
             return dw;
         }
 

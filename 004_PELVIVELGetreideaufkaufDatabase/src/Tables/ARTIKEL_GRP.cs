@@ -248,11 +248,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       // The cast to int sorts numbers numerically but fails on a group number that is not numeric.
       cmd += " ORDER BY CAST(ARTGRP_NR as int), ARTGRP_ID" ;
       query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-      query.ExecuteCommand( cmd, SQLQueryType.Select , false , true ) ;
+      query.ExecuteCommand( cmd, SQLQueryType.SQLSelect , false , true ) ;
       query.WaitCursor = null;
       System.Data.DataTable tbMap = query.GetTable();
       // With this provider the columns come back read-only, and the merge has to write into rows.
-      if (dbInstance.DbType == SQLDatabaseType.Replicator_Provider)
+      if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
       {
         for ( int x = 0 ; x < tbMap.Columns.Count; x++ )
         {
@@ -272,7 +272,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static System.Data.DataTable Select( Instance dbInstance )
     {
       ISQLQuery query = dbInstance.CreateQuery();
-      query.ExecuteCommand( SelectStatement + " ORDER BY ARTGRP_NR, ARTGRP_ID" , SQLQueryType.Select , false , false );
+      query.ExecuteCommand( SelectStatement + " ORDER BY ARTGRP_NR, ARTGRP_ID" , SQLQueryType.SQLSelect , false , false );
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_ARTIKEL_GRP";
       return table;
@@ -296,7 +296,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       cmd += " (ARTGRP_NR LIKE :ARTGRP_NR OR ARTGRP_NAME LIKE :ARTGRP_NAME) " ;
       cmd += " ORDER BY ARTGRP_NR ";
       query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-      query.ExecuteCommand( cmd, SQLQueryType.Select , false , false ) ;
+      query.ExecuteCommand( cmd, SQLQueryType.SQLSelect , false , false ) ;
       query.WaitCursor = null;
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_ARTIKEL_GRP";
@@ -312,7 +312,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       cmd += " WHERE ARTGRP_DELETED = 1 " ;
       cmd += " ORDER BY ARTGRP_NR" ;
       query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-      query.ExecuteCommand( cmd , SQLQueryType.Select , false , false ) ;
+      query.ExecuteCommand( cmd , SQLQueryType.SQLSelect , false , false ) ;
       query.WaitCursor = null;
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_ARTIKEL_GRP";
@@ -322,11 +322,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter( Instance dbInstance )
     {
       DataWriter dw = new PELVIVEL.Tools.SQL.DataWriter( dbInstance.CreateQuery(), "MAP_ARTIKEL_GRP" );
-      dw.AddField( (int)Columns.ARTGRP_ID      , "ARTGRP_ID",  DataWriter.FieldType.Sequence        );
-      dw.AddField( (int)Columns.ARTGRP_NR      , "ARTGRP_NR",  DataWriter.FieldType.CleanField      );
-      dw.AddField( (int)Columns.ARTGRP_NAME    , "ARTGRP_NAME",  DataWriter.FieldType.CleanField      );
-      dw.AddField( (int)Columns.ARTGRP_CREATOR , "ARTGRP_CREATOR",  DataWriter.FieldType.CleanField      );
-      dw.AddField( (int)Columns.ARTGRP_DELETED , "ARTGRP_DELETED",  DataWriter.FieldType.CleanField      );
+      dw.AddField( (int)Columns.ARTGRP_ID      , "ARTGRP_ID",  DataWriter.FieldType.KeyGen        );
+      dw.AddField( (int)Columns.ARTGRP_NR      , "ARTGRP_NR",  DataWriter.FieldType.Value      );
+      dw.AddField( (int)Columns.ARTGRP_NAME    , "ARTGRP_NAME",  DataWriter.FieldType.Value      );
+      dw.AddField( (int)Columns.ARTGRP_CREATOR , "ARTGRP_CREATOR",  DataWriter.FieldType.Value      );
+      dw.AddField( (int)Columns.ARTGRP_DELETED , "ARTGRP_DELETED",  DataWriter.FieldType.Value      );
       return dw;
     }
   }

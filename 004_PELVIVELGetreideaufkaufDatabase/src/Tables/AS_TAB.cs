@@ -15,7 +15,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static AS_TAB()
 		{
-			AS_TAB.SelectStatement = "SELECT AS_TAB_ID, AS_TAB_NAME, AS_TAB_DELETED FROM PELVIVEL_AS_TAB ";
+			AS_TAB.SelectStatement = "SELECT AS_TAB_ID, AS_TAB_NAME, AS_TAB_DELETED FROM MAP_AS_TAB ";
 		}
 
 		public static System.Data.DataTable Select(Instance dbInstance)
@@ -42,7 +42,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			}
 			selectStatement = string.Concat(selectStatement, " ORDER BY AS_TAB_NAME");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_AS_TAB";
@@ -55,7 +55,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		/// </summary>
 		public static string LookUpStatement(object value)
 		{
-			string str = "SELECT AS_TAB_ID, AS_TAB_NAME FROM PELVIVEL_AS_TAB WHERE AS_TAB_DELETED = 0 ";
+			string str = "SELECT AS_TAB_ID, AS_TAB_NAME FROM MAP_AS_TAB WHERE AS_TAB_DELETED = 0 ";
 			if (value != null && value != DBNull.Value)
 			{
 				long id;
@@ -96,7 +96,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			selectStatement = string.Concat(selectStatement, " (AS_TAB_NAME LIKE :AS_TAB_NAME) ");
 			selectStatement = string.Concat(selectStatement, " ORDER BY AS_TAB_NAME");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(AS_TAB.SelectStatement + selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(AS_TAB.SelectStatement + selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_AS_TAB";
@@ -105,10 +105,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_AS_TAB");
-			dataWriter.AddField(0, "AS_TAB_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(1, "AS_TAB_NAME", DataWriter.FieldType.TEXT);
-			dataWriter.AddField(2, "AS_TAB_DELETED", DataWriter.FieldType.TRUE_FALSE);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AS_TAB");
+			dataWriter.AddField(0, "AS_TAB_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(1, "AS_TAB_NAME", DataWriter.FieldType.Value);
+			dataWriter.AddField(2, "AS_TAB_DELETED", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 

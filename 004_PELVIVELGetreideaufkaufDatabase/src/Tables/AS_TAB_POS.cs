@@ -14,7 +14,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static AS_TAB_POS()
 		{
-			AS_TAB_POS.SelectStatement = "SELECT PELVIVEL_AS_POS.AS_TAB_ID, PELVIVEL_AS_TAB.AS_TAB_NAME, PELVIVEL_AS_POS.AS_POS_ID, PELVIVEL_AS_POS.AS_POS_WERT_VON, PELVIVEL_AS_POS.AS_POS_WERT_BIS, PELVIVEL_AS_POS.AS_POS_AB FROM ( PELVIVEL_AS_POS INNER JOIN PELVIVEL_AS_TAB ON PELVIVEL_AS_TAB.AS_TAB_ID = PELVIVEL_AS_POS.AS_TAB_ID ) ";
+			AS_TAB_POS.SelectStatement = "SELECT MAP_AS_POS.AS_TAB_ID, MAP_AS_TAB.AS_TAB_NAME, MAP_AS_POS.AS_POS_ID, MAP_AS_POS.AS_POS_WERT_VON, MAP_AS_POS.AS_POS_WERT_BIS, MAP_AS_POS.AS_POS_AB FROM ( MAP_AS_POS INNER JOIN MAP_AS_TAB ON MAP_AS_TAB.AS_TAB_ID = MAP_AS_POS.AS_TAB_ID ) ";
 		}
 
 		/// <summary>
@@ -28,9 +28,9 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			sQLQuery.SetParam("WERT1", wert);
 			sQLQuery.SetParam("WERT2", wert);
 			string selectStatement = AS_TAB_POS.SelectStatement;
-			selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_AS_POS.AS_TAB_ID = :ID AND :WERT1 >= PELVIVEL_AS_POS.AS_POS_WERT_VON AND :WERT2 <= PELVIVEL_AS_POS.AS_POS_WERT_BIS ");
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_AS_POS.AS_TAB_ID, PELVIVEL_AS_POS.AS_POS_ID ");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " WHERE MAP_AS_POS.AS_TAB_ID = :ID AND :WERT1 >= MAP_AS_POS.AS_POS_WERT_VON AND :WERT2 <= MAP_AS_POS.AS_POS_WERT_BIS ");
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_AS_POS.AS_TAB_ID, MAP_AS_POS.AS_POS_ID ");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			// Exactly one range must match; no match and overlapping ranges both give null. With
 			// ranges 0 to 2 and 2 to 4, a value of 2 matches both and so yields null.
 			if (sQLQuery.GetRowCount() != 1)
@@ -42,12 +42,12 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_AS_POS");
-			dataWriter.AddField(0, "AS_TAB_ID", DataWriter.FieldType.INTEGER_LINK);
-			dataWriter.AddField(2, "AS_POS_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(3, "AS_POS_WERT_VON", DataWriter.FieldType.DECIMAL);
-			dataWriter.AddField(4, "AS_POS_WERT_BIS", DataWriter.FieldType.DECIMAL);
-			dataWriter.AddField(5, "AS_POS_AB", DataWriter.FieldType.DECIMAL);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AS_POS");
+			dataWriter.AddField(0, "AS_TAB_ID", DataWriter.FieldType.Key);
+			dataWriter.AddField(2, "AS_POS_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(3, "AS_POS_WERT_VON", DataWriter.FieldType.Value);
+			dataWriter.AddField(4, "AS_POS_WERT_BIS", DataWriter.FieldType.Value);
+			dataWriter.AddField(5, "AS_POS_AB", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 
@@ -67,10 +67,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			if (key != null && key != DBNull.Value)
 			{
 				sQLQuery.SetParam("ID", key);
-				selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_AS_POS.AS_TAB_ID = :ID ");
+				selectStatement = string.Concat(selectStatement, " WHERE MAP_AS_POS.AS_TAB_ID = :ID ");
 			}
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_AS_POS.AS_TAB_ID, PELVIVEL_AS_POS.AS_POS_WERT_VON, PELVIVEL_AS_POS.AS_POS_WERT_BIS, PELVIVEL_AS_POS.AS_POS_ID ");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_AS_POS.AS_TAB_ID, MAP_AS_POS.AS_POS_WERT_VON, MAP_AS_POS.AS_POS_WERT_BIS, MAP_AS_POS.AS_POS_ID ");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_AS_POS";
 			return table;

@@ -28,7 +28,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       sbStatement += " ORDER BY BUCH_ID ";
       dbQuery.WaitCursor = Cursors.WaitCursor;
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       dbQuery.WaitCursor = null;      
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_BUCH";
@@ -46,7 +46,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       sbStatement += " ORDER BY BUCH_ID ";
       dbQuery.WaitCursor = Cursors.WaitCursor;
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       dbQuery.WaitCursor = null;
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_BUCH";
@@ -72,7 +72,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       sbStatement += " ORDER BY BUCH_ID ";
       dbQuery.WaitCursor = Cursors.WaitCursor;
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       dbQuery.WaitCursor = null;
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_BUCH";
@@ -95,30 +95,30 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter(Instance dbInstance)
     {
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_BUCH");
-      dbWriter.AddField((int)Columns.BUCH_ID, "BUCH_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.IntegerKey);
-      dbWriter.AddField((int)Columns.JRN_ID, "JRN_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.RG_ID, "RG_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.ABR_ID, "ABR_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_TYP, "BUCH_TYP", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_DATUM, "BUCH_DATUM", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_STORNO, "BUCH_STORNO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_MENGE, "BUCH_MENGE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_NETTO, "BUCH_NETTO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_STEUER, "BUCH_STEUER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_STSATZ, "BUCH_STSATZ", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_BRUTTO, "BUCH_BRUTTO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_TEXT, "BUCH_TEXT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_KTO_SOLL, "BUCH_KTO_SOLL", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_KTO_HABEN, "BUCH_KTO_HABEN", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_KTO_STEUER, "BUCH_KTO_STEUER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_KTO_WARE, "BUCH_KTO_WARE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_BELEGNR, "BUCH_BELEGNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_ARTNR, "BUCH_ARTNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_KDNR, "BUCH_KDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_CHARGE, "BUCH_CHARGE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_DATUM2, "BUCH_DATUM2", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_FEHLER, "BUCH_FEHLER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.BUCH_INFO, "BUCH_INFO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
+      dbWriter.AddField((int)Columns.BUCH_ID, "BUCH_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.KeyGen);
+      dbWriter.AddField((int)Columns.JRN_ID, "JRN_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.RG_ID, "RG_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.ABR_ID, "ABR_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_TYP, "BUCH_TYP", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_DATUM, "BUCH_DATUM", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_STORNO, "BUCH_STORNO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_MENGE, "BUCH_MENGE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_NETTO, "BUCH_NETTO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_STEUER, "BUCH_STEUER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_STSATZ, "BUCH_STSATZ", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_BRUTTO, "BUCH_BRUTTO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_TEXT, "BUCH_TEXT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_KTO_SOLL, "BUCH_KTO_SOLL", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_KTO_HABEN, "BUCH_KTO_HABEN", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_KTO_STEUER, "BUCH_KTO_STEUER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_KTO_WARE, "BUCH_KTO_WARE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_BELEGNR, "BUCH_BELEGNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_ARTNR, "BUCH_ARTNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_KDNR, "BUCH_KDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_CHARGE, "BUCH_CHARGE", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_DATUM2, "BUCH_DATUM2", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_FEHLER, "BUCH_FEHLER", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.BUCH_INFO, "BUCH_INFO", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;
     }
 
@@ -229,7 +229,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                     "INNER JOIN MAP_ABRECH ON MAP_RECH.RG_ID = MAP_ABRECH.RG_ID " +
                     "INNER JOIN MAP_WIEGESTR ON MAP_ABRECH.WS_ID = MAP_WIEGESTR.WS_ID " +
                     "INNER JOIN MAP_ARTIKEL ON MAP_WIEGESTR.ART_ID = MAP_ARTIKEL.ART_ID " +
-                    "WHERE MAP_RECH.RG_ID = :RG_ID", false);
+                    "WHERE MAP_RECH.RG_ID = :RG_ID", false, false);
             // With no article rate found, 10 percent is assumed.
             if (oSTSatz == null || oSTSatz == DBNull.Value)
                 oSTSatz = 10m;
@@ -282,7 +282,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                   "FROM MAP_RECH " +
                   "INNER JOIN MAP_ABRECH ON MAP_RECH.RG_ID = MAP_ABRECH.RG_ID " +
                   "INNER JOIN MAP_WIEGESTR ON MAP_ABRECH.WS_ID = MAP_WIEGESTR.WS_ID " +
-                  "WHERE MAP_RECH.RG_ID = :RG_ID", false);
+                  "WHERE MAP_RECH.RG_ID = :RG_ID", false, false);
           if (oER != null && oER != DBNull.Value)
           {
               // WS_EA > 0 selects the bsER account with tax code 2; otherwise bsAR is used with
@@ -346,7 +346,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                     "INNER JOIN MAP_ABRECH ON MAP_RECH.RG_ID = MAP_ABRECH.RG_ID " +
                     "INNER JOIN MAP_WIEGESTR ON MAP_ABRECH.WS_ID = MAP_WIEGESTR.WS_ID " +
                     "INNER JOIN MAP_ARTIKEL ON MAP_WIEGESTR.ART_ID = MAP_ARTIKEL.ART_ID " +
-                    "WHERE MAP_RECH.RG_ID = :RG_ID", false);
+                    "WHERE MAP_RECH.RG_ID = :RG_ID", false, false);
             if (oSTSatz == null || oSTSatz == DBNull.Value)
                 oSTSatz = 10m;
 

@@ -57,7 +57,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		/// </summary>
 		private static string GetSelectStatement(Instance dbInstance)
 		{
-			if (dbInstance.DbType == SQLDatabaseType.SQLServerCE)
+			if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
 				return SelectStatementCE;
 			else
 				return SelectStatement;
@@ -129,7 +129,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY MAP_RECH.RG_NR ";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement, SQLQueryType.Select, false, false);
+			queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false, false);
 			queryObj.WaitCursor = null;
 		
 			DataTable output = queryObj.GetTable();
@@ -204,7 +204,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY MAP_RECH.RG_NR ";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement,SQLQueryType.Select, false,false);
+			queryObj.ExecuteCommand(statement,SQLQueryType.SQLSelect, false,false);
 			queryObj.WaitCursor = null;
 		
 			DataTable output = queryObj.GetTable();
@@ -218,14 +218,14 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
 			DataWriter writer = new DataWriter(dbInstance.CreateQuery(), "MAP_RECH");
-			writer.AddField((int)Columns.RG_ID,     "RG_ID",	        DataWriter.FieldType.Key);
-			writer.AddField((int)Columns.RG_NR,     "RG_NR",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.RG_DATUM,  "RG_DATUM",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.KD_ID,     "KD_ID",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.RG_KOPF,   "RG_KOPF",		    DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.RG_FUSS,   "RG_FUSS",		    DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.RG_STORNO_DT, "RG_STORNO_DT",  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.RG_STORNO_NR, "RG_STORNO_NR",  DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.RG_ID,     "RG_ID",	        DataWriter.FieldType.KeyGen);
+			writer.AddField((int)Columns.RG_NR,     "RG_NR",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.RG_DATUM,  "RG_DATUM",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ID,     "KD_ID",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.RG_KOPF,   "RG_KOPF",		    DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.RG_FUSS,   "RG_FUSS",		    DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.RG_STORNO_DT, "RG_STORNO_DT",  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.RG_STORNO_NR, "RG_STORNO_NR",  DataWriter.FieldType.Value);
 			
 			return writer;
 		}
@@ -346,7 +346,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY MAP_RECH.RG_NR,MAP_ABRECH.ABR_RG_POS ";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement, SQLQueryType.Select, false, false);
+			queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false, false);
 			queryObj.WaitCursor = null;
 			
 
@@ -373,7 +373,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY MAP_RECH.RG_NR, MAP_ABRECH.ABR_RG_POS ";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement, SQLQueryType.Select, false, false);
+			queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false, false);
 			queryObj.WaitCursor = null;
 			
 
@@ -408,7 +408,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY MAP_RECH.RG_NR,MAP_ABRECH.ABR_RG_POS ";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement, SQLQueryType.Select, false,false);
+			queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false,false);
 			queryObj.WaitCursor = null;
 
 			DataTable output = queryObj.GetTable();
@@ -422,38 +422,38 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
 			DataWriter writer = new DataWriter(dbInstance.CreateQuery(), "MAP_ABRECH");
-			writer.AddField((int)Columns.ABR_ID,		"ABR_ID",			DataWriter.FieldType.Key);
-			writer.AddField((int)Columns.RG_ID,			"RG_ID",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_RG_POS,	"ABR_RG_POS",		DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.WS_ID,			"WS_ID",			DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_ID,		"ABR_ID",			DataWriter.FieldType.KeyGen);
+			writer.AddField((int)Columns.RG_ID,			"RG_ID",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_RG_POS,	"ABR_RG_POS",		DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.WS_ID,			"WS_ID",			DataWriter.FieldType.Value);
 			
-			writer.AddField((int)Columns.ABR_ART_PREIS,	"ABR_ART_PREIS",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_ART_ME,	"ABR_ART_ME",		DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_MENGE,		"ABR_MENGE",		DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_ART_PREIS,	"ABR_ART_PREIS",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_ART_ME,	"ABR_ART_ME",		DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_MENGE,		"ABR_MENGE",		DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_HL_PREIS,	 "ABR_HL_PREIS",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_QT_PREIS,	 "ABR_QT_PREIS",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_SONST_PREIS,"ABR_SONST_PREIS",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_END_PREIS,	 "ABR_END_PREIS",	  DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_HL_PREIS,	 "ABR_HL_PREIS",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_QT_PREIS,	 "ABR_QT_PREIS",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_SONST_PREIS,"ABR_SONST_PREIS",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_END_PREIS,	 "ABR_END_PREIS",	  DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_BETRAG_WARE,  "ABR_BETRAG_WARE",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_BETRAG_RETOUR,"ABR_BETRAG_RETOUR",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_BETRAG_TR,    "ABR_BETRAG_TR",	      DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_BETRAG_AS,	   "ABR_BETRAG_AS",	      DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_BETRAG_SONST, "ABR_BETRAG_SONST",	  DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_BETRAG_WARE,  "ABR_BETRAG_WARE",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_BETRAG_RETOUR,"ABR_BETRAG_RETOUR",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_BETRAG_TR,    "ABR_BETRAG_TR",	      DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_BETRAG_AS,	   "ABR_BETRAG_AS",	      DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_BETRAG_SONST, "ABR_BETRAG_SONST",	  DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_NETTO,	  "ABR_NETTO",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_UST,	  "ABR_UST",	  DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_UST_SATZ,"ABR_UST_SATZ", DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_NETTO,	  "ABR_NETTO",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_UST,	  "ABR_UST",	  DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_UST_SATZ,"ABR_UST_SATZ", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_DATUM, "ABR_DATUM",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_STORNO,	"ABR_STORNO",	DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_DATUM, "ABR_DATUM",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_STORNO,	"ABR_STORNO",	DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_TXT_1,	"ABR_TXT_1",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_TXT_2,	"ABR_TXT_2",	DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_TXT_1,	"ABR_TXT_1",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_TXT_2,	"ABR_TXT_2",	DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.ABR_MENGE_S1,	"ABR_MENGE_S1",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_MENGE_S2,	"ABR_MENGE_S2",	DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.ABR_MENGE_S1,	"ABR_MENGE_S1",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_MENGE_S2,	"ABR_MENGE_S2",	DataWriter.FieldType.Value);
 			
 			return writer;
 		}
@@ -498,7 +498,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY ABR_ID,ABR_POS_ID ";
 
 			// No wait cursor is set here, unlike the other reads.
-			queryObj.ExecuteCommand(statement, SQLQueryType.Select, false, false);
+			queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false, false);
 
 			DataTable output = queryObj.GetTable();
 			output.TableName = "MAP_ABRECH_POS";
@@ -514,12 +514,12 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			DataWriter writer = new DataWriter(dbInstance.CreateQuery(), "MAP_ABRECH_POS");
 			// Both id parts are written as numbers and are not generated by the writer, so the
 			// caller must supply them.
-			writer.AddField((int)Columns.ABR_ID,		     "ABR_ID",			DataWriter.FieldType.Num);
-			writer.AddField((int)Columns.ABR_POS_ID,	     "ABR_POS_ID",		DataWriter.FieldType.Num);
-			writer.AddField((int)Columns.ABR_POS_CODE,	     "ABR_POS_CODE",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_POS_TEXT,	     "ABR_POS_TEXT",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_POS_PREIS,	     "ABR_POS_PREIS",	DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.ABR_POS_BETRAG,     "ABR_POS_BETRAG",	DataWriter.FieldType.Text);			
+			writer.AddField((int)Columns.ABR_ID,		     "ABR_ID",			DataWriter.FieldType.Key);
+			writer.AddField((int)Columns.ABR_POS_ID,	     "ABR_POS_ID",		DataWriter.FieldType.Key);
+			writer.AddField((int)Columns.ABR_POS_CODE,	     "ABR_POS_CODE",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_POS_TEXT,	     "ABR_POS_TEXT",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_POS_PREIS,	     "ABR_POS_PREIS",	DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.ABR_POS_BETRAG,     "ABR_POS_BETRAG",	DataWriter.FieldType.Value);			
 			return writer;
 		}
 		#endregion
@@ -585,7 +585,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			if (key != null && key != DBNull.Value)
 			{
 				queryObj.WaitCursor = Cursors.WaitCursor;
-				queryObj.ExecuteCommand(statement, SQLQueryType.Select, false, false);
+				queryObj.ExecuteCommand(statement, SQLQueryType.SQLSelect, false, false);
 				queryObj.WaitCursor = null;
 
 				output = queryObj.GetTable();
@@ -619,7 +619,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			statement += " ORDER BY SILO_NAME";
 
 			queryObj.WaitCursor = Cursors.WaitCursor;
-			queryObj.ExecuteCommand(statement,SQLQueryType.Select, false,false);
+			queryObj.ExecuteCommand(statement,SQLQueryType.SQLSelect, false,false);
 			queryObj.WaitCursor = null;
 		
 			DataTable output = queryObj.GetTable();
@@ -633,11 +633,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
 			DataWriter writer = new DataWriter(dbInstance.CreateQuery(), "MAP_SILO");
-			writer.AddField((int)Columns.SILO_ID,		"SILO_ID",			DataWriter.FieldType.Key);
-			writer.AddField((int)Columns.SILO_NAME,		"SILO_NAME",		DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.SILO_KAP,		"SILO_KAP",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.SILO_TYP,		"SILO_TYP",			DataWriter.FieldType.Text);
-			writer.AddField((int)Columns.SILO_DELETED,	"SILO_DELETED",		DataWriter.FieldType.Text);
+			writer.AddField((int)Columns.SILO_ID,		"SILO_ID",			DataWriter.FieldType.KeyGen);
+			writer.AddField((int)Columns.SILO_NAME,		"SILO_NAME",		DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.SILO_KAP,		"SILO_KAP",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.SILO_TYP,		"SILO_TYP",			DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.SILO_DELETED,	"SILO_DELETED",		DataWriter.FieldType.Value);
 			return writer;
 		}
 		#endregion

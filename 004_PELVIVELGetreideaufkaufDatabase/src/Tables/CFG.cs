@@ -67,17 +67,17 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             // silently keeps its old value.
             if (key.Length >= 50)
             {
-                MAP.Tools.Log.Writer.Write("ERR: Systemwert Schlüssel zu lang. Schlüssel: " + key);
+                PELVIVEL.Tools.Log.Writer.Write("ERR: Systemwert Schlüssel zu lang. Schlüssel: " + key);
                 return;
             }
             qry.SetParam("cfg_key", key);
             qry.SetParam("cfg_val", value);
             // Write is delete-then-insert, so a key never has two rows. A null or DBNull value
             // leaves the key deleted, which makes every getter fall back to its default.
-            qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY = :cfg_key");
+            qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY = :cfg_key", SQLQueryType.SQLUpdateData);
             if (value != null && value != DBNull.Value)
             {
-                qry.ExecuteCommand("INSERT INTO MAP_CFG (CFG_KEY, CFG_VAL) VALUES (:cfg_key, :cfg_val)");
+                qry.ExecuteCommand("INSERT INTO MAP_CFG (CFG_KEY, CFG_VAL) VALUES (:cfg_key, :cfg_val)", SQLQueryType.SQLUpdateData);
                 // CLIENT_ keys are written without a log entry.
                 if (!key.StartsWith("CLIENT_"))
                 {
@@ -85,17 +85,17 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                     // text.
                     if (key == "PWD_ADMIN" || key == "SC_CONNECT")
                     {
-                        MAP.Tools.Log.Writer.Write("INF: Systemwert geändert. (" + key + "=*****)");
+                        PELVIVEL.Tools.Log.Writer.Write("INF: Systemwert geändert. (" + key + "=*****)");
                     }
                     else
                     {
-                        MAP.Tools.Log.Writer.Write("INF: Systemwert geändert. (" + key + "=" + value.ToString() + ")");
+                        PELVIVEL.Tools.Log.Writer.Write("INF: Systemwert geändert. (" + key + "=" + value.ToString() + ")");
                     }
                 }
             }
             else
             {
-                MAP.Tools.Log.Writer.Write("INF: Systemwert gelöscht. (" + key + ")");
+                PELVIVEL.Tools.Log.Writer.Write("INF: Systemwert gelöscht. (" + key + ")");
             }
         }
 
@@ -438,7 +438,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             {
                 // Removes all WG_NAME rows first, so numbers left out of the dictionary are
                 // deleted. Null entries are skipped and stay deleted.
-                this.qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY LIKE 'WG_NAME%'");
+                this.qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY LIKE 'WG_NAME%'", SQLQueryType.SQLUpdateData);
                 foreach(short key in value.Keys)
                 {
                     if (value[key] != null && value[key] != DBNull.Value)
@@ -451,7 +451,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             {
                 // The text order of CFG_KEY puts WG_NAME_10 before WG_NAME_2. The dictionary is
                 // keyed by number, so this order does not matter here.
-                this.qry.ExecuteCommand("SELECT CFG_KEY, CFG_VAL FROM MAP_CFG WHERE CFG_KEY LIKE 'WG_NAME%' ORDER BY CFG_KEY", SQLQueryType.Select);
+                this.qry.ExecuteCommand("SELECT CFG_KEY, CFG_VAL FROM MAP_CFG WHERE CFG_KEY LIKE 'WG_NAME%' ORDER BY CFG_KEY", SQLQueryType.SQLSelect);
                 Dictionary<short, object> values = new Dictionary<short, object>();
                 for (int i = 0; i < qry.GetRowCount(); i++)
                 {
@@ -778,7 +778,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                 // All FA_WERBUNG rows are removed first, and empty entries are not written back.
                 // Keys stay numbered by array position, so a gap in the array leaves a gap in the
                 // numbers.
-                this.qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY LIKE 'FA_WERBUNG%'");
+                this.qry.ExecuteCommand("DELETE FROM MAP_CFG WHERE CFG_KEY LIKE 'FA_WERBUNG%'", SQLQueryType.SQLUpdateData);
                 for( int i = 0; i < value.Length; i++)
                 {
                     if (value[i] != null && value[i] != DBNull.Value && !string.IsNullOrEmpty(value[i].ToString()))
@@ -791,7 +791,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             }
             get
             {
-                this.qry.ExecuteCommand("SELECT CFG_VAL FROM MAP_CFG WHERE CFG_KEY LIKE 'FA_WERBUNG%' ORDER BY CFG_KEY", SQLQueryType.Select);
+                this.qry.ExecuteCommand("SELECT CFG_VAL FROM MAP_CFG WHERE CFG_KEY LIKE 'FA_WERBUNG%' ORDER BY CFG_KEY", SQLQueryType.SQLSelect);
                 object[] values = new object[qry.GetRowCount()];
                 for (int i = 0; i < qry.GetRowCount(); i++)
                 {

@@ -52,7 +52,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       // Mobile databases get the join-based statement; all others use the correlated-subquery
       // form.
-      if (dbInstance.DbType == SQLDatabaseType.Mobile)
+      if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
         return SelectStatementCE;
       else
         return SelectStatement;
@@ -92,7 +92,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       SQL += " ORDER BY MAP_SILO.SILO_NAME, CHARGE_NR ";
 
       q.WaitCursor = Cursors.WaitCursor;
-      q.ExecuteCommand(SQL, SQLQueryType.Full, false, false);
+      q.ExecuteCommand(SQL, SQLQueryType.SQLSelect, false, false);
       q.WaitCursor = null;
       DataTable dt = q.GetTable();
       dt.TableName = "MAP_CHARGE";
@@ -134,7 +134,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       SQL += " ORDER BY MAP_SILO.SILO_NAME, CHARGE_NR ";
 
       q.WaitCursor = Cursors.WaitCursor;
-      q.ExecuteCommand(SQL, SQLQueryType.Full, false, false);
+      q.ExecuteCommand(SQL, SQLQueryType.SQLSelect, false, false);
       q.WaitCursor = null;
       DataTable dt = q.GetTable();
       dt.TableName = "MAP_CHARGE";
@@ -194,13 +194,13 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter(Instance dbInstance)
     {
       DataWriter dw = new DataWriter(dbInstance.CreateQuery(), "MAP_CHARGE");
-      dw.AddField((int)Columns.CHARGE_ID, "CHARGE_ID", DataWriter.FieldType.PRIMARYKEY);
-      dw.AddField((int)Columns.SILO_ID, "SILO_ID", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_NR, "CHARGE_NR", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_BEGIN, "CHARGE_BEGIN", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_ENDE, "CHARGE_ENDE", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.KULTUR_ID, "KULTUR_ID", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.ART_ID, "ART_ID", DataWriter.FieldType.DATA);
+      dw.AddField((int)Columns.CHARGE_ID, "CHARGE_ID", DataWriter.FieldType.KeyGen);
+      dw.AddField((int)Columns.SILO_ID, "SILO_ID", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_NR, "CHARGE_NR", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_BEGIN, "CHARGE_BEGIN", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_ENDE, "CHARGE_ENDE", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.KULTUR_ID, "KULTUR_ID", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.ART_ID, "ART_ID", DataWriter.FieldType.Value);
       return dw;
     }
 
@@ -270,11 +270,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                  + "GROUP BY CHARGE_ID, WS_QT_ID, QT_TAB_KURZ, QT_TAB_NAME ";
 
       // Mobile databases do not get the ORDER BY after the UNION.
-      if (dbInstance.DbType != SQLDatabaseType.Mobile)
+      if (dbInstance.DbType != SQLDatabaseType.SqlServerCe)
         SQL += "ORDER BY 1,2";
 
 
-      q.ExecuteCommand(SQL, SQLQueryType.Full, false, false);
+      q.ExecuteCommand(SQL, SQLQueryType.SQLSelect, false, false);
       q.WaitCursor = null;
       DataTable dt = q.GetTable();
       dt.Columns[0].ColumnName = "CHARGE_ID";
@@ -289,7 +289,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       {
         q.ExecuteCommand("SELECT MAP_CHARGE_POS.HKFT_CHARGE_ID, CHARGE_POS_MENGE FROM "
             + "MAP_CHARGE_POS "
-            + "WHERE CHARGE_ID IN ( " + keys + " ) AND NOT MAP_CHARGE_POS.HKFT_CHARGE_ID IS NULL  AND CHARGE_POS_MENGE > 0 ", SQLQueryType.Full, false, false);
+            + "WHERE CHARGE_ID IN ( " + keys + " ) AND NOT MAP_CHARGE_POS.HKFT_CHARGE_ID IS NULL  AND CHARGE_POS_MENGE > 0 ", SQLQueryType.SQLSelect, false, false);
         DataTable poscharges = q.GetTable();
         foreach (DataRow posrow in poscharges.Rows)
         {

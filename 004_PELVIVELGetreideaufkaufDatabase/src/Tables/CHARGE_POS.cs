@@ -67,7 +67,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       }
       
       SQL += " ORDER BY MAP_CHARGE_POS.CHARGE_ID, MAP_CHARGE_POS.CHARGE_POS_ID ";
-      q.ExecuteCommand(SQL, SQLQueryType.Full, false, false);
+      q.ExecuteCommand(SQL, SQLQueryType.SQLSelect, false, false);
       DataTable dt = q.GetTable();
       dt.TableName = "MAP_CHARGE_POS";
       return dt;
@@ -77,17 +77,17 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       DataWriter dw = new DataWriter(dbInstance.CreateQuery(), "MAP_CHARGE_POS");
 
-      dw.AddField((int)Columns.CHARGE_ID, "CHARGE_ID", DataWriter.FieldType.PARENTKEY);
+      dw.AddField((int)Columns.CHARGE_ID, "CHARGE_ID", DataWriter.FieldType.Key);
       // The entry id is numbered per batch as the current maximum + 1, starting at 1. The max
       // query and the insert are separate, so simultaneous inserts into the same batch can
       // collide.
-      dw.AddField((int)Columns.CHARGE_POS_ID, "CHARGE_POS_ID", DataWriter.FieldType.PRIMARYKEY, ":CHARGE_POS_ID", "SELECT NVL( MAX(CHARGE_POS_ID) , 0 ) + 1 FROM MAP_CHARGE_POS WHERE CHARGE_ID = :CHARGE_ID");
-      dw.AddField((int)Columns.HKFT_WS_ID, "HKFT_WS_ID", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.HKFT_CHARGE_ID, "HKFT_CHARGE_ID", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_POS_MENGE, "CHARGE_POS_MENGE", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_POS_TEXT, "CHARGE_POS_TEXT", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_POS_MEMO, "CHARGE_POS_MEMO", DataWriter.FieldType.DATA);
-      dw.AddField((int)Columns.CHARGE_POS_DATUM, "CHARGE_POS_DATUM", DataWriter.FieldType.DATA);
+      dw.AddField((int)Columns.CHARGE_POS_ID, "CHARGE_POS_ID", DataWriter.FieldType.KeyGen, ":CHARGE_POS_ID", "SELECT NVL( MAX(CHARGE_POS_ID) , 0 ) + 1 FROM MAP_CHARGE_POS WHERE CHARGE_ID = :CHARGE_ID");
+      dw.AddField((int)Columns.HKFT_WS_ID, "HKFT_WS_ID", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.HKFT_CHARGE_ID, "HKFT_CHARGE_ID", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_POS_MENGE, "CHARGE_POS_MENGE", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_POS_TEXT, "CHARGE_POS_TEXT", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_POS_MEMO, "CHARGE_POS_MEMO", DataWriter.FieldType.Value);
+      dw.AddField((int)Columns.CHARGE_POS_DATUM, "CHARGE_POS_DATUM", DataWriter.FieldType.Value);
 
       return dw;
     }
@@ -104,7 +104,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       {
         // Once any gap exists, every slip-linked entry is recomputed, not only the empty ones, so
         // manually changed quantities are overwritten.
-        q.ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = (SELECT (WS_GW_NETTO - isnull(WS_GW_RETOUR, 0)) * WS_EA FROM MAP_WIEGESTR WHERE HKFT_WS_ID = WS_ID) WHERE NOT HKFT_WS_ID IS NULL ", SQLQueryType.NonQuery);
+        q.ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = (SELECT (WS_GW_NETTO - isnull(WS_GW_RETOUR, 0)) * WS_EA FROM MAP_WIEGESTR WHERE HKFT_WS_ID = WS_ID) WHERE NOT HKFT_WS_ID IS NULL ", SQLQueryType.SQLUpdateData);
       }
     }
 

@@ -13,7 +13,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static FT_TAB_POS()
 		{
-			FT_TAB_POS.SelectStatement = "SELECT PELVIVEL_FT_POS.FT_TAB_ID, PELVIVEL_FT_TAB.FT_TAB_NAME, FT_POS_ID,FT_POS_WERT,FT_POS_AB,FT_POS_TR FROM ( PELVIVEL_FT_POS INNER JOIN PELVIVEL_FT_TAB ON PELVIVEL_FT_TAB.FT_TAB_ID = PELVIVEL_FT_POS.FT_TAB_ID ) ";
+			FT_TAB_POS.SelectStatement = "SELECT MAP_FT_POS.FT_TAB_ID, MAP_FT_TAB.FT_TAB_NAME, FT_POS_ID,FT_POS_WERT,FT_POS_AB,FT_POS_TR FROM ( MAP_FT_POS INNER JOIN MAP_FT_TAB ON MAP_FT_TAB.FT_TAB_ID = MAP_FT_POS.FT_TAB_ID ) ";
 		}
 
 		/// <summary>
@@ -27,10 +27,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			sQLQuery.SetParam("ID", id);
 			sQLQuery.SetParam("WERT", wert);
 			string selectStatement = FT_TAB_POS.SelectStatement;
-			selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_FT_POS.FT_TAB_ID = :ID AND PELVIVEL_FT_POS.FT_POS_WERT <= :WERT ");
+			selectStatement = string.Concat(selectStatement, " WHERE MAP_FT_POS.FT_TAB_ID = :ID AND MAP_FT_POS.FT_POS_WERT <= :WERT ");
 			// The DESC order is what puts the matching step in Rows[0].
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_FT_POS.FT_TAB_ID, PELVIVEL_FT_POS.FT_POS_WERT DESC");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_FT_POS.FT_TAB_ID, MAP_FT_POS.FT_POS_WERT DESC");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			if (sQLQuery.GetRowCount() <= 0)
 			{
 				return null;
@@ -40,12 +40,12 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_FT_POS");
-			dataWriter.AddField(0, "FT_TAB_ID", DataWriter.FieldType.INTEGER_LINK);
-			dataWriter.AddField(2, "FT_POS_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(3, "FT_POS_WERT", DataWriter.FieldType.DECIMAL);
-			dataWriter.AddField(4, "FT_POS_AB", DataWriter.FieldType.DECIMAL);
-			dataWriter.AddField(5, "FT_POS_TR", DataWriter.FieldType.DECIMAL);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_FT_POS");
+			dataWriter.AddField(0, "FT_TAB_ID", DataWriter.FieldType.Key);
+			dataWriter.AddField(2, "FT_POS_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(3, "FT_POS_WERT", DataWriter.FieldType.Value);
+			dataWriter.AddField(4, "FT_POS_AB", DataWriter.FieldType.Value);
+			dataWriter.AddField(5, "FT_POS_TR", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 
@@ -65,10 +65,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			if (key != null && key != DBNull.Value)
 			{
 				sQLQuery.SetParam("ID", key);
-				selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_FT_POS.FT_TAB_ID = :ID ");
+				selectStatement = string.Concat(selectStatement, " WHERE MAP_FT_POS.FT_TAB_ID = :ID ");
 			}
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_FT_POS.FT_TAB_ID, FT_POS_WERT, FT_POS_ID ");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_FT_POS.FT_TAB_ID, FT_POS_WERT, FT_POS_ID ");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_FT_POS";
 			return table;

@@ -16,7 +16,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static HL_TAB()
 		{
-			HL_TAB.SelectStatement = "SELECT HL_TAB_ID, HL_TAB_NAME, HL_TAB_DELETED FROM PELVIVEL_HL_TAB ";
+			HL_TAB.SelectStatement = "SELECT HL_TAB_ID, HL_TAB_NAME, HL_TAB_DELETED FROM MAP_HL_TAB ";
 		}
 
 		public static System.Data.DataTable Select(Instance dbInstance)
@@ -43,7 +43,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			}
 			selectStatement = string.Concat(selectStatement, " ORDER BY HL_TAB_NAME");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_HL_TAB";
@@ -56,7 +56,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		/// </summary>
 		public static string LookUpStatement(object value)
 		{
-			string str = "SELECT HL_TAB_ID, HL_TAB_NAME FROM PELVIVEL_HL_TAB WHERE HL_TAB_DELETED = 0 ";
+			string str = "SELECT HL_TAB_ID, HL_TAB_NAME FROM MAP_HL_TAB WHERE HL_TAB_DELETED = 0 ";
 			if (value != null && value != DBNull.Value)
 			{
 				long id;
@@ -97,7 +97,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			selectStatement = string.Concat(selectStatement, " (HL_TAB_NAME LIKE :HL_TAB_NAME) ");
 			selectStatement = string.Concat(selectStatement, " ORDER BY HL_TAB_NAME");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(HL_TAB.SelectStatement + selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(HL_TAB.SelectStatement + selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_HL_TAB";
@@ -106,10 +106,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_HL_TAB");
-			dataWriter.AddField(0, "HL_TAB_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(1, "HL_TAB_NAME", DataWriter.FieldType.TEXT);
-			dataWriter.AddField(2, "HL_TAB_DELETED", DataWriter.FieldType.TRUE_FALSE);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_HL_TAB");
+			dataWriter.AddField(0, "HL_TAB_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(1, "HL_TAB_NAME", DataWriter.FieldType.Value);
+			dataWriter.AddField(2, "HL_TAB_DELETED", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 

@@ -14,7 +14,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static HL_TAB_POS()
 		{
-			HL_TAB_POS.SelectStatement = "SELECT PELVIVEL_HL_POS.HL_TAB_ID,PELVIVEL_HL_TAB.HL_TAB_NAME,PELVIVEL_HL_POS.HL_POS_ID,PELVIVEL_HL_POS.HL_POS_WERT,PELVIVEL_HL_POS.HL_POS_AB FROM (PELVIVEL_HL_POS INNER JOIN PELVIVEL_HL_TAB ON PELVIVEL_HL_POS.HL_TAB_ID = PELVIVEL_HL_TAB.HL_TAB_ID ) ";
+			HL_TAB_POS.SelectStatement = "SELECT MAP_HL_POS.HL_TAB_ID,MAP_HL_TAB.HL_TAB_NAME,MAP_HL_POS.HL_POS_ID,MAP_HL_POS.HL_POS_WERT,MAP_HL_POS.HL_POS_AB FROM (MAP_HL_POS INNER JOIN MAP_HL_TAB ON MAP_HL_POS.HL_TAB_ID = MAP_HL_TAB.HL_TAB_ID ) ";
 		}
 
 		/// <summary>
@@ -28,10 +28,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			sQLQuery.SetParam("ID", id);
 			sQLQuery.SetParam("WERT", wert);
 			string selectStatement = HL_TAB_POS.SelectStatement;
-			selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_HL_POS.HL_TAB_ID = :ID AND PELVIVEL_HL_POS.HL_POS_WERT <= :WERT ");
+			selectStatement = string.Concat(selectStatement, " WHERE MAP_HL_POS.HL_TAB_ID = :ID AND MAP_HL_POS.HL_POS_WERT <= :WERT ");
 			// The DESC order is what puts the matching step in Rows[0].
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_HL_POS.HL_TAB_ID, PELVIVEL_HL_POS.HL_POS_WERT DESC ");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_HL_POS.HL_TAB_ID, MAP_HL_POS.HL_POS_WERT DESC ");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			if (sQLQuery.GetRowCount() <= 0)
 			{
 				return null;
@@ -41,11 +41,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_HL_POS");
-			dataWriter.AddField(0, "HL_TAB_ID", DataWriter.FieldType.INTEGER_LINK);
-			dataWriter.AddField(2, "HL_POS_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(3, "HL_POS_WERT", DataWriter.FieldType.DECIMAL);
-			dataWriter.AddField(4, "HL_POS_AB", DataWriter.FieldType.DECIMAL);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_HL_POS");
+			dataWriter.AddField(0, "HL_TAB_ID", DataWriter.FieldType.Key);
+			dataWriter.AddField(2, "HL_POS_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(3, "HL_POS_WERT", DataWriter.FieldType.Value);
+			dataWriter.AddField(4, "HL_POS_AB", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 
@@ -65,10 +65,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			if (key != null && key != DBNull.Value)
 			{
 				sQLQuery.SetParam("ID", key);
-				selectStatement = string.Concat(selectStatement, " WHERE PELVIVEL_HL_POS.HL_TAB_ID = :ID ");
+				selectStatement = string.Concat(selectStatement, " WHERE MAP_HL_POS.HL_TAB_ID = :ID ");
 			}
-			selectStatement = string.Concat(selectStatement, " ORDER BY PELVIVEL_HL_POS.HL_TAB_ID, PELVIVEL_HL_POS.HL_POS_WERT, PELVIVEL_HL_POS.HL_POS_ID ");
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			selectStatement = string.Concat(selectStatement, " ORDER BY MAP_HL_POS.HL_TAB_ID, MAP_HL_POS.HL_POS_WERT, MAP_HL_POS.HL_POS_ID ");
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_HL_POS";
 			return table;

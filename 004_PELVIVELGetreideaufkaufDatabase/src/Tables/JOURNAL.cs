@@ -31,7 +31,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
       sbStatement += " ORDER BY JRN_ID ";
       dbQuery.WaitCursor = Cursors.WaitCursor;
-      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.DataAdapter, false);
+      dbQuery.ExecuteCommand(sbStatement, SQLQueryType.SQLSelect, false, false);
       dbQuery.WaitCursor = null;
       DataTable table = dbQuery.GetTable();
       table.TableName = "MAP_JOURNAL";
@@ -43,10 +43,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter(Instance dbInstance)
     {
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_JOURNAL");
-      dbWriter.AddField((int)Columns.JRN_ID, "JRN_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.IntegerKey);
-      dbWriter.AddField((int)Columns.JRN_DATUM, "JRN_DATUM", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.JRN_DATEI, "JRN_DATEI", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
-      dbWriter.AddField((int)Columns.JRN_TXT, "JRN_TXT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Default);
+      dbWriter.AddField((int)Columns.JRN_ID, "JRN_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.KeyGen);
+      dbWriter.AddField((int)Columns.JRN_DATUM, "JRN_DATUM", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.JRN_DATEI, "JRN_DATEI", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.JRN_TXT, "JRN_TXT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;
     }
 

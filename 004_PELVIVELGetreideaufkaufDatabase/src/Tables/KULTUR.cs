@@ -18,7 +18,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static System.Data.DataTable Select( Instance dbInstance )
     {
       ISQLQuery query = dbInstance.CreateQuery();
-      query.ExecuteCommand( "SELECT KULTUR_ID, KULTUR_NR, KULTUR_NAME, KULTUR_DELETED FROM MAP_KULTUR ORDER BY KULTUR_ID" , SQLQueryType.Select , false , false );
+      query.ExecuteCommand( "SELECT KULTUR_ID, KULTUR_NR, KULTUR_NAME, KULTUR_DELETED FROM MAP_KULTUR ORDER BY KULTUR_ID" , SQLQueryType.SQLSelect , false , false );
       System.Data.DataTable table = query.GetTable();
       // The table name differs from the database name MAP_KULTUR; code looking tables up by name
       // depends on "KULTUR".
@@ -35,10 +35,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter( Instance dbInstance )
     {
       DataWriter dw = new PELVIVEL.Tools.SQL.DataWriter( dbInstance.CreateQuery() , "MAP_KULTUR" );
-      dw.AddField( (int)Columns.KULTUR_ID      , "KULTUR_ID",  DataWriter.FieldType.Sequence );
-      dw.AddField( (int)Columns.KULTUR_NR      , "KULTUR_NR",  DataWriter.FieldType.CleanField );
-      dw.AddField( (int)Columns.KULTUR_NAME    , "KULTUR_NAME",  DataWriter.FieldType.CleanField );
-      dw.AddField( (int)Columns.KULTUR_DELETED , "KULTUR_DELETED",  DataWriter.FieldType.CleanField );
+      dw.AddField( (int)Columns.KULTUR_ID      , "KULTUR_ID",  DataWriter.FieldType.KeyGen );
+      dw.AddField( (int)Columns.KULTUR_NR      , "KULTUR_NR",  DataWriter.FieldType.Value );
+      dw.AddField( (int)Columns.KULTUR_NAME    , "KULTUR_NAME",  DataWriter.FieldType.Value );
+      dw.AddField( (int)Columns.KULTUR_DELETED , "KULTUR_DELETED",  DataWriter.FieldType.Value );
       return dw;
     }
     #endregion

@@ -312,13 +312,13 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			string strSelect = SelectStatement;
 			strSelect += " ORDER BY KD_NR";
 			query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-			query.ExecuteCommand(strSelect, SQLQueryType.Table, false, true);
+			query.ExecuteCommand(strSelect, SQLQueryType.SQLSelect, false, true);
 			query.WaitCursor = null;
 			DataTable table = query.GetTable();
 
 			// For SQLite, the columns of the loaded table are made writable so the merge can
 			// change the rows.
-			if (dbInstance.DbType == SQLDatabaseType.SQLite)
+			if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
 			{
 				for (int i = 0; i < table.Columns.Count; ++i)
 					table.Columns[i].ReadOnly = false;
@@ -358,7 +358,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			strSelect += " WHERE KD_DELETED = 1 ";
 			strSelect += " ORDER BY KD_NR";
 			query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-			query.ExecuteCommand(strSelect, SQLQueryType.Table, false, false);
+			query.ExecuteCommand(strSelect, SQLQueryType.SQLSelect, false, false);
 			query.WaitCursor = null;
 			DataTable table = query.GetTable();
 			table.TableName = "MAP_KUNDE";
@@ -386,7 +386,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			}
 			strSelect += " ORDER BY KD_NR";
 			query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-			query.ExecuteCommand(strSelect, SQLQueryType.Table, false, false);
+			query.ExecuteCommand(strSelect, SQLQueryType.SQLSelect, false, false);
 			query.WaitCursor = null;
 			DataTable table = query.GetTable();
 			table.TableName = "MAP_KUNDE";
@@ -426,7 +426,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
                 " OR KD_LIEFNR LIKE :KD_LIEFNR ) ";
 			strSelect += " ORDER BY KD_NR";
 			query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
-			query.ExecuteCommand(strSelect, SQLQueryType.Table, false, false);
+			query.ExecuteCommand(strSelect, SQLQueryType.SQLSelect, false, false);
 			query.WaitCursor = null;
 			DataTable table = query.GetTable();
 			table.TableName = "MAP_KUNDE";
@@ -442,43 +442,43 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             
 			// Each field index must match the position in SelectStatement and in the Columns enum.
 			// KD_ID is the key used to write rows back.
-			writer.AddField((int)Columns.KD_ID, "KD_ID", DataWriter.FieldType.Key);
-			writer.AddField((int)Columns.KD_NR, "KD_NR");
-			writer.AddField((int)Columns.KD_NAME, "KD_NAME");
+			writer.AddField((int)Columns.KD_ID, "KD_ID", DataWriter.FieldType.KeyGen);
+			writer.AddField((int)Columns.KD_NR, "KD_NR", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_NAME, "KD_NAME", DataWriter.FieldType.Value);
             
-			writer.AddField((int)Columns.KD_ADR1_PERS, "KD_ADR1_PERS");
-            writer.AddField((int)Columns.KD_ADR1_FIRMA, "KD_ADR1_FIRMA");
-            writer.AddField((int)Columns.KD_ADR1_LZIP, "KD_ADR1_LZIP");
-			writer.AddField((int)Columns.KD_ADR1_ZIP, "KD_ADR1_ZIP");
-			writer.AddField((int)Columns.KD_ADR1_ORT, "KD_ADR1_ORT");
-			writer.AddField((int)Columns.KD_ADR1_1, "KD_ADR1_1");
-			writer.AddField((int)Columns.KD_ADR1_2, "KD_ADR1_2");
-			writer.AddField((int)Columns.KD_ADR1_LAND, "KD_ADR1_LAND");
-			writer.AddField((int)Columns.KD_ADR1_PF, "KD_ADR1_PF");
+			writer.AddField((int)Columns.KD_ADR1_PERS, "KD_ADR1_PERS", DataWriter.FieldType.Value);
+            writer.AddField((int)Columns.KD_ADR1_FIRMA, "KD_ADR1_FIRMA", DataWriter.FieldType.Value);
+            writer.AddField((int)Columns.KD_ADR1_LZIP, "KD_ADR1_LZIP", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_ZIP, "KD_ADR1_ZIP", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_ORT, "KD_ADR1_ORT", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_1, "KD_ADR1_1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_2, "KD_ADR1_2", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_LAND, "KD_ADR1_LAND", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_ADR1_PF, "KD_ADR1_PF", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.KD_MAIL1, "KD_MAIL1");
-			writer.AddField((int)Columns.KD_MAIL2, "KD_MAIL2");
-			writer.AddField((int)Columns.KD_WWW1, "KD_WWW1");
-			writer.AddField((int)Columns.KD_WWW2, "KD_WWW2");
+			writer.AddField((int)Columns.KD_MAIL1, "KD_MAIL1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_MAIL2, "KD_MAIL2", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_WWW1, "KD_WWW1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_WWW2, "KD_WWW2", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.KD_TEL1, "KD_TEL1");
-			writer.AddField((int)Columns.KD_TEL2, "KD_TEL2");
-			writer.AddField((int)Columns.KD_MOBIL1, "KD_MOBIL1");
-			writer.AddField((int)Columns.KD_MOBIL2, "KD_MOBIL2");
-			writer.AddField((int)Columns.KD_FAX1, "KD_FAX1");
-			writer.AddField((int)Columns.KD_FAX2, "KD_FAX2");
-			writer.AddField((int)Columns.KD_LIEFNR, "KD_LIEFNR");
+			writer.AddField((int)Columns.KD_TEL1, "KD_TEL1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_TEL2, "KD_TEL2", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_MOBIL1, "KD_MOBIL1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_MOBIL2, "KD_MOBIL2", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_FAX1, "KD_FAX1", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_FAX2, "KD_FAX2", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_LIEFNR, "KD_LIEFNR", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.KD_UST, "KD_UST");
-			writer.AddField((int)Columns.KD_UID, "KD_UID");
+			writer.AddField((int)Columns.KD_UST, "KD_UST", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_UID, "KD_UID", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.KD_KTO_DEBIT, "KD_KTO_DEBIT");
-			writer.AddField((int)Columns.KD_KTO_KREDIT, "KD_KTO_KREDIT");
+			writer.AddField((int)Columns.KD_KTO_DEBIT, "KD_KTO_DEBIT", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_KTO_KREDIT, "KD_KTO_KREDIT", DataWriter.FieldType.Value);
 			
-			writer.AddField((int)Columns.KD_ABR_SPERR, "KD_ABR_SPERR");
+			writer.AddField((int)Columns.KD_ABR_SPERR, "KD_ABR_SPERR", DataWriter.FieldType.Value);
 
-			writer.AddField((int)Columns.KD_CREATOR, "KD_CREATOR");
-			writer.AddField((int)Columns.KD_DELETED, "KD_DELETED");
+			writer.AddField((int)Columns.KD_CREATOR, "KD_CREATOR", DataWriter.FieldType.Value);
+			writer.AddField((int)Columns.KD_DELETED, "KD_DELETED", DataWriter.FieldType.Value);
 
 			return writer;
 		}

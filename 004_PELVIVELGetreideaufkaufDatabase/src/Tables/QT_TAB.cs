@@ -16,7 +16,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		static QT_TAB()
 		{
-			QT_TAB.SelectStatement = "SELECT QT_TAB_ID, QT_TAB_NAME, QT_TAB_KURZ, QT_TAB_DELETED FROM PELVIVEL_QT_TAB ";
+			QT_TAB.SelectStatement = "SELECT QT_TAB_ID, QT_TAB_NAME, QT_TAB_KURZ, QT_TAB_DELETED FROM MAP_QT_TAB ";
 		}
 
 		public static System.Data.DataTable Select(Instance dbInstance)
@@ -44,7 +44,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			}
 			selectStatement = string.Concat(selectStatement, " ORDER BY QT_TAB_KURZ, QT_TAB_NAME, QT_TAB_ID ");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_QT_TAB";
@@ -58,7 +58,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		/// </summary>
 		public static string LookUpStatement(object value)
 		{
-			string str = "SELECT QT_TAB_ID, QT_TAB_NAME FROM PELVIVEL_QT_TAB WHERE QT_TAB_DELETED = 0 ";
+			string str = "SELECT QT_TAB_ID, QT_TAB_NAME FROM MAP_QT_TAB WHERE QT_TAB_DELETED = 0 ";
 			if (value != null && value != DBNull.Value)
 			{
 				long id;
@@ -102,7 +102,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			selectStatement = string.Concat(selectStatement, " (QT_TAB_NAME LIKE :QT_TAB_NAME OR QT_TAB_KURZ LIKE :QT_TAB_KURZ) ");
 			selectStatement = string.Concat(selectStatement, " ORDER BY QT_TAB_KURZ, QT_TAB_NAME, QT_TAB_ID ");
 			sQLQuery.WaitCursor = Cursors.WaitCursor;
-			sQLQuery.ExecuteCommand(QT_TAB.SelectStatement + selectStatement, SQLQueryType.SELECT, false, false);
+			sQLQuery.ExecuteCommand(QT_TAB.SelectStatement + selectStatement, SQLQueryType.SQLSelect, false, false);
 			sQLQuery.WaitCursor = null;
 			System.Data.DataTable table = sQLQuery.GetTable();
 			table.TableName = "PELVIVEL_QT_TAB";
@@ -111,11 +111,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
-			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_QT_TAB");
-			dataWriter.AddField(0, "QT_TAB_ID", DataWriter.FieldType.INTEGER_IDENTITY);
-			dataWriter.AddField(1, "QT_TAB_NAME", DataWriter.FieldType.TEXT);
-			dataWriter.AddField(2, "QT_TAB_KURZ", DataWriter.FieldType.TEXT);
-			dataWriter.AddField(3, "QT_TAB_DELETED", DataWriter.FieldType.TRUE_FALSE);
+			DataWriter dataWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_QT_TAB");
+			dataWriter.AddField(0, "QT_TAB_ID", DataWriter.FieldType.KeyGen);
+			dataWriter.AddField(1, "QT_TAB_NAME", DataWriter.FieldType.Value);
+			dataWriter.AddField(2, "QT_TAB_KURZ", DataWriter.FieldType.Value);
+			dataWriter.AddField(3, "QT_TAB_DELETED", DataWriter.FieldType.Value);
 			return dataWriter;
 		}
 

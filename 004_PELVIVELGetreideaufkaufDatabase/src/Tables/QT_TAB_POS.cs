@@ -48,7 +48,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
         cmd = cmd + " WHERE MAP_QT_POS.QT_TAB_ID = :ID ";
       }
       cmd += OrderByStatement ;
-      query.ExecuteCommand( cmd , SQLQueryType.Select , false , false );
+      query.ExecuteCommand( cmd , SQLQueryType.SQLSelect , false , false );
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_QT_POS";
       return table;
@@ -69,7 +69,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
         string cmd = SelectStatement;
         cmd = cmd + " WHERE MAP_QT_POS.QT_TAB_ID = :ID AND :WERT1 >= MAP_QT_POS.QT_POS_WERT_VON AND :WERT2 <= MAP_QT_POS.QT_POS_WERT_BIS ";
         cmd += OrderByStatement;
-        query.ExecuteCommand( cmd, SQLQueryType.Select, false, false );
+        query.ExecuteCommand( cmd, SQLQueryType.SQLSelect, false, false );
         // No match and several overlapping matches both yield null, so callers cannot tell them
         // apart.
         if ( query.GetRowCount() != 1 ) return null;
@@ -83,10 +83,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       // never written here.
       DataWriter dw = new PELVIVEL.Tools.SQL.DataWriter( dbInstance.CreateQuery(), "MAP_QT_POS" );
       dw.AddField( (int)Columns.QT_TAB_ID          , "QT_TAB_ID",  DataWriter.FieldType.Key             );
-      dw.AddField( (int)Columns.QT_POS_ID          , "QT_POS_ID",  DataWriter.FieldType.Sequence        );
-      dw.AddField( (int)Columns.QT_POS_WERT_VON    , "QT_POS_WERT_VON",  DataWriter.FieldType.CleanField );
-      dw.AddField( (int)Columns.QT_POS_WERT_BIS    , "QT_POS_WERT_BIS",  DataWriter.FieldType.CleanField );
-      dw.AddField( (int)Columns.QT_POS_AB          , "QT_POS_AB",  DataWriter.FieldType.CleanField );
+      dw.AddField( (int)Columns.QT_POS_ID          , "QT_POS_ID",  DataWriter.FieldType.KeyGen        );
+      dw.AddField( (int)Columns.QT_POS_WERT_VON    , "QT_POS_WERT_VON",  DataWriter.FieldType.Value );
+      dw.AddField( (int)Columns.QT_POS_WERT_BIS    , "QT_POS_WERT_BIS",  DataWriter.FieldType.Value );
+      dw.AddField( (int)Columns.QT_POS_AB          , "QT_POS_AB",  DataWriter.FieldType.Value );
       return dw;
     }
     /// <summary>

@@ -13,31 +13,31 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
 		private static string SelectStatement = @"
 			SELECT
-				PELVIVEL_WAAGE.WG_ID,
+				MAP_WAAGE.WG_ID,
 				WG_FALL,
 				WG_NR,
 				WG_KFZ_1,
 				WG_KFZ_2,
 				WG_FAHRER,
-				PELVIVEL_WAAGE.KD_ID,
-				NVL(PELVIVEL_KUNDE.KD_NR + ' - ', '') + PELVIVEL_KUNDE.KD_NAME,
-				PELVIVEL_KUNDE.KD_DELETED,
-				PELVIVEL_WAAGE.ART_ID,				
-				NVL(PELVIVEL_ARTIKEL.ART_NR + ' - ', '') + PELVIVEL_ARTIKEL.ART_NAME,
-				PELVIVEL_ARTIKEL.ART_DELETED,
-				PELVIVEL_WAAGE.WG_LAGER,
-				PELVIVEL_WAAGE.SILO_ID,
-				PELVIVEL_SILO.SILO_DELETED,
+				MAP_WAAGE.KD_ID,
+				NVL(MAP_KUNDE.KD_NR + ' - ', '') + MAP_KUNDE.KD_NAME,
+				MAP_KUNDE.KD_DELETED,
+				MAP_WAAGE.ART_ID,				
+				NVL(MAP_ARTIKEL.ART_NR + ' - ', '') + MAP_ARTIKEL.ART_NAME,
+				MAP_ARTIKEL.ART_DELETED,
+				MAP_WAAGE.WG_LAGER,
+				MAP_WAAGE.SILO_ID,
+				MAP_SILO.SILO_DELETED,
 				WG_DT_1,				
 				WG_GW_1,
 				WG_TXT_1,
-				PELVIVEL_WAAGE.WG_HEX_1,
-				PELVIVEL_WAAGE.WG_XML_1,
+				MAP_WAAGE.WG_HEX_1,
+				MAP_WAAGE.WG_XML_1,
 				WG_DT_2,				
 				WG_GW_2,
 				WG_TXT_2,
-				PELVIVEL_WAAGE.WG_HEX_2,
-				PELVIVEL_WAAGE.WG_XML_2,
+				MAP_WAAGE.WG_HEX_2,
+				MAP_WAAGE.WG_XML_2,
 				WG_GW_1 - WG_GW_2 AS WG_GW_DIFF,
         WG_ACKERSCHLAG,
         WG_VORFRACHT,
@@ -49,19 +49,19 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 				WG_MUSTER,
 				WG_SENSO,
 				WG_HKFT,
-                PELVIVEL_WIEGESTR.WS_ID,
-                PELVIVEL_WIEGESTR.WS_NR,
-			    PELVIVEL_WAAGE.WG_ANM
+                MAP_WIEGESTR.WS_ID,
+                MAP_WIEGESTR.WS_NR,
+			    MAP_WAAGE.WG_ANM
 			FROM 
-				(((( PELVIVEL_WAAGE
-					LEFT OUTER JOIN PELVIVEL_ARTIKEL
-						ON PELVIVEL_WAAGE.ART_ID = PELVIVEL_ARTIKEL.ART_ID )
-					LEFT OUTER JOIN PELVIVEL_KUNDE
-						ON PELVIVEL_WAAGE.KD_ID = PELVIVEL_KUNDE.KD_ID )
-					LEFT OUTER JOIN PELVIVEL_SILO
-						ON PELVIVEL_WAAGE.SILO_ID = PELVIVEL_SILO.SILO_ID )
-                    LEFT OUTER JOIN PELVIVEL_WIEGESTR
-                        ON PELVIVEL_WAAGE.WG_ID = PELVIVEL_WIEGESTR.WG_ID )
+				(((( MAP_WAAGE
+					LEFT OUTER JOIN MAP_ARTIKEL
+						ON MAP_WAAGE.ART_ID = MAP_ARTIKEL.ART_ID )
+					LEFT OUTER JOIN MAP_KUNDE
+						ON MAP_WAAGE.KD_ID = MAP_KUNDE.KD_ID )
+					LEFT OUTER JOIN MAP_SILO
+						ON MAP_WAAGE.SILO_ID = MAP_SILO.SILO_ID )
+                    LEFT OUTER JOIN MAP_WIEGESTR
+                        ON MAP_WAAGE.WG_ID = MAP_WIEGESTR.WG_ID )
 			";
 
 		#endregion
@@ -135,11 +135,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
 				q.SetParam("ID", key);
 
-			  sb += " WHERE PELVIVEL_WAAGE.WG_ID = :ID ";
+			  sb += " WHERE MAP_WAAGE.WG_ID = :ID ";
 			  
 			} else {
 				if (wg_nr > 0) {
-					sb = sb + " WHERE PELVIVEL_WAAGE.WG_NR = " + wg_nr + " ";
+					sb = sb + " WHERE MAP_WAAGE.WG_NR = " + wg_nr + " ";
 				}
 
 				if (all == false) { 
@@ -147,31 +147,31 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 					// wg_nr > 0 exactly as that branch did.
 					sb += (wg_nr > 0 ? " AND " : " WHERE ");
 					// Unfinished means either weight is still missing.
-					sb += " (PELVIVEL_WAAGE.WG_GW_2 IS NULL OR WG_GW_1 IS NULL) ";
+					sb += " (MAP_WAAGE.WG_GW_2 IS NULL OR WG_GW_1 IS NULL) ";
 				} else {
 
 					// With all=true the four capture columns are selected as empty strings,
 					// keeping column positions for Columns while not loading that data for the
 					// full list.
-					sb = sb.Replace("PELVIVEL_WAAGE.WG_HEX_1", "''"); 
-					sb = sb.Replace("PELVIVEL_WAAGE.WG_XML_1", "''"); 
-					sb = sb.Replace("PELVIVEL_WAAGE.WG_HEX_2", "''"); 
-					sb = sb.Replace("PELVIVEL_WAAGE.WG_XML_2", "''"); 
+					sb = sb.Replace("MAP_WAAGE.WG_HEX_1", "''"); 
+					sb = sb.Replace("MAP_WAAGE.WG_XML_1", "''"); 
+					sb = sb.Replace("MAP_WAAGE.WG_HEX_2", "''"); 
+					sb = sb.Replace("MAP_WAAGE.WG_XML_2", "''"); 
 
 					if (dbInstance.GJahr > 0 && dbInstance.AnzeigeNurGJahr) {
 						q.SetParam("GJAHR_START", dbInstance.GJahrStart);
 						q.SetParam("GJAHR_ENDE", dbInstance.GJahrEnde);
 						sb += (wg_nr > 0 ? " AND " : " WHERE ");
-						sb += " (PELVIVEL_WAAGE.WG_DT_1 >= :GJAHR_START AND PELVIVEL_WAAGE.WG_DT_1 <= :GJAHR_ENDE) ";
+						sb += " (MAP_WAAGE.WG_DT_1 >= :GJAHR_START AND MAP_WAAGE.WG_DT_1 <= :GJAHR_ENDE) ";
 					}
 				}
 			}
 
 			// Every branch ends here, so any filter appended later must come before this line.
-			sb += " ORDER BY PELVIVEL_WAAGE.WG_ID DESC ";
+			sb += " ORDER BY MAP_WAAGE.WG_ID DESC ";
 
 			q.WaitCursor = Cursors.WaitCursor;
-			q.ExecuteCommand(sb, SQLQueryType.Adapter, false, false);
+			q.ExecuteCommand(sb, SQLQueryType.SQLSelect, false, false);
 			q.WaitCursor = null;
 
 			DataTable tbl = q.GetTable();
@@ -191,7 +191,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
 			string sb = SelectStatement;
       if (wg_nr > 0) {
-        sb = sb + " WHERE PELVIVEL_WAAGE.WG_NR = " + wg_nr + " ";
+        sb = sb + " WHERE MAP_WAAGE.WG_NR = " + wg_nr + " ";
       }
 
 			DateTime vonDatum, bisDatum;
@@ -201,7 +201,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 				q.SetParam("DATUM_BIS", bisDatum);
 				
 				sb += (wg_nr > 0 ? " AND " : " WHERE ");
-				sb += " (PELVIVEL_WAAGE.WG_DT_1 >= :DATUM_VON AND PELVIVEL_WAAGE.WG_DT_1 <= :DATUM_BIS) ";
+				sb += " (MAP_WAAGE.WG_DT_1 >= :DATUM_VON AND MAP_WAAGE.WG_DT_1 <= :DATUM_BIS) ";
 
 			} else {
 				// The same pattern is bound to each LIKE separately; it is passed as given, so
@@ -217,8 +217,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
 				sb += (wg_nr > 0 ? " AND (" : " WHERE (");
 
-        sb += " WG_KFZ_1 LIKE :WG_KFZ_1 OR WG_KFZ_2 LIKE :WG_KFZ_2 OR WG_FAHRER LIKE :WG_FAHRER OR PELVIVEL_WIEGESTR.WS_NR LIKE :WS_NR " +
-              "OR PELVIVEL_KUNDE.KD_NR LIKE :KD_NR OR PELVIVEL_KUNDE.KD_NAME LIKE :KD_NAME OR PELVIVEL_ARTIKEL.ART_NR LIKE :ART_NR OR PELVIVEL_ARTIKEL.ART_NAME LIKE :ART_NAME ";
+        sb += " WG_KFZ_1 LIKE :WG_KFZ_1 OR WG_KFZ_2 LIKE :WG_KFZ_2 OR WG_FAHRER LIKE :WG_FAHRER OR MAP_WIEGESTR.WS_NR LIKE :WS_NR " +
+              "OR MAP_KUNDE.KD_NR LIKE :KD_NR OR MAP_KUNDE.KD_NAME LIKE :KD_NAME OR MAP_ARTIKEL.ART_NR LIKE :ART_NR OR MAP_ARTIKEL.ART_NAME LIKE :ART_NAME ";
 
 				// The WG_ID match is only added for patterns of digits and '%', so a pure number
 				// also finds records by ID, e.g. "12%" matches 12, 120 and 1234.
@@ -226,7 +226,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 				if (containsOnlyNumbers) {
 					q.SetParam("WG_ID", muster);
 
-          sb += " OR CAST (PELVIVEL_WAAGE.WG_ID AS VARCHAR(10)) LIKE :WG_ID ";
+          sb += " OR CAST (MAP_WAAGE.WG_ID AS VARCHAR(10)) LIKE :WG_ID ";
 				}
 
 				// Digits, points and '%' may be part of a date; style 104 renders WG_DT_1 as
@@ -247,14 +247,14 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
 				// This always appends AND, so it relies on a WHERE already present; both search
 				// branches above add one.
-				sb += " AND (PELVIVEL_WAAGE.WG_DT_1 >= :GJAHR_START AND PELVIVEL_WAAGE.WG_DT_1 <= :GJAHR_ENDE) ";
+				sb += " AND (MAP_WAAGE.WG_DT_1 >= :GJAHR_START AND MAP_WAAGE.WG_DT_1 <= :GJAHR_ENDE) ";
 			}
 
-			sb += " ORDER BY PELVIVEL_WAAGE.WG_ID DESC ";
+			sb += " ORDER BY MAP_WAAGE.WG_ID DESC ";
 
 
 			q.WaitCursor = Cursors.WaitCursor;
-			q.ExecuteCommand(sb, SQLQueryType.Adapter, false, false);
+			q.ExecuteCommand(sb, SQLQueryType.SQLSelect, false, false);
 			q.WaitCursor = null;
 
 			DataTable tbl = q.GetTable();
@@ -268,11 +268,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 
             string sb = SelectStatement;
             // Lists records of WG_FALL 1 or 2 that have no PELVIVEL_WIEGESTR row joined.
-            sb += " WHERE WG_FALL IN (1,2) AND PELVIVEL_WIEGESTR.WS_ID IS NULL ";
-            sb += " ORDER BY PELVIVEL_WAAGE.WG_ID DESC ";
+            sb += " WHERE WG_FALL IN (1,2) AND MAP_WIEGESTR.WS_ID IS NULL ";
+            sb += " ORDER BY MAP_WAAGE.WG_ID DESC ";
 
             q.WaitCursor = Cursors.WaitCursor;
-            q.ExecuteCommand(sb, SQLQueryType.Adapter, false, false);
+            q.ExecuteCommand(sb, SQLQueryType.SQLSelect, false, false);
             q.WaitCursor = null;
 
             DataTable tbl = q.GetTable();
@@ -296,11 +296,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 			q.SetParam("GJAHR_ENDE", dbInstance.GJahrEnde);
 
 			object val = q.ExecuteScalar(@"
-								SELECT SUM(WG_GW_2 - WG_GW_1) FROM PELVIVEL_WAAGE
+								SELECT SUM(WG_GW_2 - WG_GW_1) FROM MAP_WAAGE
 								WHERE WG_FALL IN (2,4,6) 
 									AND	(NOT WG_GW_1 IS NULL AND NOT WG_GW_2 IS NULL)
 									AND (ART_ID = :ARTIKEL AND KD_ID = :KUNDE)
-									AND (PELVIVEL_WAAGE.WG_DT_1 >= :GJAHR_START AND PELVIVEL_WAAGE.WG_DT_1 <= :GJAHR_ENDE)
+									AND (MAP_WAAGE.WG_DT_1 >= :GJAHR_START AND MAP_WAAGE.WG_DT_1 <= :GJAHR_ENDE)
 			");
 
 			// SUM over no matching rows yields NULL, reported as 0.
@@ -322,11 +322,11 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
       q.SetParam("GJAHR_ENDE", dbInstance.GJahrEnde);
 
       object val = q.ExecuteScalar(@"
-											SELECT SUM(WG_GW_1 - WG_GW_2) FROM PELVIVEL_WAAGE
+											SELECT SUM(WG_GW_1 - WG_GW_2) FROM MAP_WAAGE
 											WHERE WG_FALL IN (1,3,5)
 												AND	(NOT WG_GW_1 IS NULL AND NOT WG_GW_2 IS NULL)
 												AND	(ART_ID = :ARTIKEL AND KD_ID = :KUNDE)
-												AND	(PELVIVEL_WAAGE.WG_DT_1 >= :GJAHR_START AND PELVIVEL_WAAGE.WG_DT_1 <= :GJAHR_ENDE)
+												AND	(MAP_WAAGE.WG_DT_1 >= :GJAHR_START AND MAP_WAAGE.WG_DT_1 <= :GJAHR_ENDE)
 			");
 
       if (val != DBNull.Value)
@@ -342,39 +342,39 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
 		/// </summary>
 		public static DataWriter CreateWriter(Instance dbInstance) {
 			
-			DataWriter w = new DataWriter(dbInstance.CreateQuery(), "PELVIVEL_WAAGE");
+			DataWriter w = new DataWriter(dbInstance.CreateQuery(), "MAP_WAAGE");
 			
-			w.AddField((int)Columns.WG_ID,			"WG_ID",			DataWriter.FieldType.NumberAutoPK);
-			w.AddField((int)Columns.WG_FALL,		"WG_FALL",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_NR,		"WG_NR",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_KFZ_1,		"WG_KFZ_1",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_KFZ_2,		"WG_KFZ_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_FAHRER,		"WG_FAHRER",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.KD_ID,			"KD_ID",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.ART_ID,			"ART_ID",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_LAGER,		"WG_LAGER",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.SILO_ID,		"SILO_ID",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_DT_1,		"WG_DT_1",	DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_GW_1,		"WG_GW_1",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_TXT_1,		"WG_TXT_1",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_HEX_1,		"WG_HEX_1",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_XML_1,		"WG_XML_1",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_DT_2,		"WG_DT_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_GW_2,		"WG_GW_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_TXT_2,		"WG_TXT_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_HEX_2,		"WG_HEX_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_XML_2,		"WG_XML_2",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_ACKERSCHLAG,	"WG_ACKERSCHLAG",	DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_VORFRACHT,	"WG_VORFRACHT",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_VORFRACHT2,	"WG_VORFRACHT2",	DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_VORFRACHT3,	"WG_VORFRACHT3",	DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_REIN_KFZ1,	"WG_REIN_KFZ1",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_REIN_KFZ2,	"WG_REIN_KFZ2",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_REIN_MDR,	"WG_REIN_MDR",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_MUSTER,		"WG_MUSTER",		DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_SENSO,		"WG_SENSO",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_HKFT,		"WG_HKFT",			DataWriter.FieldType.TextPlain);
-			w.AddField((int)Columns.WG_ANM,			"WG_ANM",           DataWriter.FieldType.TextPlain);
+			w.AddField((int)Columns.WG_ID,			"WG_ID",			DataWriter.FieldType.KeyGen);
+			w.AddField((int)Columns.WG_FALL,		"WG_FALL",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_NR,		"WG_NR",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_KFZ_1,		"WG_KFZ_1",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_KFZ_2,		"WG_KFZ_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_FAHRER,		"WG_FAHRER",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.KD_ID,			"KD_ID",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.ART_ID,			"ART_ID",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_LAGER,		"WG_LAGER",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.SILO_ID,		"SILO_ID",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_DT_1,		"WG_DT_1",	DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_GW_1,		"WG_GW_1",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_TXT_1,		"WG_TXT_1",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_HEX_1,		"WG_HEX_1",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_XML_1,		"WG_XML_1",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_DT_2,		"WG_DT_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_GW_2,		"WG_GW_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_TXT_2,		"WG_TXT_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_HEX_2,		"WG_HEX_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_XML_2,		"WG_XML_2",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_ACKERSCHLAG,	"WG_ACKERSCHLAG",	DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_VORFRACHT,	"WG_VORFRACHT",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_VORFRACHT2,	"WG_VORFRACHT2",	DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_VORFRACHT3,	"WG_VORFRACHT3",	DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_REIN_KFZ1,	"WG_REIN_KFZ1",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_REIN_KFZ2,	"WG_REIN_KFZ2",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_REIN_MDR,	"WG_REIN_MDR",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_MUSTER,		"WG_MUSTER",		DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_SENSO,		"WG_SENSO",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_HKFT,		"WG_HKFT",			DataWriter.FieldType.Value);
+			w.AddField((int)Columns.WG_ANM,			"WG_ANM",           DataWriter.FieldType.Value);
 			
 			return w;
 		}

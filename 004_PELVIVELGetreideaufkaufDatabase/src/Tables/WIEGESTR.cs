@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using PELVIVEL.Tools.Controls;
 using PELVIVEL.Tools.SQL;
 
 namespace PELVIVEL.Getreideaufkauf.Database.Tables
@@ -41,7 +40,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 		private static string GetSelectStatement(Instance dbInstance) 
 		{
-			if (dbInstance.DbType == SQLDatabaseType.ce)
+			if (dbInstance.DbType == SQLDatabaseType.SqlServerCe)
 				return SelectStatementCE;
 			return SelectStatement;
 		}
@@ -132,7 +131,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			// Newest slips come first; the slip number only breaks ties between equal ids.
 			selStmt += " ORDER BY MAP_WIEGESTR.WS_ID DESC, MAP_WIEGESTR.WS_NR DESC ";
 			qry.WaitCursor = Cursors.WaitCursor;
-			qry.ExecuteCommand(selStmt, SQLQueryType.resulting_dataset, false, false);
+			qry.ExecuteCommand(selStmt, SQLQueryType.SQLSelect, false, false);
 			qry.WaitCursor = null;
 				
 			DataTable result = qry.GetTable();
@@ -209,7 +208,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 			selStmt += " ORDER BY MAP_WIEGESTR.WS_ID DESC, MAP_WIEGESTR.WS_NR DESC ";
 			qry.WaitCursor = Cursors.WaitCursor;
-			qry.ExecuteCommand(selStmt, SQLQueryType.resulting_dataset, false, false);
+			qry.ExecuteCommand(selStmt, SQLQueryType.SQLSelect, false, false);
 			qry.WaitCursor = null;
 
 			DataTable result = qry.GetTable();
@@ -270,7 +269,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			selStmt += " ORDER BY MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID ";
 
 			qry.WaitCursor = Cursors.WaitCursor;
-			qry.ExecuteCommand(selStmt, SQLQueryType.resulting_dataset, false, false);
+			qry.ExecuteCommand(selStmt, SQLQueryType.SQLSelect, false, false);
 			qry.WaitCursor = null;
 
 			DataTable result = qry.GetTable();
@@ -311,7 +310,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			selStmt += " ORDER BY MAP_WIEGESTR.WS_ID, MAP_WIEGESTR.WS_NR ";
 
 			qry.WaitCursor = Cursors.WaitCursor;
-			qry.ExecuteCommand(selStmt, SQLQueryType.resulting_dataset, false, false);
+			qry.ExecuteCommand(selStmt, SQLQueryType.SQLSelect, false, false);
 			qry.WaitCursor = null;
 
 			DataTable result = qry.GetTable();
@@ -326,38 +325,38 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		public static DataWriter CreateWriter(Instance dbInstance)
 		{
 			DataWriter dw = new DataWriter(dbInstance.CreateQuery(), "MAP_WIEGESTR");
-			dw.AddField((int)Columns.WS_ID,				"WS_ID",			DataWriter.FieldType.fmOnlyKey );	
-			dw.AddField((int)Columns.WG_ID,				"WG_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_NR,				"WS_NR",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_EA,				"WS_EA",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.ART_ID,				"ART_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_ART_PREIS,		"WS_ART_PREIS",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_ART_ME,			"WS_ART_ME",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.KD_ID,				"KD_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_DATUM,			"WS_DATUM",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_WAAGE,			"WS_GW_WAAGE",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_ABFALL,		"WS_GW_ABFALL",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_BRUTTO,		"WS_GW_BRUTTO",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_BESATZ,		"WS_GW_BESATZ",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_FEUCHTE,		"WS_GW_FEUCHTE",	DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_NETTO,			"WS_GW_NETTO",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_GW_RETOUR,		"WS_GW_RETOUR",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_FT_ID,			"WS_FT_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_FT_WERT,			"WS_FT_WERT",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_FT_AB,			"WS_FT_AB",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_FT_TR,			"WS_FT_TR",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_FT_TR_FAKTOR,		"WS_FT_TR_FAKTOR",	DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_AS_ID,			"WS_AS_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_AS_WERT,			"WS_AS_WERT",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_AS_AB,			"WS_AS_AB",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_HL_ID,			"WS_HL_ID",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_HL_WERT,			"WS_HL_WERT",		DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_HL_AB,			"WS_HL_AB",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_TXT_1,			"WS_TXT_1",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_TXT_2,			"WS_TXT_2",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_LAGER,			"WS_LAGER",			DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.WS_UPDATE,			"WS_UPDATE",		DataWriter.FieldType.fmNormal );
-			dw.AddField((int)Columns.WS_ABR_SPERR,		"WS_ABR_SPERR",		DataWriter.FieldType.fmNormal );
+			dw.AddField((int)Columns.WS_ID,				"WS_ID",			DataWriter.FieldType.KeyGen );	
+			dw.AddField((int)Columns.WG_ID,				"WG_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_NR,				"WS_NR",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_EA,				"WS_EA",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.ART_ID,				"ART_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_ART_PREIS,		"WS_ART_PREIS",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_ART_ME,			"WS_ART_ME",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.KD_ID,				"KD_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_DATUM,			"WS_DATUM",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_WAAGE,			"WS_GW_WAAGE",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_ABFALL,		"WS_GW_ABFALL",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_BRUTTO,		"WS_GW_BRUTTO",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_BESATZ,		"WS_GW_BESATZ",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_FEUCHTE,		"WS_GW_FEUCHTE",	DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_NETTO,			"WS_GW_NETTO",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_GW_RETOUR,		"WS_GW_RETOUR",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_FT_ID,			"WS_FT_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_FT_WERT,			"WS_FT_WERT",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_FT_AB,			"WS_FT_AB",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_FT_TR,			"WS_FT_TR",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_FT_TR_FAKTOR,		"WS_FT_TR_FAKTOR",	DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_AS_ID,			"WS_AS_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_AS_WERT,			"WS_AS_WERT",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_AS_AB,			"WS_AS_AB",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_HL_ID,			"WS_HL_ID",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_HL_WERT,			"WS_HL_WERT",		DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_HL_AB,			"WS_HL_AB",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_TXT_1,			"WS_TXT_1",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_TXT_2,			"WS_TXT_2",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_LAGER,			"WS_LAGER",			DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.WS_UPDATE,			"WS_UPDATE",		DataWriter.FieldType.Value );
+			dw.AddField((int)Columns.WS_ABR_SPERR,		"WS_ABR_SPERR",		DataWriter.FieldType.Value );
 			return dw;
 		}
 
@@ -400,7 +399,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			qry.SetParam("WS_ID", key);
 			// Only settlements that are not cancelled and belong to a numbered invoice are
 			// counted.
-			qry.ExecuteCommand("SELECT ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE WS_ID = :WS_ID AND ABR_STORNO IS NULL AND NOT MAP_RECH.RG_NR IS NULL", SQLQueryType.resulting_dataset, false, false);
+			qry.ExecuteCommand("SELECT ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE WS_ID = :WS_ID AND ABR_STORNO IS NULL AND NOT MAP_RECH.RG_NR IS NULL", SQLQueryType.SQLSelect, false, false);
 			return qry.GetRowCount();
 		}
 
@@ -418,7 +417,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			ISQLQuery qry = dbInstance.CreateQuery();
 			qry.SetParam("WS_ID",      key);
 			qry.SetParam("WS_ID_NEG", -Convert.ToInt32(key));
-			qry.ExecuteCommand("SELECT WS_NR FROM MAP_WIEGESTR WHERE WS_ID IN (:WS_ID, :WS_ID_NEG) ORDER BY WS_NR", SQLQueryType.resulting_dataset);
+			qry.ExecuteCommand("SELECT WS_NR FROM MAP_WIEGESTR WHERE WS_ID IN (:WS_ID, :WS_ID_NEG) ORDER BY WS_NR", SQLQueryType.SQLSelect);
 			return qry.GetRowCount() > 1;
 		}
 
@@ -434,7 +433,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
 			// Any settlement row blocks deletion, including cancelled and pro-forma ones, which is
 			// stricter than CountAbrechnung.
-			qry.ExecuteCommand("SELECT ABR_ID FROM MAP_ABRECH WHERE WS_ID = :WS_ID", SQLQueryType.resulting_dataset);
+			qry.ExecuteCommand("SELECT ABR_ID FROM MAP_ABRECH WHERE WS_ID = :WS_ID", SQLQueryType.SQLSelect);
 			if (qry.GetRowCount() > 0)
 			{
 				MessageBox.Show("Es existieren Abrechnungsdaten für diese Lieferung." + Environment.NewLine + Environment.NewLine + 
@@ -444,7 +443,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			}
 
 			qry.SetParam("WS_ID_NEG", -Convert.ToInt32(key));
-			qry.ExecuteCommand("SELECT WS_NR FROM MAP_WIEGESTR WHERE WS_ID IN (:WS_ID, :WS_ID_NEG) ORDER BY WS_NR", SQLQueryType.resulting_dataset);
+			qry.ExecuteCommand("SELECT WS_NR FROM MAP_WIEGESTR WHERE WS_ID IN (:WS_ID, :WS_ID_NEG) ORDER BY WS_NR", SQLQueryType.SQLSelect);
 			if (qry.GetRowCount() > 1)
 			{
 				MessageBox.Show(string.Format(	"Geteilte Lieferungen können nicht gelöscht werden." +	Environment.NewLine + 
@@ -460,7 +459,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 				// with an end date counts as closed.
 				if (Convert.ToDecimal(vorgang) ==  1)
 				{
-					qry.ExecuteCommand("SELECT MAP_CHARGE.CHARGE_ID, MAP_CHARGE.CHARGE_NR FROM ( MAP_CHARGE_POS INNER JOIN MAP_CHARGE ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID ) WHERE HKFT_WS_ID = :WS_ID AND NOT MAP_CHARGE.CHARGE_ENDE IS NULL", SQLQueryType.resulting_dataset);
+					qry.ExecuteCommand("SELECT MAP_CHARGE.CHARGE_ID, MAP_CHARGE.CHARGE_NR FROM ( MAP_CHARGE_POS INNER JOIN MAP_CHARGE ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID ) WHERE HKFT_WS_ID = :WS_ID AND NOT MAP_CHARGE.CHARGE_ENDE IS NULL", SQLQueryType.SQLSelect);
 					if (qry.GetRowCount() > 0)
 					{
 						MessageBox.Show("Die Charge zu der diese Lieferung gebucht wurde ist bereits geschlossen.", "Löschen nicht möglich", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -479,9 +478,9 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		public static void PrepareDeleteWS(ISQLQuery qry, object key )
 		{
 			qry.SetParam("WS_ID", key );
-			qry.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = :WS_ID", SQLQueryType.non_resulting_dataset);
-			qry.ExecuteCommand("DELETE FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID", SQLQueryType.non_resulting_dataset);
-			qry.ExecuteCommand("DELETE FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID", SQLQueryType.non_resulting_dataset);
+			qry.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
+			qry.ExecuteCommand("DELETE FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
+			qry.ExecuteCommand("DELETE FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 		}
 
 		/// <summary>
@@ -491,7 +490,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		{
 			ISQLQuery qry = dbInstance.CreateQuery();
 			qry.SetParam("WS_ID", key);
-			qry.ExecuteCommand("UPDATE MAP_WIEGESTR SET WS_ABR_SPERR = 1 WHERE WS_ID = :WS_ID", SQLQueryType.non_resulting_dataset);
+			qry.ExecuteCommand("UPDATE MAP_WIEGESTR SET WS_ABR_SPERR = 1 WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 		}
 	}
 }

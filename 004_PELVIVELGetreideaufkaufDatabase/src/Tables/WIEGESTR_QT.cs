@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Data;
 
-using PELVIVEL.Tools.Controls;
 using PELVIVEL.Tools.SQL;
 
 namespace PELVIVEL.Getreideaufkauf.Database.Tables
@@ -27,7 +26,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			qry.SetParam("ID", key);
 			// Left join keeps a value even when its quality definition is gone; the name columns
 			// are then null.
-			qry.ExecuteCommand("SELECT WS_ID, WS_QT_ID, MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_KURZ, WS_QT_WERT, WS_QT_AB FROM MAP_WIEGESTR_QT LEFT OUTER JOIN MAP_QT_TAB ON MAP_WIEGESTR_QT.WS_QT_ID = MAP_QT_TAB.QT_TAB_ID WHERE WS_ID = :ID ORDER BY WS_ID, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.resulting_dataset, false, false); 
+			qry.ExecuteCommand("SELECT WS_ID, WS_QT_ID, MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_KURZ, WS_QT_WERT, WS_QT_AB FROM MAP_WIEGESTR_QT LEFT OUTER JOIN MAP_QT_TAB ON MAP_WIEGESTR_QT.WS_QT_ID = MAP_QT_TAB.QT_TAB_ID WHERE WS_ID = :ID ORDER BY WS_ID, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.SQLSelect, false, false); 
 
 			DataTable result = qry.GetTable();
 			result.TableName = "MAP_WIEGESTR_QT";
@@ -38,10 +37,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 		{
 			// Name and short name are display columns from the joined table and are not written.
 			DataWriter dw = new DataWriter(dbInstance.CreateQuery(), "MAP_WIEGESTR_QT");
-			dw.AddField((int)Columns.WS_ID,		"WS_ID",		DataWriter.FieldType.fmKey );	
-			dw.AddField((int)Columns.QT_ID,		"WS_QT_ID",		DataWriter.FieldType.fmKey );	
-			dw.AddField((int)Columns.QT_WERT,	"WS_QT_WERT",	DataWriter.FieldType.fmNormal );	
-			dw.AddField((int)Columns.QT_AB,		"WS_QT_AB",		DataWriter.FieldType.fmNormal );	
+			dw.AddField((int)Columns.WS_ID,		"WS_ID",		DataWriter.FieldType.Key );	
+			dw.AddField((int)Columns.QT_ID,		"WS_QT_ID",		DataWriter.FieldType.Key );	
+			dw.AddField((int)Columns.QT_WERT,	"WS_QT_WERT",	DataWriter.FieldType.Value );	
+			dw.AddField((int)Columns.QT_AB,		"WS_QT_AB",		DataWriter.FieldType.Value );	
 			return dw;
 		}
 	}

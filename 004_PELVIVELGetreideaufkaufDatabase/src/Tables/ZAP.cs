@@ -17,7 +17,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       {
       ISQLQuery query = dbInstance.CreateQuery();
       // Deleted records are included; filtering on ZAP_DELETED is left to the caller.
-      query.ExecuteCommand( "SELECT ZAP_ID, ZAP_NAME, ZAP_KURZ, ZAP_AB, ZAP_PAUSCH, ZAP_DELETED FROM MAP_ZAP ORDER BY ZAP_PAUSCH, ZAP_KURZ, ZAP_NAME, ZAP_ID " , SQLQueryType.Select , false , false );
+      query.ExecuteCommand( "SELECT ZAP_ID, ZAP_NAME, ZAP_KURZ, ZAP_AB, ZAP_PAUSCH, ZAP_DELETED FROM MAP_ZAP ORDER BY ZAP_PAUSCH, ZAP_KURZ, ZAP_NAME, ZAP_ID " , SQLQueryType.SQLSelect , false , false );
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_ZAP";
       return table;
@@ -32,7 +32,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       ISQLQuery query = dbInstance.CreateQuery();
       query.SetParam( "ID" , key );
-      query.ExecuteCommand( "SELECT ZAP_ID, ZAP_NAME, ZAP_KURZ, ZAP_AB, ZAP_PAUSCH, ZAP_DELETED FROM MAP_ZAP WHERE ZAP_ID = :ID ORDER BY ZAP_PAUSCH, ZAP_KURZ, ZAP_NAME, ZAP_ID " , SQLQueryType.Select , false , false );
+      query.ExecuteCommand( "SELECT ZAP_ID, ZAP_NAME, ZAP_KURZ, ZAP_AB, ZAP_PAUSCH, ZAP_DELETED FROM MAP_ZAP WHERE ZAP_ID = :ID ORDER BY ZAP_PAUSCH, ZAP_KURZ, ZAP_NAME, ZAP_ID " , SQLQueryType.SQLSelect , false , false );
       System.Data.DataTable table = query.GetTable();
       table.TableName = "MAP_ZAP";
       // ZAP_ID is the sequence key, so at most one row is expected.
@@ -43,12 +43,12 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter( Instance dbInstance )
     {
       DataWriter dw = new PELVIVEL.Tools.SQL.DataWriter( dbInstance.CreateQuery(), "MAP_ZAP" );
-      dw.AddField( (int)Columns.ZAP_ID      , "ZAP_ID",  DataWriter.FieldType.Sequence      );
-      dw.AddField( (int)Columns.ZAP_NAME    , "ZAP_NAME",  DataWriter.FieldType.CleanField    );
-      dw.AddField( (int)Columns.ZAP_KURZ    , "ZAP_KURZ",  DataWriter.FieldType.CleanField    );
-      dw.AddField( (int)Columns.ZAP_AB      , "ZAP_AB",  DataWriter.FieldType.CleanField    );
-      dw.AddField( (int)Columns.ZAP_PAUSCH  , "ZAP_PAUSCH",  DataWriter.FieldType.CleanField    );
-      dw.AddField( (int)Columns.ZAP_DELETED , "ZAP_DELETED",  DataWriter.FieldType.CleanField    );
+      dw.AddField( (int)Columns.ZAP_ID      , "ZAP_ID",  DataWriter.FieldType.KeyGen      );
+      dw.AddField( (int)Columns.ZAP_NAME    , "ZAP_NAME",  DataWriter.FieldType.Value    );
+      dw.AddField( (int)Columns.ZAP_KURZ    , "ZAP_KURZ",  DataWriter.FieldType.Value    );
+      dw.AddField( (int)Columns.ZAP_AB      , "ZAP_AB",  DataWriter.FieldType.Value    );
+      dw.AddField( (int)Columns.ZAP_PAUSCH  , "ZAP_PAUSCH",  DataWriter.FieldType.Value    );
+      dw.AddField( (int)Columns.ZAP_DELETED , "ZAP_DELETED",  DataWriter.FieldType.Value    );
       return dw;
     }
 

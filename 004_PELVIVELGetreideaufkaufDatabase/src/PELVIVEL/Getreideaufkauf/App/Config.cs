@@ -26,8 +26,8 @@ namespace PELVIVEL.Getreideaufkauf.App
 
 			try
 			{
-				Writer.Level = LogLevel.All;
-				Writer.Format = LogFormat.Text;
+				Writer.Level = LogLevel.DBG;
+				Writer.Format = LogFormat.Txt;
 				Writer.BackupDays = 90;
 
 				XmlDocument doc = new XmlDocument();

@@ -1,0 +1,1 @@
+-- dbver3: no schema change; dbver1 creates the whole schema

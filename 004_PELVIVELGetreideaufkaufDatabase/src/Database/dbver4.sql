@@ -1,0 +1,1 @@
+-- dbver4: no schema change; dbver1 creates the whole schema
