@@ -93,6 +93,9 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal("10 - Müller", back[(int)WIEGESTR.Columns.KD_NAME].ToString().Trim());
 			Assert.Equal("W1 - Weizen", back[(int)WIEGESTR.Columns.ART_NAME]);
 			Assert.Equal(1950m, Convert.ToDecimal(back[(int)WIEGESTR.Columns.WS_GW_NETTO2]));
+			db.AnzeigeNurGJahr = false;
+			Assert.Single(WIEGESTR.Search(db, true, "%.08.2023").Rows);
+			Assert.Empty(WIEGESTR.Search(db, true, "%.09.2023").Rows);
 
 			ws.Delete();
 			ww.Save(ws);

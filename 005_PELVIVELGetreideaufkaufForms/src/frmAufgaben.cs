@@ -213,7 +213,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 	        // On SQL Server, the newest full backup (type 'D') of this database is read from msdb.
 	        // The database name is quoted by doubling single quotes so it can be embedded in the
 	        // literal.
-	        if (qry.DatabaseType == SQLDatabaseType.MsSql)
+	        if (qry.DatabaseType == SQLDatabaseType.SqlServer)
 	        {
                 // Reading msdb may be denied to the login. A failure is treated like "no backup
                 // known" instead of aborting the refresh.

@@ -243,7 +243,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         /// </summary>
         private void LoadBackupInformation()
         {
-            if (dbInstance.DbType == SQLDatabaseType.MSSQL)
+            if (dbInstance.DbType == SQLDatabaseType.SqlServer)
             {
                 using (ISQLQuery q = dbInstance.CreateQuery())
                 {
@@ -303,7 +303,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         /// </summary>
         private void btnBackup_Click(object sender, EventArgs e)
         {
-            if (dbInstance.DbType == SQLDatabaseType.MSSQL)
+            if (dbInstance.DbType == SQLDatabaseType.SqlServer)
             {
                 // The folder is a path on the database server, since the server writes the file.
                 // It is the folder of the last backup if one is known, otherwise the folder of the

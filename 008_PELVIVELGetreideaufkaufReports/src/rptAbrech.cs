@@ -157,7 +157,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 
 						// Rechnungsdaten
 
-						if( query.DatabaseType == SQLDatabaseType.OLEDB ) {
+						if( query.DatabaseType == SQLDatabaseType.SqlServerCe ) {
 							query.ExecuteCommand( 
 
 @"SELECT MAP_RECH.RG_ID,MAP_RECH.RG_NR,MAP_RECH.RG_DATUM,MAP_RECH.RG_KOPF,MAP_RECH.RG_FUSS, MAP_RECH.RG_STORNO_DT, MAP_RECH.RG_STORNO_NR, MAP_RECH.KD_ID, " +
@@ -204,7 +204,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 
 						// Abrechnungsdaten
 
-						if( query.DatabaseType == SQLDatabaseType.OLEDB ) {
+						if( query.DatabaseType == SQLDatabaseType.SqlServerCe ) {
 							query.ExecuteCommand( 
 
 @"SELECT MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_ID, MAP_ABRECH.ABR_RG_POS, " +
@@ -813,7 +813,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 						dataSource.Relations.Add( "Rechnungssummen" , dt0.Columns[0] , dt3.Columns[0] , false );
 						dataSource.Relations.Add( "Abrechnungsdetails" , dt1.Columns[1] , dt2.Columns[1] , false );
 
-						if(query.DatabaseType == SQLDatabaseType.OLEDB)
+						if(query.DatabaseType == SQLDatabaseType.SqlServerCe)
 						{
 							// Column names from the OLEDB provider are converted to upper case so
 							// the layout's field names match on both database types.

@@ -104,7 +104,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					ds.Relations.Add("Positionen", tableHd.Columns[0], tableChild.Columns[0]);
 
-					if (query.DatabaseType == SQLDatabaseType.SQLServer)
+					if (query.DatabaseType == SQLDatabaseType.SqlServerCe)
 					{
 						MakeAllColumnNamesUpperInvariant(ds);
 					}

@@ -164,7 +164,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                         DataTable tableHd = query.GetTable();
                         tableHd.TableName = "WAAGE";
 
-                        if (query.DatabaseType == SQLDatabaseType.SQLServer)
+                        if (query.DatabaseType == SQLDatabaseType.SqlServerCe)
                         {
                             query.ExecuteCommand(
                                 "SELECT " +
@@ -406,7 +406,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                         ds.Relations.Add("Qualitaeten", 
                             tblHDChildQT.Columns[1], tableChild_Grandchild.Columns[0],false); // Grandchild (Child_Child) Tabelle WIEGESTR_QT
 
-                        if (query.DatabaseType == SQLDatabaseType.SQLServer)
+                        if (query.DatabaseType == SQLDatabaseType.SqlServerCe)
                         {
                             MakeAllColumnNamesUpperInvariant(ds);
                         }

@@ -20,6 +20,7 @@ namespace System.Data.SqlServerCe
 		private static readonly string[] Phrases = {
 			@"\bISNULL\s*\(", "IFNULL(",
 			@"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')",
+			@"\bCONVERT\s*\(\s*N?VARCHAR\s*,\s*([\w.]+)\s*,\s*104\s*\)", "strftime('%d.%m.%Y', $1)",
 			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
 		};
 

@@ -249,7 +249,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       string keys = ToKeyList(key);
       string SQL = "SELECT CHARGE_ID, -3, 'Feuchte', SUM(CHARGE_POS_MENGE * WS_FT_WERT) / SUM (CHARGE_POS_MENGE), SUM (CHARGE_POS_MENGE), 'FT' "
                  + "FROM MAP_CHARGE_POS INNER JOIN MAP_WIEGESTR ON MAP_CHARGE_POS.HKFT_WS_ID = MAP_WIEGESTR.WS_ID "
-                 + "WHERE CHARGE_ID IN ( " + keys + " ) AND MAP_WIEGESTR.WS_EA = 1 AND NOT WS_FT_WERT IS NULL AND CHARGE_POS_MENGE > 0"
+                 + "WHERE CHARGE_ID IN ( " + keys + " ) AND MAP_WIEGESTR.WS_EA = 1 AND NOT WS_FT_WERT IS NULL AND CHARGE_POS_MENGE > 0 "
                  + "GROUP BY CHARGE_ID " 
                  + " UNION "
                  + "SELECT CHARGE_ID, -2, 'Besatz', SUM(CHARGE_POS_MENGE * WS_AS_WERT) / SUM (CHARGE_POS_MENGE), SUM (CHARGE_POS_MENGE), 'AS' "
