@@ -78,7 +78,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT QT_TAB_ID, QT_TAB_NAME " +
-						"FROM PELVIVEL_QT_TAB " +
+						"FROM MAP_QT_TAB " +
 						"WHERE QT_TAB_ID IN (" + s_key + ")"
 						);
 
@@ -87,7 +87,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					query.ExecuteCommand(
 						"SELECT QT_TAB_ID, QT_POS_ID, QT_POS_WERT_VON, QT_POS_WERT_BIS, QT_POS_AB " +
-						"FROM PELVIVEL_QT_POS " +
+						"FROM MAP_QT_POS " +
 						"WHERE QT_TAB_ID IN (" + s_key + ") " +
 						"ORDER BY QT_TAB_ID, QT_POS_WERT_VON, QT_POS_WERT_BIS, QT_POS_ID ");
 
@@ -104,7 +104,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 
 					ds.Relations.Add("Positionen", tableHd.Columns[0], tableChild.Columns[0]);
 
-					if (query.DatabaseType == SQLDatabaseType.SQLServer)
+					if (query.DatabaseType == SQLDatabaseType.SqlServerCe)
 					{
 						MakeAllColumnNamesUpperInvariant(ds);
 					}
