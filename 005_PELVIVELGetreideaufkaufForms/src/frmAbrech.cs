@@ -651,7 +651,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
           streifen.SearchPattern = row[1].ToString();
           // A new window is only created when no frmStreifen exists; ShowOnce is given "Text" as
           // its key.
-          ShowOnce(this.MdiParent, streifen, "Text");
+          frmBase.ShowOnce(this.MdiParent, streifen, "Text");
         }
       }
     }

@@ -477,7 +477,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 {
                     dlg = new frmChargeGraph(this.dbInstance);
                     dlg.SearchPattern = row[3].ToString();
-                    frmBaseXGrid.ShowOnce(MdiParent, dlg, "Text");
+                    frmBase.ShowOnce(MdiParent, dlg, "Text");
                 }
             }
         }
@@ -544,7 +544,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 {
                     dlg = new frmStreifen(this.dbInstance);
                     dlg.SearchPattern = row[3].ToString();
-                    frmBaseXGrid.ShowOnce(MdiParent, dlg, "Text");
+                    frmBase.ShowOnce(MdiParent, dlg, "Text");
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace PELVIVEL.Base.Database
         /// <param name="qry">ISQLQuery</param>
         public DatabaseProperties(ISQLQuery qry)
         {
-            if (qry.DatabaseType == SQLDatabaseType.MSSqlServer)
+            if (qry.DatabaseType == SQLDatabaseType.SqlServer)
             {
                 // In sys.database_files, type 0 is a data file and type 1 is the log file. A
                 // database with several such files matches several rows.
@@ -44,7 +44,7 @@ namespace PELVIVEL.Base.Database
             }
             // A Compact database is a single file, so its name serves as the data file and the log
             // file is empty.
-            if (qry.DatabaseType == SQLDatabaseType.MSSqlCompact)
+            if (qry.DatabaseType == SQLDatabaseType.SqlServerCe)
             {
                 fileMDF = qry.DatabaseName;
                 fileLDF = String.Empty;

@@ -115,7 +115,7 @@ namespace PELVIVEL.Base.Database
             // Each property costs one query round trip. SERVERPROPERTY returns NULL for properties
             // that do not apply, e.g. InstanceName on a default instance, so these fields may hold
             // DBNull.
-            if (qry.DatabaseType == SQLDatabaseType.MSSqlServer)
+            if (qry.DatabaseType == SQLDatabaseType.SqlServer)
             {
                 collation = qry.ExecuteScalar("SELECT SERVERPROPERTY('Collation')");
                 edition = qry.ExecuteScalar("SELECT SERVERPROPERTY('Edition')");
@@ -131,7 +131,7 @@ namespace PELVIVEL.Base.Database
             }
             // Compact has no SERVERPROPERTY. Only edition and version are set here, and all other
             // properties stay null.
-            if (qry.DatabaseType == SQLDatabaseType.MSSqlCompact)
+            if (qry.DatabaseType == SQLDatabaseType.SqlServerCe)
             {
                 edition = "SQL Compact Edition";
                 // Reflection reads ServerVersion without binding to the concrete connection type.

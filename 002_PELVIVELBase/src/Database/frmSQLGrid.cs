@@ -118,10 +118,10 @@ namespace PELVIVEL.Base.Database
 
 									try
 									{
-										SQLQueryType type = SQLQueryType.Update;
+										SQLQueryType type = SQLQueryType.SQLUpdateData;
 										// Only text starting with "select " runs as a Select.
 										// Everything else runs as Update.
-										type = sql.ToLower().StartsWith("select ") ? SQLQueryType.Select : SQLQueryType.Update;
+										type = sql.ToLower().StartsWith("select ") ? SQLQueryType.SQLSelect : SQLQueryType.SQLUpdateData;
 
 										qry.PassException = true;
 										qry.ExecuteCommand(sql, type, false, false);

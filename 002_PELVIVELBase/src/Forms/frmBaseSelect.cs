@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using PELVIVEL.Base.Windows.Forms;
 
 namespace PELVIVEL.Base.Forms
 {
