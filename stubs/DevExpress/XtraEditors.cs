@@ -92,9 +92,9 @@ namespace DevExpress.XtraEditors
 		public void EndInit() { }
 	}
 
-	/// <summary>Base of the value editors: EditValue is the value, EditValueChanging may veto a change,
+	/// <summary>Base of the value editors (a panel holding the inner control): EditValue is the value, EditValueChanging may veto a change,
 	/// EditValueChanged reports it. Keys typed into the inner control are raised on the editor first.</summary>
-	public class BaseEdit : Control
+	public class BaseEdit : Panel
 	{
 		object editValue;
 		RepositoryItem properties;
@@ -196,6 +196,7 @@ namespace DevExpress.XtraEditors
 
 		internal TextEdit(RepositoryItemTextEdit properties) : base(properties)
 		{
+			box.AutoSize = false;
 			box.Dock = DockStyle.Fill;
 			box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			Controls.Add(box);

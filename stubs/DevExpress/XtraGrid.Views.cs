@@ -464,7 +464,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (!IsValidRowHandle(rowHandle)) { if (!fromCode) return; focused = rowHandle; return; }
 			if (rowHandle != focused && newRow != null) CommitRow(focused);
 			focused = rowHandle;
-			if (!OptionsSelection.MultiSelect) { selected.Clear(); selected.Add(GetDataRow(rowHandle)); }
+			// Focusing a row from code makes it the selection; the user's clicks select through the grid.
+			if (fromCode || !OptionsSelection.MultiSelect) { selected.Clear(); selected.Add(GetDataRow(rowHandle)); }
 			if (fromCode) ShowFocusAndSelection();
 		}
 
@@ -510,7 +511,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		void ShowFocusAndSelection()
 		{
-			if (grid.RowCount != DataRowCount + (grid.AllowUserToAddRows ? 1 : 0)) return;
+			if (grid.Columns.Count == 0 || grid.RowCount != DataRowCount + (grid.AllowUserToAddRows ? 1 : 0)) return;
 			syncing++;
 			try
 			{
@@ -638,7 +639,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.ReadOnly = !OptionsBehavior.Editable;
 				grid.AllowUserToAddRows = OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && OptionsBehavior.Editable && rows != null;
 				grid.RowCount = 0;
-				grid.RowCount = DataRowCount + (grid.AllowUserToAddRows ? 1 : 0);
+				// Rows are shown only with columns (a grid without columns would add one of its own).
+				if (grid.Columns.Count > 0) grid.RowCount = DataRowCount + (grid.AllowUserToAddRows ? 1 : 0);
 			}
 			finally { syncing--; }
 			ShowFocusAndSelection();
