@@ -171,13 +171,13 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		protected override void OnNew(XGridRowCancelEventArgs e)
 		{
             // Defaults for a new article: not deleted (30), columns 16 to 19 set to 1, and origin
-            // "PELVIVEL".
+            // "MAP".
             e.RowData[30] = 0;
             e.RowData[16] = 1;
             e.RowData[17] = 1;
             e.RowData[18] = 1;
             e.RowData[19] = 1;
-			e.RowData[29] = "PELVIVEL";
+			e.RowData[29] = "MAP";
 
 			CFG cfg = new CFG(this.dbInstance);
 			// The configured settlement quantity is used as the default only when it is set.

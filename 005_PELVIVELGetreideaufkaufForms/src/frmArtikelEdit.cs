@@ -90,54 +90,54 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			InitLookUpEditNullable(lookUpArtFT, dbInstance.GetCachedQueryTable(FT_TAB.LookUpStatement(DBNull.Value), false));
 			InitLookUpEditNullable(lookUpArtHL, dbInstance.GetCachedQueryTable(HL_TAB.LookUpStatement(DBNull.Value), false));
 			InitLookUpEditNullable(lookUpArtAS, dbInstance.GetCachedQueryTable(AS_TAB.LookUpStatement(DBNull.Value), false));
-			edtArtNr.EditValue = dr[ARTIKEL.ARTIKELNR.Name];
-			edtArtName.EditValue = dr[ARTIKEL.BEZ.Name];
-			edtArtGPreis.EditValue = dr[ARTIKEL.GPREIS.Name];
-			edtArtMenge.EditValue = dr[ARTIKEL.BEZUGSMENGE.Name];
-			lookUpArtKultur.EditValue = dr[ARTIKEL.KULTUR_ID.Name];
-			edtArtKtoErloes.EditValue = dr[ARTIKEL.KTO_ERT.Name];
-			edtArtKtoWare.EditValue = dr[ARTIKEL.KTO_WARE.Name];
-			edtArtKtoWareEU.EditValue = dr[ARTIKEL.KTO_WARE_EU.Name];
-			edtArtNrBuch.EditValue = dr[ARTIKEL.ARTIKELNRBUCH.Name];
-			edtHLWert.EditValue = dr[ARTIKEL.HL.Name];
-			lookUpArtFT.EditValue = dr[ARTIKEL.FT_TAB_ID.Name];
-			lookUpArtHL.EditValue = dr[ARTIKEL.HL_TAB_ID.Name];
-			lookUpArtAS.EditValue = dr[ARTIKEL.AS_TAB_ID.Name];
+			edtArtNr.EditValue = dr[ARTIKEL.Columns.ART_NR.ToString()];
+			edtArtName.EditValue = dr[ARTIKEL.Columns.ART_NAME.ToString()];
+			edtArtGPreis.EditValue = dr[ARTIKEL.Columns.ART_PREIS.ToString()];
+			edtArtMenge.EditValue = dr[ARTIKEL.Columns.ART_ME.ToString()];
+			lookUpArtKultur.EditValue = dr[ARTIKEL.Columns.KULTUR_ID.ToString()];
+			edtArtKtoErloes.EditValue = dr[ARTIKEL.Columns.ART_KTO_ERLOES.ToString()];
+			edtArtKtoWare.EditValue = dr[ARTIKEL.Columns.ART_KTO_WARE.ToString()];
+			edtArtKtoWareEU.EditValue = dr[ARTIKEL.Columns.ART_KTO_WARE_EU.ToString()];
+			edtArtNrBuch.EditValue = dr[ARTIKEL.Columns.ART_NR_BUCH.ToString()];
+			edtHLWert.EditValue = dr[ARTIKEL.Columns.ART_HLG.ToString()];
+			lookUpArtFT.EditValue = dr[ARTIKEL.Columns.FT_TAB_ID.ToString()];
+			lookUpArtHL.EditValue = dr[ARTIKEL.Columns.HL_TAB_ID.ToString()];
+			lookUpArtAS.EditValue = dr[ARTIKEL.Columns.AS_TAB_ID.ToString()];
 
-			lboxArtQT.DataSource = Tables.QT_TAB.Select(dbInstance);
-			lboxArtQT.DisplayMember = ((DataTable) lboxArtQT.DataSource).Columns[Tables.QT_TAB.QTCOMM.Name].ColumnName;
-			lboxArtQT.ValueMember = ((DataTable) lboxArtQT.DataSource).Columns[Tables.QT_TAB.QT_TAB_ID.Name].ColumnName;			
-			lboxArtZAP.DataSource = Tables.ZAP.Select(dbInstance);
-			lboxArtZAP.DisplayMember = ((DataTable) lboxArtZAP.DataSource).Columns[Tables.ZAP.ZAPCOMM.Name].ColumnName;
-			lboxArtZAP.ValueMember = ((DataTable) lboxArtZAP.DataSource).Columns[Tables.ZAP.ZAP_ID.Name].ColumnName;
+			lboxArtQT.DataSource = QT_TAB.Select(dbInstance);
+			lboxArtQT.DisplayMember = ((DataTable) lboxArtQT.DataSource).Columns[QT_TAB.Columns.QT_TAB_NAME.ToString()].ColumnName;
+			lboxArtQT.ValueMember = ((DataTable) lboxArtQT.DataSource).Columns[QT_TAB.Columns.QT_TAB_ID.ToString()].ColumnName;			
+			lboxArtZAP.DataSource = ZAP.Select(dbInstance);
+			lboxArtZAP.DisplayMember = ((DataTable) lboxArtZAP.DataSource).Columns[ZAP.Columns.ZAP_NAME.ToString()].ColumnName;
+			lboxArtZAP.ValueMember = ((DataTable) lboxArtZAP.DataSource).Columns[ZAP.Columns.ZAP_ID.ToString()].ColumnName;
 
-			q.SetParam("ART_ID", dr[ARTIKEL.ARTIKEL_ID.Name]);
-			q.ExecuteCommand("SELECT QT_TAB_ID FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.Select);
+			q.SetParam("ART_ID", dr[ARTIKEL.Columns.ART_ID.ToString()]);
+			q.ExecuteCommand("SELECT QT_TAB_ID FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.SQLSelect);
 			// Each stored QT_TAB_ID checks the matching list item; ids with no item in the list
 			// are skipped.
 			for (int i = 0; i < q.GetRowCount(); i++)
 				for (int j = 0; j < lboxArtQT.ItemCount; j++)
-					if (lboxArtQT.GetItemValue(j).Equals(q[i, Tables.QT_TAB.QT_TAB_ID.Name]))
+					if (lboxArtQT.GetItemValue(j).Equals(q[i, QT_TAB.Columns.QT_TAB_ID.ToString()]))
 					{
 						lboxArtQT.SetItemChecked(j, true);
 						break;
 					}
-            q.ExecuteCommand("SELECT ZAP_ID FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.Select);
+            q.ExecuteCommand("SELECT ZAP_ID FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.SQLSelect);
 			for (int i = 0; i < q.GetRowCount(); i++)
 				for (int j = 0; j < lboxArtZAP.ItemCount; j++)
-					if (lboxArtZAP.GetItemValue(j).Equals(q[i, Tables.ZAP.ZAP_ID.Name]))
+					if (lboxArtZAP.GetItemValue(j).Equals(q[i, ZAP.Columns.ZAP_ID.ToString()]))
 					{
 						lboxArtZAP.SetItemChecked(j, true);
 						break;
 					}
 			// Flags are stored as 1 or 0 and count as set only when their text is "1"; DBNull
 			// reads as unchecked.
-			chkBesatz.Checked = dr[ARTIKEL.IS_Besatz.Name].ToString() == "1";
-			chkSilo.Checked = dr[ARTIKEL.IS_SILO.Name].ToString() == "1";
-			chkRetour.Checked = dr[ARTIKEL.IS_RequestRetoure.Name].ToString() == "1";
-			chkAbfall.Checked = dr[ARTIKEL.IS_Abfall.Name].ToString() == "1";
-			chkArtAbrechSperr.Checked = dr[ARTIKEL.REPORTLOCK.Name].ToString() == "1";
-            edtArtUst.EditValue = dr[ARTIKEL.UST.Name];
+			chkBesatz.Checked = dr[ARTIKEL.Columns.ART_BESATZ.ToString()].ToString() == "1";
+			chkSilo.Checked = dr[ARTIKEL.Columns.ART_SILOBUCH.ToString()].ToString() == "1";
+			chkRetour.Checked = dr[ARTIKEL.Columns.ART_RETOUR.ToString()].ToString() == "1";
+			chkAbfall.Checked = dr[ARTIKEL.Columns.ART_ABFALL.ToString()].ToString() == "1";
+			chkArtAbrechSperr.Checked = dr[ARTIKEL.Columns.ART_ABR_SPERR.ToString()].ToString() == "1";
+            edtArtUst.EditValue = dr[ARTIKEL.Columns.ART_UST.ToString()];
 
 			// The reference quantity can be edited only while cfg.ART_ABRMENGE is null or DBNull.
 			CFG cfg = new CFG(this.dbInstance);
@@ -147,7 +147,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// Records whose EXTERNALSOURCESYSTEM is not "MAP" come from another system. Number,
 			// name, quantity, goods and revenue accounts and VAT rate stay read-only unless
 			// cfg.SC_ALLOW_EDIT is "1"; a null setting counts as read-only.
-			if (dr[ARTIKEL.EXTERNALSOURCESYSTEM.Name].ToString() != "MAP")
+			if (dr[ARTIKEL.Columns.ART_CREATOR.ToString()].ToString() != "MAP")
 			{
 				object rdonly = cfg.SC_ALLOW_EDIT;
 				edtArtNr.Properties.ReadOnly = 
@@ -156,7 +156,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					edtArtKtoWare.Properties.ReadOnly = 
 					edtArtKtoErloes.Properties.ReadOnly = 
                     edtArtUst.Properties.ReadOnly = !(rdonly != null && rdonly.ToString() == "1");
-				lblHinweis.Text += " Es können nicht alle Eigenschaften bearbeitet werden, da der Datensatz in einem anderen System gepflegt wird. (" + dr[ARTIKEL.EXTERNALSOURCESYSTEM.Name] + ")";
+				lblHinweis.Text += " Es können nicht alle Eigenschaften bearbeitet werden, da der Datensatz in einem anderen System gepflegt wird. (" + dr[ARTIKEL.Columns.ART_CREATOR.ToString()] + ")";
 			}
 			else
 				lblHinweis.Text = "";
@@ -166,7 +166,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			lboxArtZAP.SelectedIndex = -1;
 			// A record without ARTIKEL_ID is new and starts as modified, so it can be saved even
 			// if nothing is typed.
-			this.Modified = dr[ARTIKEL.ARTIKEL_ID.Name] == DBNull.Value;
+			this.Modified = dr[ARTIKEL.Columns.ART_ID.ToString()] == DBNull.Value;
 		}
 		/// <summary>
 		/// Returns false and keeps the dialog open on the first failed check; number and name are
@@ -186,14 +186,14 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			}
 			// The duplicate check runs only when the number differs from the stored one, so saving
 			// an existing record under its own number does not find itself.
-			if (!edtArtNr.EditValue.Equals(dr[ARTIKEL.ARTIKELNR.Name]))
+			if (!edtArtNr.EditValue.Equals(dr[ARTIKEL.Columns.ART_NR.ToString()]))
 			{
-				DataTable t = Tables.ARTIKEL.Search(dbInstance, edtArtNr.EditValue.ToString(), true);
+				DataTable t = ARTIKEL.Search(dbInstance, edtArtNr.EditValue.ToString(), true);
 				foreach (DataRow r in t.Rows)
-					if (edtArtNr.EditValue.Equals(r[ARTIKEL.ARTIKELNR.Name]) && !r[ARTIKEL.ARTIKEL_ID.Name].Equals(dr[ARTIKEL.ARTIKEL_ID.Name]))
+					if (edtArtNr.EditValue.Equals(r[ARTIKEL.Columns.ART_NR.ToString()]) && !r[ARTIKEL.Columns.ART_ID.ToString()].Equals(dr[ARTIKEL.Columns.ART_ID.ToString()]))
 					{
-						string s = String.Format("Die Artikelnummer {0} wird bereits für den{1}Artikel {2} verwendet.", edtArtNr.EditValue.ToString(), r[ARTIKEL.DELFLAG.Name].ToString() == "1" ? " (gelöschten) " : " ", r[ARTIKEL.BEZ.Name].ToString());
-						if (r[ARTIKEL.DELFLAG.Name].ToString() == "1")
+						string s = String.Format("Die Artikelnummer {0} wird bereits für den{1}Artikel {2} verwendet.", edtArtNr.EditValue.ToString(), r[ARTIKEL.Columns.ART_DELETED.ToString()].ToString() == "1" ? " (gelöschten) " : " ", r[ARTIKEL.Columns.ART_NAME.ToString()].ToString());
+						if (r[ARTIKEL.Columns.ART_DELETED.ToString()].ToString() == "1")
 							s += Environment.NewLine + "Wählen Sie die Funktion [Wiederherstellen] aus der Artikelliste um gelöschte Daten wiederherzustellen";
 						System.Windows.Forms.MessageBox.Show(this, s, "Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return false;
@@ -216,39 +216,39 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// All writes share dw's transaction, so the record and its QT and ZAP links are
 			// committed together at CommitTransaction.
 			dw.BeginTransaction();
-			dr[ARTIKEL.ARTIKELNR.Name] = this.edtArtNr.EditValue;
-			dr[ARTIKEL.BEZ.Name] = this.edtArtName.EditValue;
-			dr[ARTIKEL.GPREIS.Name] = this.edtArtGPreis.EditValue;
-			dr[ARTIKEL.BEZUGSMENGE.Name] = this.edtArtMenge.EditValue;
-			dr[ARTIKEL.KULTUR_ID.Name] = this.lookUpArtKultur.EditValue;
-			dr[ARTIKEL.HL.Name] = this.edtHLWert.EditValue;
-			dr[ARTIKEL.KTO_WARE.Name] = this.edtArtKtoWare.EditValue;
-			dr[ARTIKEL.KTO_ERT.Name] = this.edtArtKtoErloes.EditValue;
-			dr[ARTIKEL.KTO_WARE_EU.Name] = this.edtArtKtoWareEU.EditValue;
-			dr[ARTIKEL.ARTIKELNRBUCH.Name] = this.edtArtNrBuch.EditValue;
-			dr[ARTIKEL.FT_TAB_ID.Name] = this.lookUpArtFT.EditValue;
+			dr[ARTIKEL.Columns.ART_NR.ToString()] = this.edtArtNr.EditValue;
+			dr[ARTIKEL.Columns.ART_NAME.ToString()] = this.edtArtName.EditValue;
+			dr[ARTIKEL.Columns.ART_PREIS.ToString()] = this.edtArtGPreis.EditValue;
+			dr[ARTIKEL.Columns.ART_ME.ToString()] = this.edtArtMenge.EditValue;
+			dr[ARTIKEL.Columns.KULTUR_ID.ToString()] = this.lookUpArtKultur.EditValue;
+			dr[ARTIKEL.Columns.ART_HLG.ToString()] = this.edtHLWert.EditValue;
+			dr[ARTIKEL.Columns.ART_KTO_WARE.ToString()] = this.edtArtKtoWare.EditValue;
+			dr[ARTIKEL.Columns.ART_KTO_ERLOES.ToString()] = this.edtArtKtoErloes.EditValue;
+			dr[ARTIKEL.Columns.ART_KTO_WARE_EU.ToString()] = this.edtArtKtoWareEU.EditValue;
+			dr[ARTIKEL.Columns.ART_NR_BUCH.ToString()] = this.edtArtNrBuch.EditValue;
+			dr[ARTIKEL.Columns.FT_TAB_ID.ToString()] = this.lookUpArtFT.EditValue;
 			// The table's display text is stored with its id, or DBNull when no table is chosen,
 			// so id and text stay in step.
-			dr[ARTIKEL.FT_COMM.Name] = this.lookUpArtFT.EditValue == null || this.lookUpArtFT.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtFT.Text;
-			dr[ARTIKEL.HL_TAB_ID.Name] = this.lookUpArtHL.EditValue;
-			dr[ARTIKEL.HL_COMM.Name] = this.lookUpArtHL.EditValue == null || this.lookUpArtHL.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtHL.Text;
-			dr[ARTIKEL.AS_TAB_ID.Name] = this.lookUpArtAS.EditValue;
-			dr[ARTIKEL.AS_COMM.Name] = this.lookUpArtAS.EditValue == null || this.lookUpArtAS.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtAS.Text;
-			dr[ARTIKEL.IS_Besatz.Name] = chkBesatz.Checked ? 1 : 0;
-			dr[ARTIKEL.IS_SILO.Name] = chkSilo.Checked ? 1 : 0;
-			dr[ARTIKEL.IS_RequestRetoure.Name] = chkRetour.Checked ? 1 : 0;
-			dr[ARTIKEL.IS_Abfall.Name] = chkAbfall.Checked ? 1 : 0;
-			dr[ARTIKEL.REPORTLOCK.Name] = chkArtAbrechSperr.Checked ? 1: 0;
-            dr[ARTIKEL.UST.Name] = edtArtUst.EditValue;
+			dr[ARTIKEL.Columns.FT_TAB_NAME.ToString()] = this.lookUpArtFT.EditValue == null || this.lookUpArtFT.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtFT.Text;
+			dr[ARTIKEL.Columns.HL_TAB_ID.ToString()] = this.lookUpArtHL.EditValue;
+			dr[ARTIKEL.Columns.HL_TAB_NAME.ToString()] = this.lookUpArtHL.EditValue == null || this.lookUpArtHL.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtHL.Text;
+			dr[ARTIKEL.Columns.AS_TAB_ID.ToString()] = this.lookUpArtAS.EditValue;
+			dr[ARTIKEL.Columns.AS_TAB_NAME.ToString()] = this.lookUpArtAS.EditValue == null || this.lookUpArtAS.EditValue == DBNull.Value ? DBNull.Value : (object) this.lookUpArtAS.Text;
+			dr[ARTIKEL.Columns.ART_BESATZ.ToString()] = chkBesatz.Checked ? 1 : 0;
+			dr[ARTIKEL.Columns.ART_SILOBUCH.ToString()] = chkSilo.Checked ? 1 : 0;
+			dr[ARTIKEL.Columns.ART_RETOUR.ToString()] = chkRetour.Checked ? 1 : 0;
+			dr[ARTIKEL.Columns.ART_ABFALL.ToString()] = chkAbfall.Checked ? 1 : 0;
+			dr[ARTIKEL.Columns.ART_ABR_SPERR.ToString()] = chkArtAbrechSperr.Checked ? 1: 0;
+            dr[ARTIKEL.Columns.ART_UST.ToString()] = edtArtUst.EditValue;
 			// SaveModified must run before ART_ID is read, because a new record may only get its
 			// ARTIKEL_ID here; the link rows below need that id.
 			dw.SaveModified(dr);
 
 			ISQLQuery q = dw.Query;
-			q.SetParam("ART_ID", dr[ARTIKEL.ARTIKEL_ID.Name]);
+			q.SetParam("ART_ID", dr[ARTIKEL.Columns.ART_ID.ToString()]);
 			// The quality links are rebuilt in full: all rows for the article are deleted and one
 			// row is inserted per checked item, so unchecking an item removes its link.
-			q.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.NonQuery);
+			q.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
 			QualityText1 = DBNull.Value;
 			QualityText2 = DBNull.Value;
 			QualityText3 = DBNull.Value;
@@ -258,7 +258,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			for (int i = 0; i < lboxArtQT.CheckedIndices.Count; i++)
 			{
 				q.SetParam("QT_TAB_ID", lboxArtQT.GetItemValue(lboxArtQT.CheckedIndices[i]));
-				q.ExecuteCommand("INSERT INTO MAP_ART_QT_TAB (ART_ID, QT_TAB_ID) VALUES (:ART_ID, :QT_TAB_ID)", SQLQueryType.NonQuery);
+				q.ExecuteCommand("INSERT INTO MAP_ART_QT_TAB (ART_ID, QT_TAB_ID) VALUES (:ART_ID, :QT_TAB_ID)", SQLQueryType.SQLUpdateData);
 				if (i == 0)
 					QualityText1 = lboxArtQT.GetItemText(lboxArtQT.CheckedIndices[i]);
 				if (i == 1)
@@ -266,11 +266,11 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				if (i == 2)
 					QualityText3 = lboxArtQT.GetItemText(lboxArtQT.CheckedIndices[i]);
 			}
-			q.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.NonQuery);
+			q.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
 			for (int i = 0; i < lboxArtZAP.CheckedIndices.Count; i++)
 			{
 				q.SetParam("ZAP_ID", lboxArtZAP.GetItemValue(lboxArtZAP.CheckedIndices[i]));
-				q.ExecuteCommand("INSERT INTO MAP_ART_ZAP (ART_ID, ZAP_ID) VALUES (:ART_ID, :ZAP_ID)", SQLQueryType.NonQuery);
+				q.ExecuteCommand("INSERT INTO MAP_ART_ZAP (ART_ID, ZAP_ID) VALUES (:ART_ID, :ZAP_ID)", SQLQueryType.SQLUpdateData);
 			}
 			dw.CommitTransaction();
 			return true;

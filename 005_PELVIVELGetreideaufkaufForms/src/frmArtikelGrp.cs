@@ -72,6 +72,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
       new CFG(dbInstance);
 
+      frmArtikelGrpEdit frmEdit = new frmArtikelGrpEdit(dbInstance, e.RowData);
+      e.Cancel = (frmEdit.ShowDialog() != DialogResult.OK);
+
       base.OnNew(e);
 
       if (!e.Cancel) {
@@ -81,6 +84,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
     protected override void OnEdit(XGridRowCancelEventArgs e)
     {
+      frmArtikelGrpEdit frmEdit = new frmArtikelGrpEdit(dbInstance, e.RowData);
+      e.Cancel = (frmEdit.ShowDialog() != DialogResult.OK);
+
       base.OnEdit(e);
 
       if (!e.Cancel) {

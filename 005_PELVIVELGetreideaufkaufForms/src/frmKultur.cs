@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Tools.Database;
 
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;

@@ -4,7 +4,6 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 	using System.Data;
 	using System.Windows.Forms;
 	using DevExpress.XtraEditors;
-	using PELVIVEL.Tools.DevexTools;
 	using PELVIVEL.Getreideaufkauf.Database;
 	using PELVIVEL.Getreideaufkauf.Database.Tables;
 	using PELVIVEL.Tools;

@@ -1,4 +1,4 @@
-namespace PELVIVEL.Getreideaufkauf.Forms;
+namespace PELVIVEL.Getreideaufkauf.Forms {
 
 using System;
 using System.Data;
@@ -110,10 +110,10 @@ public class frmKundeEdit : PELVIVEL.Base.Forms.frmBase
         // locked.
         edtKdPausch.Enabled = chkKdPausch.Checked && (val == null || val == System.DBNull.Value);
 
-        // Only rows whose column 28 reads "PELVIVEL" are maintained by this program. Any other
+        // Only rows whose column 28 reads "MAP" are maintained by this program. Any other
         // value names the system that owns the record, and its fields become read-only unless the
         // CFG setting SC_ALLOW_EDIT is exactly "1".
-        if (dr[28].ToString() != "PELVIVEL")
+        if (dr[28].ToString() != "MAP")
         {
             System.Object allowEdit = cfg.SC_ALLOW_EDIT;
             edtKdNr.Properties.ReadOnly =
@@ -972,4 +972,5 @@ public class frmKundeEdit : PELVIVEL.Base.Forms.frmBase
         this.PerformLayout();
 
     }
+}
 }

@@ -175,7 +175,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             writerPos.Query.SetParam("QT_TAB_ID", dr[0]);
             // All stored positions of this table are deleted and then inserted again from the
             // grid, so removed rows disappear and the stored order matches the grid.
-            writerPos.Query.ExecuteCommand("DELETE FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", PELVIVEL.Tools.SQL.SQLQueryType.Delete);
+            writerPos.Query.ExecuteCommand("DELETE FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", PELVIVEL.Tools.SQL.SQLQueryType.SQLUpdateData);
             for (int row = 0; row < gridViewList.DataRowCount; row++)
             {
                 DataRow rowCurrent = gridViewList.GetDataRow(row);

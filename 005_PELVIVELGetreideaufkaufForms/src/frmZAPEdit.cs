@@ -84,7 +84,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 
     protected override bool Save() {
 
-      DataWriter writer = Tables.ZAP.CreateWriter(this.dbInstance);
+      DataWriter writer = Database.Tables.ZAP.CreateWriter(this.dbInstance);
 
       // Column 0, the number, is never written here; it stays as loaded and is shown read-only.
       this.dr[1] = this.edtName.EditValue;

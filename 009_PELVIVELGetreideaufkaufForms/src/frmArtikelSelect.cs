@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Getreideaufkauf.Database.Data;
 
 namespace PELVIVEL.Getreideaufkauf.Forms
 {

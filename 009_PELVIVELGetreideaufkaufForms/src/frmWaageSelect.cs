@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Base.Classes;
-using PELVIVEL.Getreideaufkauf.Database.Data;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 
 

@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress UI suite, written from the program's calls: DevExpress.XtraGrid.Views.*
 // (the grid view: rows of its DataSource with columns, focus, selection, sorting, footer summaries,
 // cell editing, detail rows, layout files, and the events the forms subscribe).
-// Row handles are the positions of the rows in the view's current order (0..DataRowCount-1).
+// Row handles are the positions of the rows in the view's current order (0..ShownRowCount-1).
 // Grouped columns order the rows; the rows are shown as one flat list (no group rows).
 using System;
 using System.Collections.Generic;
@@ -240,6 +240,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.CellValueNeeded += OnCellValueNeeded;
 			grid.CellValuePushed += OnCellValuePushed;
 			grid.CellFormatting += OnCellFormatting;
+			// Typed text reaches CellValuePushed as text: ValidatingEditor and the column type decide what it becomes.
+			grid.CellParsing += delegate(object s, DataGridViewCellParsingEventArgs e) { if (e.Value is string) e.ParsingApplied = true; };
 			grid.CurrentCellChanged += delegate { if (syncing == 0 && grid.CurrentCell != null) SetFocused(grid.CurrentCell.RowIndex, false); };
 			grid.SelectionChanged += delegate { if (syncing == 0) ReadSelectionFromGrid(); };
 			grid.ColumnHeaderMouseClick += OnHeaderClick;
@@ -248,7 +250,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.KeyDown += OnGridKeyDown;
 			grid.GotFocus += delegate { if (GotFocus != null) GotFocus(this, EventArgs.Empty); };
 			grid.LostFocus += delegate { if (LostFocus != null) LostFocus(this, EventArgs.Empty); };
-			grid.RowValidating += delegate(object s, DataGridViewCellCancelEventArgs e) { if (grid.IsCurrentRowDirty || newRow != null) CommitRow(e.RowIndex); };
+			grid.RowValidating += delegate(object s, DataGridViewCellCancelEventArgs e) { if (syncing == 0 && (grid.IsCurrentRowDirty || newRow != null)) CommitRow(e.RowIndex); };
 			grid.NewRowNeeded += delegate { AddNewRow(); };
 			grid.Scroll += delegate { footer.Invalidate(); };
 			grid.ColumnDisplayIndexChanged += delegate { footer.Invalidate(); };
@@ -308,16 +310,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (rows != null) rows.ListChanged += OnListChanged;
 			if (table != null && Columns.Count == 0) PopulateColumns();
 			ApplySort();
-			focused = DataRowCount > 0 ? 0 : GridControl.InvalidRowHandle;
+			focused = ShownRowCount > 0 ? 0 : GridControl.InvalidRowHandle;
 			RefreshDisplay();
 		}
 
 		void OnListChanged(object sender, ListChangedEventArgs e)
 		{
 			if (syncing > 0) return;
-			if (focused >= DataRowCount) focused = DataRowCount - 1;
-			if (focused < 0 && DataRowCount > 0) focused = 0;
-			if (DataRowCount == 0) focused = GridControl.InvalidRowHandle;
+			if (focused >= ShownRowCount) focused = ShownRowCount - 1;
+			if (focused < 0 && ShownRowCount > 0) focused = 0;
+			if (ShownRowCount == 0) focused = GridControl.InvalidRowHandle;
 			selected.RemoveWhere(delegate(DataRow r) { return r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached; });
 			RefreshDisplay();
 		}
@@ -346,9 +348,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 			OnSortChanged();
 		}
 
-		public int DataRowCount { get { return rows == null ? 0 : rows.Count; } }
+		/// <summary>The stored rows; a row added by AddNewRow counts once UpdateCurrentRow (or a move) stores it.</summary>
+		public int DataRowCount { get { return ShownRowCount - (newRow != null ? 1 : 0); } }
+		/// <summary>The rows shown, including a new row not yet stored (it has the last handle).</summary>
+		int ShownRowCount { get { return rows == null ? 0 : rows.Count; } }
 
-		public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < DataRowCount; }
+		public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < ShownRowCount; }
 		public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
 		public bool IsGroupRow(int rowHandle) { return false; }
 		public int GetRowHandle(int dataRowIndex) { return IsValidRowHandle(dataRowIndex) ? dataRowIndex : GridControl.InvalidRowHandle; }
@@ -374,7 +379,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (r == null) return;
 			r[column.FieldName] = value ?? DBNull.Value;
 			if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(rowHandle));
-			RefreshDisplay();
+			// The rows stay as they are: only the cells (an open editor too) and the footer are drawn again.
+			if (grid.IsCurrentCellInEditMode) grid.RefreshEdit();
+			CalcSummaries();
+			grid.Invalidate();
+			footer.Invalidate();
 		}
 
 		public void SetRowCellValue(int rowHandle, string fieldName, object value)
@@ -387,7 +396,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		/// <summary>The first row at or after startRowHandle (from 0 when negative) whose cell equals value.</summary>
 		public int LocateByValue(int startRowHandle, GridColumn column, object value)
 		{
-			for (int h = Math.Max(0, startRowHandle); h < DataRowCount; h++)
+			for (int h = Math.Max(0, startRowHandle); h < ShownRowCount; h++)
 				if (RepositoryItemLookUpEdit.SameValue(GetRowCellValue(h, column), value)) return h;
 			return GridControl.InvalidRowHandle;
 		}
@@ -404,10 +413,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RefreshDisplay();
 		}
 
-		public void UpdateCurrentRow()
+		/// <summary>Ends a cell edit and stores a pending new row; false when the typed value was not taken.</summary>
+		public bool UpdateCurrentRow()
 		{
-			if (grid.IsCurrentCellInEditMode) grid.EndEdit();
+			bool ok = !grid.IsCurrentCellInEditMode || grid.EndEdit();
 			CommitRow(focused);
+			return ok;
 		}
 
 		void CommitRow(int rowHandle)
@@ -425,7 +436,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		int IndexOf(DataRow r)
 		{
-			for (int i = 0; i < DataRowCount; i++) if (rows[i].Row == r) return i;
+			for (int i = 0; i < ShownRowCount; i++) if (rows[i].Row == r) return i;
 			return GridControl.InvalidRowHandle;
 		}
 
@@ -457,7 +468,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		}
 
 		public bool IsFirstRow { get { return focused == 0; } }
-		public bool IsLastRow { get { return focused >= 0 && focused == DataRowCount - 1; } }
+		public bool IsLastRow { get { return focused >= 0 && focused == ShownRowCount - 1; } }
 
 		void SetFocused(int rowHandle, bool fromCode)
 		{
@@ -478,7 +489,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (IsValidRowHandle(focused)) r.Add(focused);
 				return r.ToArray();
 			}
-			for (int i = 0; i < DataRowCount; i++) if (selected.Contains(rows[i].Row)) r.Add(i);
+			for (int i = 0; i < ShownRowCount; i++) if (selected.Contains(rows[i].Row)) r.Add(i);
 			return r.ToArray();
 		}
 
@@ -511,7 +522,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		void ShowFocusAndSelection()
 		{
-			if (grid.Columns.Count == 0 || grid.RowCount != DataRowCount + (grid.AllowUserToAddRows ? 1 : 0)) return;
+			if (grid.Columns.Count == 0 || grid.RowCount != ShownRowCount + (grid.AllowUserToAddRows ? 1 : 0)) return;
 			syncing++;
 			try
 			{
@@ -520,7 +531,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					int col = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleGridColumn();
 					if (col >= 0 && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != focused)) grid.CurrentCell = grid[col, focused];
 				}
-				for (int i = 0; i < DataRowCount; i++)
+				for (int i = 0; i < ShownRowCount; i++)
 				{
 					bool sel = OptionsSelection.MultiSelect ? selected.Contains(rows[i].Row) : i == focused;
 					if (grid.Rows[i].Selected != sel) grid.Rows[i].Selected = sel;
@@ -640,7 +651,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.AllowUserToAddRows = OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && OptionsBehavior.Editable && rows != null;
 				grid.RowCount = 0;
 				// Rows are shown only with columns (a grid without columns would add one of its own).
-				if (grid.Columns.Count > 0) grid.RowCount = DataRowCount + (grid.AllowUserToAddRows ? 1 : 0);
+				if (grid.Columns.Count > 0) grid.RowCount = ShownRowCount + (grid.AllowUserToAddRows ? 1 : 0);
 			}
 			finally { syncing--; }
 			ShowFocusAndSelection();
@@ -675,7 +686,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			GridColumn c = grid.Columns[e.ColumnIndex].Tag as GridColumn;
 			if (c == null) return;
-			if (e.RowIndex >= DataRowCount) AddNewRow();
+			if (e.RowIndex >= ShownRowCount) AddNewRow();
 			DataRow r = GetDataRow(e.RowIndex);
 			if (r == null) return;
 			object v = e.Value;
@@ -748,7 +759,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				CustomSummaryEventArgs e = new CustomSummaryEventArgs(item, CustomSummaryProcess.Start, GridControl.InvalidRowHandle, null);
 				if (CustomSummaryCalculate == null) return null;
 				CustomSummaryCalculate(this, e);
-				for (int h = 0; h < DataRowCount; h++)
+				for (int h = 0; h < ShownRowCount; h++)
 				{
 					e = new CustomSummaryEventArgs(item, CustomSummaryProcess.Calculate, h, e.TotalValue);
 					CustomSummaryCalculate(this, e);
@@ -757,10 +768,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 				CustomSummaryCalculate(this, e);
 				return e.TotalValue;
 			}
-			if (item.SummaryType == SummaryItemType.Count) return DataRowCount;
+			if (item.SummaryType == SummaryItemType.Count) return ShownRowCount;
 			if (!rows.Table.Columns.Contains(field)) return null;
 			decimal sum = 0; int n = 0; object min = null, max = null;
-			for (int h = 0; h < DataRowCount; h++)
+			for (int h = 0; h < ShownRowCount; h++)
 			{
 				object v = rows[h][field];
 				if (v == DBNull.Value || v == null) continue;

@@ -33,7 +33,8 @@ namespace System.Data.SqlServerCe
 
 		/// <summary>
 		/// SQL Server joins strings with "+", SQLite with "||": a "+" outside a literal that has a
-		/// string literal on either side, or a CASE after it, becomes "||".
+		/// string literal on either side (or a function call ending in one before it, like
+		/// "ISNULL(x, '') + y"), or a CASE after it, becomes "||".
 		/// </summary>
 		private static string JoinStrings(string sql)
 		{
@@ -51,7 +52,7 @@ namespace System.Data.SqlServerCe
 				}
 				string before = sql.Substring(0, i).TrimEnd();
 				string after = sql.Substring(i + 1).TrimStart();
-				bool text = before.EndsWith("'") || after.StartsWith("'") || Regex.IsMatch(after, @"^CASE\b", RegexOptions.IgnoreCase);
+				bool text = before.EndsWith("'") || before.EndsWith("')") || after.StartsWith("'") || Regex.IsMatch(after, @"^CASE\b", RegexOptions.IgnoreCase);
 				sb.Append(text ? "||" : "+");
 			}
 			return sb.ToString();
