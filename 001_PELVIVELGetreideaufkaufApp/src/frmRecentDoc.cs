@@ -26,7 +26,7 @@ namespace PELVIVEL.Getreideaufkauf.App
             // Windows keeps a .lnk shortcut per recently used file in this folder. Only shortcuts
             // whose name ends in a document extension plus ".lnk" are listed, e.g.
             // "Vertrag.pdf.lnk".
-            DirectoryInfo recentDoc = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Recent));
+            DirectoryInfo recentDoc = Directory.CreateDirectory(RecentFolder);
             FileInfo[] files = recentDoc.GetFiles();
             foreach (FileInfo file in files)
             {
@@ -79,6 +79,19 @@ namespace PELVIVEL.Getreideaufkauf.App
             }
         }
 
+        /// <summary>
+        /// The user's Recent folder; where the system has none (Mono off Windows), a folder "Recent"
+        /// in the local application data.
+        /// </summary>
+        private static string RecentFolder
+        {
+            get
+            {
+                string recent = Environment.GetFolderPath(Environment.SpecialFolder.Recent);
+                return recent.Length > 0 ? recent : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Recent");
+            }
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // Columns are addressed by position, which matches the order Name, Path, Time added in
@@ -119,7 +132,7 @@ namespace PELVIVEL.Getreideaufkauf.App
                 FileInfo fi = new FileInfo(openDoc.FileName);
                 // The shortcut is named after the file name only, so two files of the same name in
                 // different folders share one shortcut and the existing one is kept.
-                String linkName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Recent), fi.Name + ".lnk");
+                String linkName = Path.Combine(RecentFolder, fi.Name + ".lnk");
                 if (!File.Exists(linkName))
                 {
                     ShellShortcut link = new ShellShortcut(linkName);

@@ -34,7 +34,18 @@ namespace DevExpress.XtraBars
 		}
 	}
 
-	public class BarButtonItem : BarItem { }
+	public class BarButtonItem : BarItem
+	{
+		public BarButtonItem() { }
+		public BarButtonItem(BarManager manager, string caption) { Caption = caption; }
+	}
+
+	/// <summary>A menu of items, dropped down when clicked.</summary>
+	public class BarSubItem : BarItem
+	{
+		public BarSubItem(BarManager manager, string caption) { Caption = caption; }
+		public void AddItem(BarItem item) { strip.DropDownItems.Add(item.strip); }
+	}
 
 	public class OptionsBar
 	{
@@ -50,6 +61,7 @@ namespace DevExpress.XtraBars
 		BarDockStyle dockStyle = BarDockStyle.Top;
 
 		public Bar() { strip.Dock = System.Windows.Forms.DockStyle.Top; }
+		public Bar(BarManager manager, string barName) : this() { BarName = barName; manager.Bars.Add(this); }
 		public string BarName { get; set; }
 		public string Text { get { return strip.Text; } set { strip.Text = value; } }
 		public BarCanDockStyle CanDockStyle { get; set; }
@@ -72,6 +84,7 @@ namespace DevExpress.XtraBars
 		public BarManager() { Bars = new BarCollection(this); }
 		public BarManager(IContainer container) : this() { container.Add(this); }
 		public BarCollection Bars { get; private set; }
+		public Bar MainMenu { get; set; }
 		public Form Form
 		{
 			get { return form; }
