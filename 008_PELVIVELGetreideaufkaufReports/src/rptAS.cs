@@ -8,8 +8,6 @@ using DevExpress.XtraPrinting;
 using PELVIVEL.Getreideaufkauf.Database;
 
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.SQLBase;
-using PELVIVEL.Tools.Translation;
 
 using DevExpress.XtraReports.UI;
 
@@ -83,7 +81,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 							" AS_TAB_NAME" +
 							" FROM MAP_AS_TAB" +
 							" WHERE AS_TAB_ID IN ("  + strKeyList + ")",
-							SQLQueryType.SelectCommand);
+							SQLQueryType.SQLSelect);
 
 						System.Data.DataTable TableHead = qyCmd.GetTable();
 						TableHead.TableName = "MAP_AS_TAB";
@@ -100,7 +98,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 							" AS_POS_AB" +
 							" FROM MAP_AS_POS" +
 							" WHERE AS_TAB_ID IN ("  + strKeyList + ") ORDER BY AS_TAB_ID, AS_POS_WERT_VON, AS_POS_WERT_BIS, AS_POS_ID ",
-							SQLQueryType.SelectCommand);
+							SQLQueryType.SQLSelect);
 
 						System.Data.DataTable TablePos = qyCmd.GetTable();
 						TablePos.TableName = "MAP_AS_POS";

@@ -10,6 +10,7 @@ using System.IO;
 using DevExpress.XtraReports.UI;
 
 using PELVIVEL.Tools;
+using PELVIVEL.Tools.SQL;
 
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
@@ -25,7 +26,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 	/// <summary>
 	/// Summary description for rptAbrech.
 	/// </summary>
-	public class rptAbrech : PELVIVEL.Base.Reporting.rptBase {
+	public class rptAbrech : rptBase {
 
 		private DevExpress.XtraReports.UI.DetailBand Detail;
 		private DevExpress.XtraReports.UI.PageHeaderBand PageHeader;
@@ -107,7 +108,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 
 		private string splitKeys = string.Empty;
 
-		public override rptBase CreateSplit( int i ) {
+		public override PELVIVEL.Base.Reporting.rptBase CreateSplit( int i ) {
 			// splitKeys holds one RG_ID per settlement, separated by ";", in the same order as
 			// SplitExportNames and SplitMailAddresses, so index i selects matching entries.
 			return new rptAbrech( this.dbInstance , this.splitKeys.Split(';')[i] , this.werbung , this.LayoutFileName );
@@ -151,7 +152,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 				Cursor.Current = Cursors.WaitCursor;
 
 				try {
-					using( SQL.ISQLQuery query = dbInstance.CreateQuery() ) {
+					using( ISQLQuery query = dbInstance.CreateQuery() ) {
 
 						string keys = SanitizeKeys( key.ToString() );
 
@@ -176,7 +177,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 " LEFT OUTER JOIN MAP_KUNDE ON MAP_RECH.KD_ID = MAP_KUNDE.KD_ID ) " +
  @" LEFT OUTER JOIN (SELECT MAP_ABRECH.RG_ID, COUNT(ABR_ID) AS ABR_CNT, SUM(ABR_BETRAG_WARE) AS ABR_BETRAG_WARE, SUM(ABR_NETTO) AS ABR_NETTO, SUM(ABR_UST) AS ABR_UST, SUM(ABR_NETTO+ABR_UST) AS RECH_BRUTTO, SUM(ABR_MENGE) AS ABR_MENGE, MAX(ABR_UST_SATZ) AS MAX_UST_SATZ, MIN(ABR_UST_SATZ) AS MIN_UST_SATZ FROM MAP_ABRECH GROUP BY MAP_ABRECH.RG_ID) AS SUBQ_ABR ON SUBQ_ABR.RG_ID = MAP_RECH.RG_ID) " + 
 " WHERE MAP_RECH.RG_ID IN (" + keys + ") " +
-"ORDER BY MAP_RECH.RG_ID  " , SQLQueryType.SELECT , false , false );
+"ORDER BY MAP_RECH.RG_ID  " , SQLQueryType.SQLSelect , false , false );
 						}else{
 							query.ExecuteCommand( 
 
@@ -195,7 +196,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 "FROM ( MAP_RECH " +
 " LEFT OUTER JOIN MAP_KUNDE ON MAP_RECH.KD_ID = MAP_KUNDE.KD_ID ) " + 
 " WHERE MAP_RECH.RG_ID IN (" + keys + ") " +
-"ORDER BY MAP_RECH.RG_ID  " , SQLQueryType.SELECT , false , false );
+"ORDER BY MAP_RECH.RG_ID  " , SQLQueryType.SQLSelect , false , false );
 
 						}
 
@@ -234,7 +235,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 " LEFT OUTER JOIN MAP_WIEGESTR ON MAP_WIEGESTR.WS_ID = MAP_ABRECH.WS_ID ) " +
 " LEFT OUTER JOIN MAP_ARTIKEL ON MAP_WIEGESTR.ART_ID = MAP_ARTIKEL.ART_ID ) " +
 " WHERE MAP_ABRECH.RG_ID IN (" + keys + ") " +
-"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS " , SQLQueryType.SELECT , false , false );
+"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS " , SQLQueryType.SQLSelect , false , false );
 
 						}else{
 
@@ -267,7 +268,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 " LEFT OUTER JOIN MAP_WIEGESTR ON MAP_WIEGESTR.WS_ID = MAP_ABRECH.WS_ID ) " + 
 " LEFT OUTER JOIN MAP_ARTIKEL ON MAP_WIEGESTR.ART_ID = MAP_ARTIKEL.ART_ID ) " + 
 " WHERE MAP_ABRECH.RG_ID IN (" + keys + ") " + 
-"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS " , SQLQueryType.SELECT , false , false );		
+"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS " , SQLQueryType.SQLSelect , false , false );		
 
 						}
 
@@ -280,7 +281,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 "FROM ( MAP_ABRECH_POS  " +
 " INNER JOIN MAP_ABRECH ON MAP_ABRECH_POS.ABR_ID = MAP_ABRECH.ABR_ID ) " +
 " WHERE MAP_ABRECH.RG_ID IN (" + keys + ") " +
-"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS, MAP_ABRECH_POS.ABR_POS_ID " , SQLQueryType.SELECT , false , false );
+"ORDER BY MAP_ABRECH.RG_ID, MAP_ABRECH.ABR_RG_POS, MAP_ABRECH_POS.ABR_POS_ID " , SQLQueryType.SQLSelect , false , false );
 
 						DataTable dt2 = query.GetTable();
 						dt2.TableName = "DETAIL";
@@ -291,7 +292,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 "FROM ( MAP_ABRECH_POS  " +
 " INNER JOIN MAP_ABRECH ON MAP_ABRECH_POS.ABR_ID = MAP_ABRECH.ABR_ID ) " +
 " WHERE MAP_ABRECH.RG_ID IN (" + keys + ") AND NOT MAP_ABRECH_POS.ABR_POS_BETRAG IS NULL " +
-"GROUP BY MAP_ABRECH.RG_ID, MAP_ABRECH_POS.ABR_POS_CODE, MAP_ABRECH_POS.ABR_POS_TEXT " , SQLQueryType.SELECT , false , false );
+"GROUP BY MAP_ABRECH.RG_ID, MAP_ABRECH_POS.ABR_POS_CODE, MAP_ABRECH_POS.ABR_POS_TEXT " , SQLQueryType.SQLSelect , false , false );
 
 						DataTable dt3 = query.GetTable();
 						dt3.TableName = "SUMMEN";
@@ -707,7 +708,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 "SELECT MAP_RECH.RG_ID " +
 " FROM MAP_RECH " +
 " WHERE NOT MAP_RECH.RG_STORNO_DT IS NULL AND MAP_RECH.RG_ID IN ("	+ keys + ") " +
- " ORDER BY MAP_RECH.RG_ID " , SQLQueryType.SELECT , false , false );
+ " ORDER BY MAP_RECH.RG_ID " , SQLQueryType.SQLSelect , false , false );
 
 						// Each cancelled settlement gets copies of its rows with the ID made
 						// negative, so the copies join only with each other through the relations.

@@ -15,7 +15,6 @@ using DevExpress.XtraReports.UI;
 
 
 #endregion
-using MAP;
 using PELVIVEL.Tools;
 using PELVIVEL.Tools.SQL;
 using System.Windows.Forms;
@@ -117,7 +116,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 						+ "LEFT OUTER JOIN MAP_HL_TAB ON MAP_ARTIKEL.HL_TAB_ID = MAP_HL_TAB.HL_TAB_ID) "
 						+ "LEFT OUTER JOIN MAP_AS_TAB ON MAP_ARTIKEL.AS_TAB_ID = MAP_AS_TAB.AS_TAB_ID) "
 						+ "WHERE MAP_ARTIKEL.ART_ID IN (" + IDs + ") "
-						+ "ORDER BY MAP_ARTIKEL.ART_NR, MAP_ARTIKEL.ART_ID ", SQLQueryType.Select);
+						+ "ORDER BY MAP_ARTIKEL.ART_NR, MAP_ARTIKEL.ART_ID ", SQLQueryType.SQLSelect);
 					DataTable dtbArtikel = qryQueryHL.GetTable();
 					dtbArtikel.TableName = "MAP_ARTIKEL";
 					// The second query needs a fresh query object, because dtbArtikel has already
@@ -133,7 +132,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 						+ "INNER JOIN MAP_ART_QT_TAB ON MAP_ARTIKEL.ART_ID = MAP_ART_QT_TAB.ART_ID ) "
 						+ "INNER JOIN MAP_QT_TAB ON MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID ) "
 						+ "WHERE MAP_ARTIKEL.ART_ID IN (" + IDs + ") "
-						+ "ORDER BY MAP_ARTIKEL.ART_NR, MAP_ARTIKEL.ART_ID", SQLQueryType.Select, false, false );
+						+ "ORDER BY MAP_ARTIKEL.ART_NR, MAP_ARTIKEL.ART_ID", SQLQueryType.SQLSelect, false, false );
 
 					DataTable dtbArtikelQT = qryQueryHL.GetTable();
 					dtbArtikelQT.TableName = "MAP_ARTIKEL_QT";

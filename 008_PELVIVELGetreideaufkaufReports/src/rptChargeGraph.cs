@@ -6,10 +6,7 @@ using DevExpress.XtraPrinting;
 
 using PELVIVEL.Getreideaufkauf.Database;
 
-using PELVIVEL.Tools.Common;
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.SQLBase;
-using PELVIVEL.Tools.Translation;
 
 using DevExpress.XtraReports.UI;
 

@@ -8,8 +8,6 @@ using DevExpress.XtraPrinting;
 using PELVIVEL.Getreideaufkauf.Database;
 
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.SQLBase;
-using PELVIVEL.Tools.Translation;
 
 using DevExpress.XtraReports.UI;
 
@@ -131,7 +129,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 							" FT_TAB_NAME" +
 							" FROM MAP_FT_TAB" +
 							" WHERE FT_TAB_ID IN ("  + strKeyList + ")",
-							SQLQueryType.SelectCommand);
+							SQLQueryType.SQLSelect);
 
 						System.Data.DataTable TableHead = qyCmd.GetTable();
 						TableHead.TableName = "MAP_FT_TAB";
@@ -149,7 +147,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 							" FT_POS_TR" +
 							" FROM MAP_FT_POS" +
 							" WHERE FT_TAB_ID IN ("  + strKeyList + ") ORDER BY FT_TAB_ID, FT_POS_WERT, FT_POS_ID",
-							SQLQueryType.SelectCommand);
+							SQLQueryType.SQLSelect);
 
 						System.Data.DataTable TablePos = qyCmd.GetTable();
 						TablePos.TableName = "MAP_FT_POS";

@@ -8,8 +8,6 @@ using DevExpress.XtraPrinting;
 using PELVIVEL.Getreideaufkauf.Database;
 
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.SQLBase;
-using PELVIVEL.Tools.Translation;
 
 using DevExpress.XtraReports.UI;
 
@@ -111,7 +109,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 							" KD_DELETED" +
 							" FROM MAP_KUNDE" +
 							" WHERE MAP_KUNDE.KD_ID IN (" + strKeyList + ")" +
-							" ORDER BY MAP_KUNDE.KD_NR, MAP_KUNDE.KD_ID ", SQLQueryType.SelectCommand);
+							" ORDER BY MAP_KUNDE.KD_NR, MAP_KUNDE.KD_ID ", SQLQueryType.SQLSelect);
 
 						// Ordering by KD_NR, then KD_ID, keeps customers that share a number in a
 						// fixed order.

@@ -7,8 +7,6 @@ using DevExpress.XtraPrinting;
 using PELVIVEL.Getreideaufkauf.Database;
 
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Tools.SQLBase;
-using PELVIVEL.Tools.Translation;
 
 using DevExpress.XtraReports.UI;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using System.IO;
-using PELVIVEL.Base.Global;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Tools;
@@ -94,7 +93,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                     ISQLQuery query = dbInstance.CreateQuery();
                     string keyList = ToSqlIdList(key);
 
-                    if (query.DatabaseType == SQLDatabaseType.Oracle)
+                    if (query.DatabaseType == SQLDatabaseType.SqlServerCe)
                     {
                         query.ExecuteCommand("SELECT " +
                                                  "MAP_WIEGESTR.WS_ID," +

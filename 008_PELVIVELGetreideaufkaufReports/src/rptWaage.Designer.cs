@@ -93,7 +93,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
         /// </summary>
         /// <param name="i">Der Index des Teilreports, der im zurück gegebenen Report angezeigt werden soll.</param>
         /// <returns></returns>
-        public override rptBase CreateSplit(int i)
+        public override PELVIVEL.Base.Reporting.rptBase CreateSplit(int i)
         {
             return new rptWaage(dbInstance, splitKeys.Split(';')[i], LayoutFileName);
         }
@@ -210,7 +210,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                             " INNER JOIN MAP_WIEGESTR_QT ON MAP_WIEGESTR.WS_ID = MAP_WIEGESTR_QT.WS_ID ) " +
                             " LEFT OUTER JOIN MAP_QT_TAB ON MAP_WIEGESTR_QT.WS_QT_ID = MAP_QT_TAB.QT_TAB_ID ) " +
                             " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.SelectCommand, false, false);
+                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, WS_QT_ID", SQLQueryType.SQLSelect, false, false);
 
                         DataTable tableChild_Grandchild = query.GetTable();
                         tableChild_Grandchild.TableName = "WIEGESTR_QT";
@@ -222,7 +222,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                             " INNER JOIN MAP_CHARGE ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID) " +
                             " INNER JOIN MAP_SILO ON MAP_CHARGE.SILO_ID = MAP_SILO.SILO_ID) " +
                             " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_CHARGE.CHARGE_ID", SQLQueryType.SelectCommand, false, false);
+                            " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR, MAP_WIEGESTR.WS_ID, MAP_CHARGE.CHARGE_ID", SQLQueryType.SQLSelect, false, false);
 
                         DataTable tableChild_Grandchild2 = query.GetTable();
                         tableChild_Grandchild2.TableName = "PELVIVEL_WIEGESTR_SILO";

@@ -11,6 +11,7 @@ namespace System.Data.SqlServerCe
 {
 	public sealed class SqlCeConnection : SqliteDbConnection
 	{
+		static SqlCeConnection() { Mono.Data.Sqlite.SqliteFunction.RegisterFunction(typeof(Substring)); }
 		public SqlCeConnection(string connectionString) { ConnectionString = connectionString; }
 		protected override DbCommand CreateDbCommand() { return new SqlCeCommand { Connection = this }; }
 	}
@@ -19,6 +20,7 @@ namespace System.Data.SqlServerCe
 	{
 		private static readonly string[] Phrases = {
 			@"\bISNULL\s*\(", "IFNULL(",
+			@"\bLEN\s*\(", "LENGTH(",
 			@"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')",
 			@"\bCONVERT\s*\(\s*N?VARCHAR\s*,\s*([\w.]+)\s*,\s*104\s*\)", "strftime('%d.%m.%Y', $1)",
 			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
@@ -90,5 +92,23 @@ namespace System.Data.SqlServerCe
 	public sealed class SqlCeException : DbException
 	{
 		public SqlCeException(string message, Exception inner) : base(message, inner) { }
+	}
+
+	/// <summary>
+	/// SUBSTRING as SQL Server counts: a start before 1 shortens the length instead of counting
+	/// from the end as SQLite's does (SUBSTRING('230001', -2, 9) is '230001').
+	/// </summary>
+	[Mono.Data.Sqlite.SqliteFunction(Name = "SUBSTRING", Arguments = 3, FuncType = Mono.Data.Sqlite.FunctionType.Scalar)]
+	internal sealed class Substring : Mono.Data.Sqlite.SqliteFunction
+	{
+		public override object Invoke(object[] args)
+		{
+			if (args[0] == null || args[0] is DBNull) return DBNull.Value;
+			string text = Convert.ToString(args[0]);
+			long start = Convert.ToInt64(args[1]), end = start + Convert.ToInt64(args[2]);
+			start = Math.Max(start, 1);
+			end = Math.Min(end, text.Length + 1);
+			return end <= start ? string.Empty : text.Substring((int)start - 1, (int)(end - start));
+		}
 	}
 }

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Native.Navigation;
-using DevExpress.XtraPrinting.Localization;
 
 using PELVIVEL.Base.Forms;
 using System.Diagnostics;
