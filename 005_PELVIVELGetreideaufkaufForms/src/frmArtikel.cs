@@ -130,7 +130,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					query.ExecuteCommand("SELECT MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_ID, MAP_QT_TAB.QT_TAB_NAME FROM ((" +
 						" MAP_ARTIKEL INNER JOIN MAP_ART_QT_TAB ON MAP_ARTIKEL.ART_ID = MAP_ART_QT_TAB.ART_ID ) INNER JOIN MAP_QT_TAB ON " + 
 						"MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID ) ORDER BY MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_KURZ, " +
-						"MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID", SQLQueryType.SelectCommand, false, false);
+						"MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID", SQLQueryType.SQLSelect, false, false);
 
 					DataTable tableQ = query.GetTable();
 					tableQ.TableName = "PELVIVEL_ART_QT";
@@ -264,8 +264,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			{
 				// delete art_qt_tab / art_zap
 				writer.BeginTransaction();
-				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
-				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
 
 				writer.Delete(e.RowData);
 				writer.CommitTransaction();

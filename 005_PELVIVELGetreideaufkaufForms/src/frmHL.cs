@@ -11,7 +11,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraPrinting;
 using PELVIVEL.Getreideaufkauf.Database;
 
@@ -34,7 +33,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		protected override void OnLoad(EventArgs e)
 		{
 			// Column 2 is loaded but hidden. OnNew sets it to 0 for new rows.
-			gridData.DataSource = Tables.HL_TAB.Select(dbInstance);
+			gridData.DataSource = Database.Tables.HL_TAB.Select(dbInstance);
 
 			gridViewList.Columns[0].Caption = "Nr.";
 			gridViewList.Columns[1].Caption = "Bezeichnung";
@@ -42,7 +41,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 			// OnDelete and OnCopy use this writer, so it must exist before the grid allows any
 			// action.
-			writer = Tables.HL_TAB.CreateWriter(dbInstance);
+			writer = Database.Tables.HL_TAB.CreateWriter(dbInstance);
 		
 
 
@@ -51,7 +50,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 		protected override void RefreshData()
 		{
-			gridData.DataSource = Tables.HL_TAB.Select(dbInstance);
+			gridData.DataSource = Database.Tables.HL_TAB.Select(dbInstance);
 			base.RefreshData ();
 		
 		}
@@ -97,7 +96,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// This parameter is set once and used by both the article check and the position
 			// delete.
 			writer.Query.SetParam("HL_TAB_ID", e.RowData[0]);
-			writer.Query.ExecuteCommand("SELECT ART_ID FROM MAP_ARTIKEL WHERE HL_TAB_ID = :HL_TAB_ID", SQLQueryType.SELECT);
+			writer.Query.ExecuteCommand("SELECT ART_ID FROM MAP_ARTIKEL WHERE HL_TAB_ID = :HL_TAB_ID", SQLQueryType.SQLSelect);
 
 
 			// One article that references the table is enough to block the delete.
@@ -116,7 +115,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				writer.BeginTransaction();
 
                 // Löscht die Hektolitertabele  und die dazugehörigen Werte.
-				writer.Query.ExecuteCommand("DELETE FROM MAP_HL_POS WHERE HL_TAB_ID = :HL_TAB_ID", SQLQueryType.EXECUTECOMMAND);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_HL_POS WHERE HL_TAB_ID = :HL_TAB_ID", SQLQueryType.SQLUpdateData);
 				
 				writer.Delete(e.RowData);
 				
@@ -158,7 +157,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				") ( SELECT :HL_TAB_ID_NEW, HL_POS_ID" + 
 				", HL_POS_WERT, HL_POS_AB FROM MAP_HL_POS" +
 				" WHERE HL_TAB_ID = :HL_TAB_ID_OLD) ",
-				SQLQueryType.EXECUTECOMMAND);
+				SQLQueryType.SQLUpdateData);
 
 
 			writer.CommitTransaction();

@@ -155,50 +155,39 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             // Attribute pro Spalte einstellen.
             // Spalten konfigurieren.
-            this.gridViewList.Columns[(int) KUNDE.cols.KD_ID].Caption = "Id";
-            this.gridViewList.Columns[(int) KUNDE.cols.KD_ID].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.KUNDEN_NR].Caption = "Nr";
-            this.gridViewList.Columns[(int) KUNDE.cols.BEZEICHNUNG].Caption = "Bezeichnung";
-            this.gridViewList.Columns[(int) KUNDE.cols.ADRESSZEILE1].Caption = "Adresszeile 1";
-            this.gridViewList.Columns[(int) KUNDE.cols.ADRESSZEILE2].Caption = "Adresszeile 2";
-            this.gridViewList.Columns[(int) KUNDE.cols.PLZ].Caption = "PLZ";
-            this.gridViewList.Columns[(int) KUNDE.cols.ORT].Caption = "ORT";
-            this.gridViewList.Columns[(int) KUNDE.cols.NAME_1].Caption = "Name 1 (Person)";
-            this.gridViewList.Columns[(int) KUNDE.cols.NAME_2].Caption = "Name 2 (Firma)";
-            this.gridViewList.Columns[(int) KUNDE.cols.ART].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.KUN_GRP_ID].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.FAX].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.MAIL].Caption = "mail";
-            this.gridViewList.Columns[(int) KUNDE.cols.KUNDEN_MASK].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.TEL].Caption = "Telefon";
-            this.gridViewList.Columns[(int) KUNDE.cols.UST_BERECHNEN].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.ERWEITERT].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.FORMUL].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.KONTO_NR].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.BLZ].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.FORMUL_PREIS].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.SPERREN].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.BETRIEBSNUMMER].Caption = "Betriebsnr.";
-            this.gridViewList.Columns[(int) KUNDE.cols.TIN].Caption = "UID";
-            this.gridViewList.Columns[(int) KUNDE.cols.PAUSCH_UST_SATZ].Caption = "Pausch UST-Satz";
-            this.gridViewList.Columns[(int) KUNDE.cols.MAST_MAP_ID].Visible = false;
-            this.gridViewList.Columns[(int) KUNDE.cols.BAEM_RN].Visible = false;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ID].Caption = "Id";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ID].Visible = false;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_NR].Caption = "Nr";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_NAME].Caption = "Bezeichnung";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_1].Caption = "Adresszeile 1";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_2].Caption = "Adresszeile 2";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_ZIP].Caption = "PLZ";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_ORT].Caption = "ORT";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_PERS].Caption = "Name 1 (Person)";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ADR1_FIRMA].Caption = "Name 2 (Firma)";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_FAX1].Visible = false;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_MAIL1].Caption = "mail";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_TEL1].Caption = "Telefon";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_KTO_DEBIT].Visible = false;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_LIEFNR].Caption = "Betriebsnr.";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_UID].Caption = "UID";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_UST].Caption = "Pausch UST-Satz";
 
             // Neue Spalten AbrSperrKz und Herkunft
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].Caption = "Abrechnung";
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].Visible=true;
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].Width = 60;
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].DisplayFormat.FormatType=DevExpress.Utils.FormatType.Custom;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].Caption = "Abrechnung";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].Visible=true;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].Width = 60;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].DisplayFormat.FormatType=DevExpress.Utils.FormatType.Custom;
             // The billing lock indicator is shown as text by the formatter from frmAbrech instead
             // of its raw number.
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].DisplayFormat.Format=new PELVIVEL.Getreideaufkauf.Forms.frmAbrech.AbrSperrKzFormatter();
-            this.gridViewList.Columns[(int) KUNDE.cols.ABR_SPERR_KZ].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].DisplayFormat.Format=new PELVIVEL.Getreideaufkauf.Forms.frmAbrech.AbrSperrKzFormatter();
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_ABR_SPERR].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             
             // The deleted flag stays hidden; customers flagged as deleted are listed only in the
             // restore dialog.
-            this.gridViewList.Columns[(int) KUNDE.cols.DELETED].Visible= false;
-            this.gridViewList.Columns[(int) KUNDE.cols.HERKUNFT_SYSTEM].Caption = "Herkunft";
-            this.gridViewList.Columns[(int) KUNDE.cols.HERKUNFT_SYSTEM].Visible =true;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_DELETED].Visible= false;
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_CREATOR].Caption = "Herkunft";
+            this.gridViewList.Columns[(int) KUNDE.Columns.KD_CREATOR].Visible =true;
 
             // Writer Objekt erzeugen.
             // Generic Writer fuer einfache Datentypen.
@@ -213,11 +202,11 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         {
             // New customers start with billing status 0, not flagged as deleted, and origin "MAP",
             // so these values are set before the edit dialog opens.
-            e.RowData[(int) KUNDE.cols.ABR_SPERR_KZ]=0;
+            e.RowData[(int) KUNDE.Columns.KD_ABR_SPERR]=0;
 
             // Standardwert System-Herkunft setzen
-            e.RowData[(int) KUNDE.cols.DELETED]=0;
-            e.RowData[(int) KUNDE.cols.HERKUNFT_SYSTEM]="MAP";
+            e.RowData[(int) KUNDE.Columns.KD_DELETED]=0;
+            e.RowData[(int) KUNDE.Columns.KD_CREATOR]="MAP";
 
             frmKundeEdit frmNew = new frmKundeEdit(dbInstance, e.RowData);
             // Closing the dialog without OK cancels the insert, and the cached lookup query is
@@ -255,7 +244,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // Neues Kundenlöschkonzept:
             // 1.) Der Kunde bleibt bestehen, wenn er Verweise auf andere Objekt hat
             // 2.) Der Lösch_Kennzeichen wird aber gesetzt
-            writer.Query.SetParam("KD_ID",e.RowData[(int)KUNDE.cols.KD_ID]);
+            writer.Query.SetParam("KD_ID",e.RowData[(int)KUNDE.Columns.KD_ID]);
 
             // Each count stays DBNull when its query is skipped, and DBNull counts as "no
             // references" in the decision below.
@@ -282,7 +271,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                (cmt_rechn != DBNull.Value && Convert.ToDecimal(cmt_rechn) > 0))
                     {
                         // Lösch-kennzeichen updaten 
-                        e.RowData[(int)KUNDE.cols.DELETED] = 1;
+                        e.RowData[(int)KUNDE.Columns.KD_DELETED] = 1;
                         // Saving the row with DELETED = 1 keeps the customer in the database.
                         writer.Save(e.RowData);
 
@@ -321,11 +310,11 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             {
                 // The report gets the selected customer ids as a CSV list taken from the KD_ID
                 // column, in both preview and print.
-                frmPreview.Preview(this.MdiParent, new rptKunden(dbInstance, e.CSVString((int)KUNDE.cols.KD_ID)));
+                frmPreview.Preview(this.MdiParent, new rptKunden(dbInstance, e.CSVString((int)KUNDE.Columns.KD_ID)));
             }
             else
             {
-                frmPreview.PrintDialog(new rptKunden(dbInstance, e.CSVString((int)KUNDE.cols.KD_ID)));
+                frmPreview.PrintDialog(new rptKunden(dbInstance, e.CSVString((int)KUNDE.Columns.KD_ID)));
             }
             base.OnPrint(preview, e);
         }
@@ -355,7 +344,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // Selektierte Zeile in aktuelle Datenzeile kopieren
                     row.ItemArray  = fR.GetSelectedDataRow(iSel).ItemArray;
                     // Lösch-Kennzeichen entfernen
-                    row[(int)KUNDE.cols.DELETED]  = 0;
+                    row[(int)KUNDE.Columns.KD_DELETED]  = 0;
                     // Buffer-Wechsel
                     this.gridViewList.UpdateCurrentRow();
                     // UPDATE in Datenbank
