@@ -46,6 +46,15 @@ namespace PELVIVEL.Getreideaufkauf.App
 			barButtonStartJahr = AddItem(menuDatei, "Geschäftsjahr...", barButtonStartJahr_ItemClick);
 			AddItem(menuDatei, "Beenden", delegate { Close(); });
 
+			BarSubItem menuStamm = AddMenu("Stammdaten");
+			AddItem(menuStamm, "Warengruppen", delegate { frmBase.ShowOnce(this, new frmArtikelGrp(db), "Text"); });
+			AddItem(menuStamm, "Kulturarten", delegate { frmBase.ShowOnce(this, new frmKultur(db), "Text"); });
+			AddItem(menuStamm, "Qualitätstabellen", delegate { frmBase.ShowOnce(this, new frmQT(db), "Text"); });
+			AddItem(menuStamm, "Feuchtigkeitstabellen", delegate { frmBase.ShowOnce(this, new frmFT(db), "Text"); });
+			AddItem(menuStamm, "Hektolitertabellen", delegate { frmBase.ShowOnce(this, new frmHL(db), "Text"); });
+			AddItem(menuStamm, "Aspirationstabellen", delegate { frmBase.ShowOnce(this, new frmAS(db), "Text"); });
+			AddItem(menuStamm, "Zu-, Abschläge und Pauschalen", delegate { frmBase.ShowOnce(this, new frmZAP(db), "Text"); });
+
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));
