@@ -52,30 +52,30 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			cfg_WS_CHARGE_OPENONLY = cfg.WS_CHARGE_OPENONLY;
 
 			// combo-boxes
-			if (((object)dr["KD_STATUS"]) != System.DBNull.Value && ((object)dr["KD_STATUS"]).ToString() == "1")
+			if (((object)dr["KD_DELETED"]) != System.DBNull.Value && ((object)dr["KD_DELETED"]).ToString() == "1")
 				InitLookUpEditNullable(lookUpKunde, qry, PELVIVEL.Getreideaufkauf.Database.Tables.KUNDE.LookUpStatement(dr["KD_ID"]));
 			else
 				InitLookUpEditNullable(lookUpKunde, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.KUNDE.LookUpStatement(System.DBNull.Value), false));
 
 			// When the article status is "1", the lookup is built by a query for this record's ID
 			// instead of the shared cached list.
-			if (((object)dr["ART_STATUS"]) != System.DBNull.Value && ((object)dr["ART_STATUS"]).ToString() == "1")
+			if (((object)dr["ART_DELETED"]) != System.DBNull.Value && ((object)dr["ART_DELETED"]).ToString() == "1")
 				InitLookUpEditNullable(lookUpArtikel, qry, PELVIVEL.Getreideaufkauf.Database.Tables.ARTIKEL.LookUpStatement(dr["ART_ID"]));
 			else
 				InitLookUpEditNullable(lookUpArtikel, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.ARTIKEL.LookUpStatement(System.DBNull.Value), false));
 
-			if (dr["FT_TAB_ID"]!=System.DBNull.Value)
-				InitLookUpEditNullable(lookUpArtFT, qry, PELVIVEL.Getreideaufkauf.Database.Tables.FT_TAB.LookUpStatement(dr["FT_TAB_ID"]));
+			if (dr["WS_FT_ID"]!=System.DBNull.Value)
+				InitLookUpEditNullable(lookUpArtFT, qry, PELVIVEL.Getreideaufkauf.Database.Tables.FT_TAB.LookUpStatement(dr["WS_FT_ID"]));
 			else
 				 InitLookUpEditNullable(lookUpArtFT, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.FT_TAB.LookUpStatement(System.DBNull.Value), false));
 
-			if (dr["HL_TAB_ID"]!=System.DBNull.Value)
-				InitLookUpEditNullable(lookUpArtHL, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.HL_TAB.LookUpStatement(dr["HL_TAB_ID"]), false));
+			if (dr["WS_HL_ID"]!=System.DBNull.Value)
+				InitLookUpEditNullable(lookUpArtHL, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.HL_TAB.LookUpStatement(dr["WS_HL_ID"]), false));
 			else
 				InitLookUpEditNullable(lookUpArtHL, qry, PELVIVEL.Getreideaufkauf.Database.Tables.HL_TAB.LookUpStatement(System.DBNull.Value));
 
-			if (dr["AS_TAB_ID"]!=null)
-				InitLookUpEditNullable(lookUpArtAS, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.AS_TAB.LookUpStatement(dr["AS_TAB_ID"]), false));
+			if (dr["WS_AS_ID"]!=null)
+				InitLookUpEditNullable(lookUpArtAS, this.dbInstance.GetCachedQueryTable(PELVIVEL.Getreideaufkauf.Database.Tables.AS_TAB.LookUpStatement(dr["WS_AS_ID"]), false));
 			else
 				InitLookUpEditNullable(lookUpArtAS, qry, PELVIVEL.Getreideaufkauf.Database.Tables.AS_TAB.LookUpStatement(System.DBNull.Value));
 
@@ -92,45 +92,45 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// does is based on the loaded customer only.
 			OnChangeKunde();
 			lookUpArtikel.EditValue = dr["ART_ID"];
-			edtGPreis.EditValue = dr["WS_GPREIS"];
+			edtGPreis.EditValue = dr["WS_ART_PREIS"];
 			edtWSNr.EditValue = dr["WS_NR"];
-			edtWSDate.EditValue = dr["WS_DATE"];
+			edtWSDate.EditValue = dr["WS_DATUM"];
 			// The cast requires WS_DATE to hold a date. A DBNull here throws before the dialog
 			// opens. The fiscal year is taken from the date as loaded, not from later edits.
 			gjahr = dbInstance.GetGJahrForDate((System.DateTime)edtWSDate.EditValue);
 
 			if (dr["WS_EA"]!=System.DBNull.Value)
 				radioGrpEA.EditValue = System.Convert.ToDecimal(dr["WS_EA"]);
-			edtWaage.EditValue = dr["WS_WAAGE"];
+			edtWaage.EditValue = dr["WS_GW_WAAGE"];
 			// This only applies briefly. The read-only state is set again from the lock flags
 			// further down.
 			edtAbfall.Properties.ReadOnly = (edtWaage.EditValue == System.DBNull.Value);
-			edtAbfall.EditValue = dr["WS_WAAGE_ABFALL"];
-			edtBrutto.EditValue = dr["WS_BRUTTO"];
+			edtAbfall.EditValue = dr["WS_GW_ABFALL"];
+			edtBrutto.EditValue = dr["WS_GW_BRUTTO"];
 
-			lookUpArtFT.EditValue = dr["FT_TAB_ID"];
+			lookUpArtFT.EditValue = dr["WS_FT_ID"];
 			edtFTWert.EditValue = dr["WS_FT_WERT"];
-			edtFTAb.EditValue = dr["WS_FT_ABZUG"];
+			edtFTAb.EditValue = dr["WS_FT_AB"];
 			edtFTTr.EditValue = dr["WS_FT_TR"];
 			edtFTTrFaktor.EditValue = dr["WS_FT_TR_FAKTOR"];
 
-			edtFTAbKg.EditValue = dr["WS_FT_ABZUG_KG"];
+			edtFTAbKg.EditValue = dr["WS_GW_FEUCHTE"];
 			UpdateFT_UI();
 
-			lookUpArtHL.EditValue = dr["HL_TAB_ID"];
+			lookUpArtHL.EditValue = dr["WS_HL_ID"];
 			edtHLWert.EditValue = dr["WS_HL_WERT"];
-			edtHLAb.EditValue = dr["WS_HL_ABZUG"];
+			edtHLAb.EditValue = dr["WS_HL_AB"];
 
 			UpdateHL_UI();
 
-			lookUpArtAS.EditValue = dr["AS_TAB_ID"];
+			lookUpArtAS.EditValue = dr["WS_AS_ID"];
 			edtASWert.EditValue = dr["WS_AS_WERT"];
-			edtASAb.EditValue = dr["WS_AS_ABZUG"];
-			edtASWertKg.EditValue = dr["WS_AS_WERT_KG"];
+			edtASAb.EditValue = dr["WS_AS_AB"];
+			edtASWertKg.EditValue = dr["WS_GW_BESATZ"];
 
-			edtNetto.EditValue = dr["WS_NETTO"];
-			edtRetour.EditValue = dr["WS_AS_RETOURE"];
-			edtTxt1.EditValue = dr["WS_TEXT1"];
+			edtNetto.EditValue = dr["WS_GW_NETTO"];
+			edtRetour.EditValue = dr["WS_GW_RETOUR"];
+			edtTxt1.EditValue = dr["WS_TXT_1"];
 
 			// load qualitaeten
 			gridDataQT.DataSource = PELVIVEL.Getreideaufkauf.Database.Tables.WIEGESTR_QT.Select(this.dbInstance, dr["WS_ID"]);
@@ -138,7 +138,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			qry.SetParam("ART_ID", dr["ART_ID"]);
 			qry.ExecuteCommand(
 				@"SELECT MAP_ART_QT_TAB.QT_TAB_ID, MAP_QT_TAB.QT_TAB_NAME FROM MAP_ART_QT_TAB INNER JOIN MAP_QT_TAB ON MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID WHERE ART_ID = :ART_ID ORDER BY MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID "
-				, PELVIVEL.Tools.SQL.SQLQueryType.qtMapSQL);
+				, PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect);
 			int row;
 			int idx;
 			for (row = 0; row < qry.GetRowCount(); row++)
@@ -229,7 +229,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("ART_ID", dr["ART_ID"]);
 				qry.ExecuteCommand(
 					@"SELECT MAP_ART_ZAP.ZAP_ID, MAP_ZAP.ZAP_NAME, MAP_ZAP.ZAP_AB FROM MAP_ART_ZAP INNER JOIN MAP_ZAP ON MAP_ART_ZAP.ZAP_ID = MAP_ZAP.ZAP_ID WHERE ART_ID = :ART_ID ORDER BY MAP_ZAP.ZAP_PAUSCH, MAP_ZAP.ZAP_KURZ, MAP_ZAP.ZAP_NAME, MAP_ZAP.ZAP_ID "
-					, PELVIVEL.Tools.SQL.SQLQueryType.qtMapSQL);
+					, PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect);
 				for (row = 0; row < qry.GetRowCount(); row++)
 				{
 					// Same rule as for qualities: only surcharges and discounts of the article
@@ -298,7 +298,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 			int cnt = PELVIVEL.Getreideaufkauf.Database.Tables.WIEGESTR.CountAbrechnung(this.dbInstance, dr["WS_ID"]);
 			edtAnzRech.EditValue = cnt;
-			chkWsAbrechSperr.Checked = dr["WS_ABRECH_SPERR"].ToString()=="1";
+			chkWsAbrechSperr.Checked = dr["WS_ABR_SPERR"].ToString()=="1";
 			bAbgerechnet = cnt>0;
 
 			// lager ort
@@ -322,7 +322,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("WS_ID", dr["WS_ID"]); // => read from silo-buchung
 				qry.ExecuteCommand(
 					@"SELECT MAP_CHARGE.SILO_ID, MAP_CHARGE.CHARGE_ID, MAP_CHARGE.CHARGE_NR, MAP_CHARGE.CHARGE_BEGIN, MAP_CHARGE.CHARGE_ENDE, MAP_CHARGE_POS.CHARGE_POS_TEXT FROM MAP_CHARGE INNER JOIN MAP_CHARGE_POS ON MAP_CHARGE_POS.CHARGE_ID = MAP_CHARGE.CHARGE_ID WHERE HKFT_WS_ID = :WS_ID"
-					, PELVIVEL.Tools.SQL.SQLQueryType.qtMapSQL, false, false);
+					, PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect, false, false);
 				// Only the first booking fills the silo and batch fields. Every row still counts
 				// toward bChargeFix, so one closed batch on any row fixes the slip.
 				for (row = 0; row < qry.GetRowCount(); row++)
@@ -379,7 +379,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("WS_ID", dr["WS_ID"]);
 				qry.ExecuteCommand(
 					"SELECT DISTINCT RG_NR FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE WS_ID = :WS_ID AND ABR_STORNO IS NULL AND NOT MAP_RECH.RG_NR IS NULL", 
-					PELVIVEL.Tools.SQL.SQLQueryType.qtMapSQL, false, false);
+					PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect, false, false);
 				// Invoice numbers are joined with commas, e.g. "Rechnung(en) zu dieser Lieferung:
 				// 1001,1002". Cancelled settlements and invoices without a number are excluded by
 				// the query.

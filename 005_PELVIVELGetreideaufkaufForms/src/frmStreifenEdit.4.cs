@@ -10,9 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using PELVIVEL.Base.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Tools.SQL;
-using PELVIVEL.Base.Config;
-using PELVIVEL.Base.Data;
-using PELVIVEL.Tools.Data;
 using PELVIVEL.Base.Forms;
 using PELVIVEL.Base;
 
@@ -60,7 +57,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 else if (!dr[2].Equals(edtWSNr.EditValue))
                 {
                     qry.SetParam("WS_NR_NEW", edtWSNr.EditValue);
-                    qry.ExecuteCommand("SELECT MAP_WIEGESTR.WS_ID FROM MAP_WIEGESTR WHERE WS_NR = :WS_NR_NEW", SQLQueryType.Query, false, false);
+                    qry.ExecuteCommand("SELECT MAP_WIEGESTR.WS_ID FROM MAP_WIEGESTR WHERE WS_NR = :WS_NR_NEW", SQLQueryType.SQLSelect, false, false);
                     // Any existing row with the new number blocks the save, regardless of business
                     // year or direction.
                     if (qry.GetRowCount() > 0)

@@ -284,7 +284,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				"    KD_TEL1,      KD_TEL2, " +
 				"    KD_MOBIL1,    KD_MOBIL2, " +
 				"    KD_FAX1,      KD_FAX2 " +
-				"FROM MAP_KUNDE WHERE KD_ID = :KD_ID", SQLQueryType.Select, false, false);
+				"FROM MAP_KUNDE WHERE KD_ID = :KD_ID", SQLQueryType.SQLSelect, false, false);
 			if (qry.GetRowCount() == 1)
 			{
 				StringBuilder sb = new StringBuilder();
@@ -359,7 +359,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("ART_ID", lookUpArtikel.EditValue);
 				qry.ExecuteCommand(
 					"SELECT ART_ID, ART_NR, ART_NAME, ART_PREIS, ART_TEXT, FT_TAB_ID,HL_TAB_ID,AS_TAB_ID " +
-					"FROM MAP_ARTIKEL WHERE ART_ID = :ART_ID", SQLQueryType.Select, false, false);
+					"FROM MAP_ARTIKEL WHERE ART_ID = :ART_ID", SQLQueryType.SQLSelect, false, false);
 				if (qry.GetRowCount() == 1)
 				{
 					edtGPreis.EditValue = qry[0, "ART_PREIS"];
@@ -371,7 +371,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					"SELECT MAP_ART_QT_TAB.QT_TAB_ID, MAP_QT_TAB.QT_TAB_NAME " +
 					"FROM   MAP_ART_QT_TAB INNER JOIN MAP_QT_TAB ON MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID " +
 					"WHERE ART_ID = :ART_ID " +
-					"ORDER BY MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID ", SQLQueryType.Select);
+					"ORDER BY MAP_QT_TAB.QT_TAB_KURZ, MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID ", SQLQueryType.SQLSelect);
 				for (int i = 0; i<qry.GetRowCount(); ++i)
 				{
 					// AddNewRow focuses the new row, so FocusedRowHandle addresses it until
@@ -386,7 +386,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					"SELECT MAP_ART_ZAP.ZAP_ID, MAP_ZAP.ZAP_NAME, MAP_ZAP.ZAP_AB " +
 					"FROM   MAP_ART_ZAP INNER JOIN MAP_ZAP ON MAP_ART_ZAP.ZAP_ID = MAP_ZAP.ZAP_ID " +
 					"WHERE ART_ID = :ART_ID " +
-					"ORDER BY MAP_ZAP.ZAP_PAUSCH, MAP_ZAP.ZAP_KURZ, MAP_ZAP.ZAP_NAME, MAP_ZAP.ZAP_ID ", SQLQueryType.Select);
+					"ORDER BY MAP_ZAP.ZAP_PAUSCH, MAP_ZAP.ZAP_KURZ, MAP_ZAP.ZAP_NAME, MAP_ZAP.ZAP_ID ", SQLQueryType.SQLSelect);
 				for (int i = 0; i<qry.GetRowCount(); ++i)
 				{
 					gridViewListZAP.AddNewRow();
@@ -652,7 +652,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					sql += " AND CHARGE_ID = (SELECT MAX(CHARGE_ID) FROM MAP_CHARGE AS MAX_CHARGE WHERE MAX_CHARGE.SILO_ID = MAP_CHARGE.SILO_ID)";
 					btnChargeQt.Visible = true;
 				}
-				qry.ExecuteCommand(sql, SQLQueryType.Select);
+				qry.ExecuteCommand(sql, SQLQueryType.SQLSelect);
 				if (qry.GetRowCount() == 1)
 				{
 					this.edtChargeId.EditValue = qry[0,0];

@@ -9,18 +9,9 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Base.Tools;
-using PELVIVEL.Base.Dialogs;
-using PELVIVEL.Base.Data;
-using PELVIVEL.Tools.UI;
-using PELVIVEL.Tools.UI.Controls;
 using PELVIVEL.Tools.SQL;
 using PELVIVEL.Tools.SQL.Oracle;
-using PELVIVEL.Tools.SQL.MsSql;
-using MAP.Waage.Classes.Forms;
 using PELVIVEL.Getreideaufkauf.Database;
-using PELVIVEL.Getreideaufkauf.Search;
-using PELVIVEL.Getreideaufkauf.Base.Menu;
 
 namespace PELVIVEL.Getreideaufkauf.Forms
 {

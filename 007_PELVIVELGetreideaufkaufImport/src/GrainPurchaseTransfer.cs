@@ -318,7 +318,7 @@ namespace PELVIVEL.Getreideaufkauf.Import
             int counterNewKU = 0;
             int counterNewAR = 0;
             string errorMsg = string.Empty;
-            string[] lines = System.IO.File.ReadAllLines(filename);
+            string[] lines = System.IO.File.ReadAllLines(filename, System.Text.Encoding.GetEncoding(850));
             frmProgress frmProg = new frmProgress();
             frmProg.Maximum = Convert.ToInt32(lines.Length);
             frmProg.Show();

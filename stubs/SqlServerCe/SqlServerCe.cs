@@ -30,7 +30,25 @@ namespace System.Data.SqlServerCe
 		{
 			for (int i = 0; i < Phrases.Length; i += 2)
 				sql = Regex.Replace(sql, Phrases[i], Phrases[i + 1], RegexOptions.IgnoreCase);
-			return JoinStrings(sql);
+			return OrderByNames(JoinStrings(sql));
+		}
+
+		/// <summary>
+		/// SQL Server matches an unqualified ORDER BY name against the select list first ("SELECT
+		/// MAP_ART_ZAP.ZAP_ID ... JOIN MAP_ZAP ... ORDER BY ZAP_ID"); SQLite calls it ambiguous. Such
+		/// a name takes the qualifier it has in the select list when it stands there once.
+		/// </summary>
+		private static string OrderByNames(string sql)
+		{
+			Match m = Regex.Match(sql, @"^\s*SELECT\s+(.*?)\s+FROM\s.*\bORDER\s+BY\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+			if (!m.Success)
+				return sql;
+			string order = Regex.Replace(m.Groups[2].Value, @"(?<![\w.])\w+(?![\w.(])", n =>
+			{
+				MatchCollection q = Regex.Matches(m.Groups[1].Value, @"\b\w+\." + n.Value + @"\b", RegexOptions.IgnoreCase);
+				return q.Count == 1 ? q[0].Value : n.Value;
+			});
+			return sql.Substring(0, m.Groups[2].Index) + order;
 		}
 
 		/// <summary>
