@@ -346,7 +346,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             qualityWriter.Query.SetParam("WS_ID", dr[0]);
             // Quality rows are replaced as a whole. All stored rows for the slip are deleted and
             // every grid row is inserted again, so rows removed in the grid vanish from the table.
-            qualityWriter.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID");
+            qualityWriter.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 
             for (int i = 0; i < gridViewListQT.DataRowCount; i++)
             {
@@ -362,7 +362,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             DataWriter zapWriter = WIEGESTR_ZAP.CreateWriter(dbInstance);
             zapWriter.Query.SetParam("WS_ID", dr[0]);
             // Surcharge rows follow the same delete-and-reinsert rule as the quality rows.
-            zapWriter.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID");
+            zapWriter.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 
             for (int i = 0; i < gridViewListZAP.DataRowCount; i++)
             {
@@ -381,7 +381,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 // Any existing position for this slip is removed first. Clearing the charge
                 // therefore leaves the slip without a charge position, and setting a charge
                 // replaces the old position instead of adding a second one.
-                chargePosWriter.Query.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = :WS_ID");
+                chargePosWriter.Query.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 
                 if (edtChargeId.EditValue != DBNull.Value)
                 {
@@ -446,7 +446,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 xmlWriter.Query.SetParam("WS_ID", dr[0]);
                 // Stored XML documents for the slip are deleted whenever the XML was modified. If
                 // the filename or document is now empty, the slip ends up with no XML rows.
-                xmlWriter.Query.ExecuteCommand("DELETE FROM MAP_AGRO_XML WHERE WS_ID = :WS_ID");
+                xmlWriter.Query.ExecuteCommand("DELETE FROM MAP_AGRO_XML WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
 
                 if (!string.IsNullOrEmpty(agroXmlFilename) && agroXmlDocument != null)
                 {
