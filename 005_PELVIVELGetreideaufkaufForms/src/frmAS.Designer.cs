@@ -2,13 +2,10 @@ using System.Resources;
 using System.Windows.Forms;
 
 using PELVIVEL.Tools;
-using PELVIVEL.Tools.Wrapper;
-using PELVIVEL.Getreideaufkauf.Search;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Reports;
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Base.DevExpressExtensions;
 using PELVIVEL.Base.Reporting;
 
 namespace PELVIVEL.Getreideaufkauf.Forms

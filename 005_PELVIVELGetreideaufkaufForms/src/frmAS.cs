@@ -4,13 +4,10 @@ using System.Resources;
 using System.Windows.Forms;
 
 using PELVIVEL.Tools;
-using PELVIVEL.Tools.Wrapper;
-using PELVIVEL.Getreideaufkauf.Search;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Reports;
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Base.DevExpressExtensions;
 using PELVIVEL.Base.Reporting;
 
 namespace PELVIVEL.Getreideaufkauf.Forms
@@ -84,7 +81,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         {
             // The parameter set here serves both the article check and the position delete below.
             writer.Query.SetParam("AS_TAB_ID", e.RowData[0]);
-            writer.Query.ExecuteCommand("SELECT ART_ID FROM MAP_ARTIKEL WHERE AS_TAB_ID = :AS_TAB_ID", SQL.SQLQueryType.Selection);
+            writer.Query.ExecuteCommand("SELECT ART_ID FROM MAP_ARTIKEL WHERE AS_TAB_ID = :AS_TAB_ID", Tools.SQL.SQLQueryType.SQLSelect);
 
             if (writer.Query.GetRowCount() > 0)
             {
@@ -97,7 +94,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 // Value rows in MAP_AS_POS are deleted first, then the table row, inside one
                 // transaction so neither is removed without the other.
                 writer.BeginTransaction();
-                writer.Query.ExecuteCommand("DELETE FROM MAP_AS_POS WHERE AS_TAB_ID = :AS_TAB_ID", SQL.SQLQueryType.Command);
+                writer.Query.ExecuteCommand("DELETE FROM MAP_AS_POS WHERE AS_TAB_ID = :AS_TAB_ID", Tools.SQL.SQLQueryType.SQLUpdateData);
                 writer.Delete(e.RowData);
                 writer.CommitTransaction();
             }
@@ -129,7 +126,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             (
                 "INSERT INTO MAP_AS_POS (AS_TAB_ID,AS_POS_ID,AS_POS_WERT_VON,AS_POS_WERT_BIS,AS_POS_AB) " +
                 "( SELECT :AS_TAB_ID_NEW, AS_POS_ID, AS_POS_WERT_VON, AS_POS_WERT_BIS, AS_POS_AB FROM MAP_AS_POS WHERE AS_TAB_ID = :AS_TAB_ID_OLD) ",
-                SQL.SQLQueryType.Command
+                Tools.SQL.SQLQueryType.SQLUpdateData
             );
 
             this.writer.CommitTransaction();
@@ -141,7 +138,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         protected override void OnPrint(bool preview, XGridPrintRowsEventArgs e)
         {
             // Column 0 of the rows to print is passed as one comma-separated string.
-            rptBase report = new rptAS(this.dbInstance, e.CSVString(0));
+            Reports.rptBase report = new rptAS(this.dbInstance, e.CSVString(0));
             
             if (preview) frmPreview.Preview(this.MdiParent, report);
             else frmPreview.PrintDialog(report);

@@ -130,7 +130,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					query.ExecuteCommand("SELECT MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_ID, MAP_QT_TAB.QT_TAB_NAME FROM ((" +
 						" MAP_ARTIKEL INNER JOIN MAP_ART_QT_TAB ON MAP_ARTIKEL.ART_ID = MAP_ART_QT_TAB.ART_ID ) INNER JOIN MAP_QT_TAB ON " + 
 						"MAP_ART_QT_TAB.QT_TAB_ID = MAP_QT_TAB.QT_TAB_ID ) ORDER BY MAP_ARTIKEL.ART_ID, MAP_QT_TAB.QT_TAB_KURZ, " +
-						"MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID", SQLQueryType.SelectCommand, false, false);
+						"MAP_QT_TAB.QT_TAB_NAME, MAP_QT_TAB.QT_TAB_ID", SQLQueryType.SQLSelect, false, false);
 
 					DataTable tableQ = query.GetTable();
 					tableQ.TableName = "PELVIVEL_ART_QT";
@@ -171,13 +171,13 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		protected override void OnNew(XGridRowCancelEventArgs e)
 		{
             // Defaults for a new article: not deleted (30), columns 16 to 19 set to 1, and origin
-            // "PELVIVEL".
+            // "MAP".
             e.RowData[30] = 0;
             e.RowData[16] = 1;
             e.RowData[17] = 1;
             e.RowData[18] = 1;
             e.RowData[19] = 1;
-			e.RowData[29] = "PELVIVEL";
+			e.RowData[29] = "MAP";
 
 			CFG cfg = new CFG(this.dbInstance);
 			// The configured settlement quantity is used as the default only when it is set.
@@ -264,8 +264,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			{
 				// delete art_qt_tab / art_zap
 				writer.BeginTransaction();
-				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
-				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.NonSelectCommand);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_QT_TAB WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
+				writer.Query.ExecuteCommand("DELETE FROM MAP_ART_ZAP WHERE ART_ID = :ART_ID", SQLQueryType.SQLUpdateData);
 
 				writer.Delete(e.RowData);
 				writer.CommitTransaction();

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 
 using PELVIVEL.Base.Forms;
 using PELVIVEL.Base.Reporting;
-using PELVIVEL.Base.Classes;
 
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
-using PELVIVEL.Getreideaufkauf.Classes;
 using PELVIVEL.Getreideaufkauf.Reports;
 using PELVIVEL.Getreideaufkauf.Import;
 
@@ -105,7 +103,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         // Positions are removed before the table row inside one transaction, so a table is never
         // left without its header while values remain, or the reverse.
         writer.BeginTransaction();
-        writer.Query.ExecuteCommand("DELETE FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID", SQLQueryType.NonQuery);
+        writer.Query.ExecuteCommand("DELETE FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID", SQLQueryType.SQLUpdateData);
         writer.Delete(e.RowData);
         writer.CommitTransaction();
       }
@@ -135,7 +133,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       writer.Query.ExecuteCommand(
                                   "INSERT INTO MAP_FT_POS (FT_TAB_ID,FT_POS_ID,FT_POS_WERT,FT_POS_AB,FT_POS_TR)" +
                                   " ( SELECT :FT_TAB_ID_NEW, FT_POS_ID, FT_POS_WERT, FT_POS_AB, FT_POS_TR " +
-                                  "FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID_OLD) ", SQLQueryType.NonQuery);
+                                  "FROM MAP_FT_POS WHERE FT_TAB_ID = :FT_TAB_ID_OLD) ", SQLQueryType.SQLUpdateData);
 
       writer.CommitTransaction();
 

@@ -102,7 +102,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				this.writer.BeginTransaction();
 				// Positions are deleted before the table row inside one transaction, so a failure
 				// does not leave a table without its positions or positions without their table.
-				this.writer.Query.ExecuteCommand( "DELETE FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", SQLQueryType.NonSelectCommand);
+				this.writer.Query.ExecuteCommand( "DELETE FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID", SQLQueryType.SQLUpdateData);
 				this.writer.Delete( e.RowData );
 				this.writer.CommitTransaction();
 			}
@@ -130,7 +130,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			string sSQL = "INSERT INTO MAP_QT_POS (QT_TAB_ID,QT_POS_ID,QT_POS_WERT_VON,QT_POS_WERT_BIS,QT_POS_AB) ";
 			sSQL = sSQL + "( SELECT :QT_TAB_ID_NEW, QT_POS_ID, QT_POS_WERT_VON,QT_POS_WERT_BIS, QT_POS_AB";
 			sSQL = sSQL + " FROM MAP_QT_POS WHERE QT_TAB_ID = :QT_TAB_ID_OLD) ";
-			this.writer.Query.ExecuteCommand(  sSQL, SQLQueryType.NonSelectCommand);		
+			this.writer.Query.ExecuteCommand(  sSQL, SQLQueryType.SQLUpdateData);		
 			this.writer.CommitTransaction();
 			base.OnCopy (e);
 
