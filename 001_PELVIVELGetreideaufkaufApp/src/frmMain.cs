@@ -49,6 +49,9 @@ namespace PELVIVEL.Getreideaufkauf.App
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));
+			adminItems.Add(AddItem(menuAdmin, "Datenbank Getreideaufkauf...", delegate { new frmDbPELVIVEL(db).ShowDialog(this); }));
+			adminItems.Add(AddItem(menuAdmin, "Eigenschaften SC-Line...", delegate { new frmDbSCLine(db).ShowDialog(this); }));
+			adminItems.Add(AddItem(menuAdmin, "Zuordnung agroXML-Qualitäten...", delegate { new frmCfgAgroXmlQt(db).ShowDialog(this); }));
 			foreach (BarButtonItem item in adminItems)
 				item.Enabled = false;
 		}

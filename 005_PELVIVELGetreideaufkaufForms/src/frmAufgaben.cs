@@ -455,9 +455,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 // while the first two statements run.
                 ISQLQuery query = dbInstance.CreateQuery();
                 query.BeginTransaction();
-                query.ExecuteCommand("DELETE FROM MAP_ABRECH_POS WHERE MAP_ABRECH_POS.ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE RG_NR IS NULL)", SQLQueryType.Delete);
-                query.ExecuteCommand("DELETE FROM MAP_ABRECH WHERE ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE RG_NR IS NULL)", SQLQueryType.Delete);
-                query.ExecuteCommand("DELETE FROM MAP_RECH WHERE RG_NR IS NULL", SQLQueryType.Delete);
+                query.ExecuteCommand("DELETE FROM MAP_ABRECH_POS WHERE MAP_ABRECH_POS.ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE RG_NR IS NULL)", SQLQueryType.SQLUpdateData);
+                query.ExecuteCommand("DELETE FROM MAP_ABRECH WHERE ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH INNER JOIN MAP_RECH ON MAP_ABRECH.RG_ID = MAP_RECH.RG_ID WHERE RG_NR IS NULL)", SQLQueryType.SQLUpdateData);
+                query.ExecuteCommand("DELETE FROM MAP_RECH WHERE RG_NR IS NULL", SQLQueryType.SQLUpdateData);
                 query.Commit();
                 InvalidateAbrechnung(MdiParent);
                 RefreshData();

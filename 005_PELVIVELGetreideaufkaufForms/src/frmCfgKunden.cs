@@ -46,7 +46,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 				cfg.Query.SetParam("PAUSCH", edtKdPausch.EditValue);
 				// Only customers that already have a VAT rate get the new one; customers with NULL
 				// stay exempt. If the field is left empty, no customer rows change.
-				cfg.Query.ExecuteCommand("UPDATE MAP_KUNDE SET KD_UST = :PAUSCH WHERE NOT KD_UST IS NULL", Tools.SQL.SQLQueryType.OpenExecuteClose, false, false);
+				cfg.Query.ExecuteCommand("UPDATE MAP_KUNDE SET KD_UST = :PAUSCH WHERE NOT KD_UST IS NULL", Tools.SQL.SQLQueryType.SQLUpdateData, false, false);
 			}
 
 			cfg.KD_USTPAUSCH_RGTEXT = edtPauschRgText.EditValue;

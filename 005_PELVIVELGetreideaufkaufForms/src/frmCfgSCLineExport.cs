@@ -64,7 +64,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // produces an empty token, which matches no case.
                     this.lboxWaageFall.SetItemChecked(i, waageauto.Contains(this.lboxWaageFall.GetItemValue(i).ToString()));
                 }
-                this.edtOrdnerWaage.Text = waagepath.ToString();
+                this.edtOrdnerWaage.Text = Convert.ToString(waagepath);
 
             }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using PELVIVEL.Base;
-using PELVIVEL.Base.Controls;
 using PELVIVEL.Base.Forms;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;

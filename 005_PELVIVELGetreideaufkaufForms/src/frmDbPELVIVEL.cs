@@ -345,7 +345,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             }
             else
             {// SQLCE -> Ueber Dialogbefehl Lauffwerk und Pfad auswaehlen
-                frmDbPelvivelBackupCE frm = new frmDbPelvivelBackupCE(dbInstance); //dialog anzeigen
+                frmDbMapBackupCE frm = new frmDbMapBackupCE(dbInstance); //dialog anzeigen
                 frm.ShowDialog();
                 // Reloads after the dialog closes, because the Compact backup stores its time and
                 // path in the config.

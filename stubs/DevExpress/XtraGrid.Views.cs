@@ -404,10 +404,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RefreshDisplay();
 		}
 
-		public void UpdateCurrentRow()
+		/// <summary>Ends the cell edit and stores a new row; false when the grid could not end the edit.</summary>
+		public bool UpdateCurrentRow()
 		{
-			if (grid.IsCurrentCellInEditMode) grid.EndEdit();
+			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return false;
 			CommitRow(focused);
+			return true;
 		}
 
 		void CommitRow(int rowHandle)
