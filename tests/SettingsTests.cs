@@ -49,12 +49,14 @@ namespace Getreideaufkauf.Tests
 			{
 				Field<TextEdit>(f, "edtFaName").EditValue = "Lagerhaus Nord";
 				Field<MemoEdit>(f, "edtFaAdresse").EditValue = "Feldweg 3\r\n4020 Linz";
+				Field<MemoEdit>(f, "edtWerbung1").EditValue = "Danke für Ihre Lieferung";
 				Field<CheckEdit>(f, "chkGJahrAbw").Checked = true;
 				Field<ComboBoxEdit>(f, "cboxGJahrStartM").SelectedIndex = 6;
 			}));
 			CFG cfg = new CFG(db);
 			Assert.Equal("Lagerhaus Nord", cfg.FA_NAME);
 			Assert.Equal(7, cfg.FA_GJAHR_M);
+			Assert.Equal("Danke für Ihre Lieferung", ((object[])cfg.FA_WERBUNG_N)[0]);
 			Assert.Equal(new DateTime(2024, 7, 1), db.GJahrStart);
 
 			// Read back by the dialog; unticking the deviating year stores 1 January again.

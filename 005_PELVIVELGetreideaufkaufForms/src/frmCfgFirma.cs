@@ -158,8 +158,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // A new empty page is appended only when the last page goes from empty to
                     // non-empty. This keeps exactly one empty page at the end.
                     if (tabPage == tabPage.TabControl.TabPages[tabPage.TabControl.TabPages.Count - 1]
-                         && string.IsNullOrEmpty(e.OldValue.ToString())
-                         && !string.IsNullOrEmpty(e.NewValue.ToString()))
+                         && string.IsNullOrEmpty(Convert.ToString(e.OldValue))
+                         && !string.IsNullOrEmpty(Convert.ToString(e.NewValue)))
                     {
                          AppendTabPage();
                          RenumberTabPages();
@@ -180,7 +180,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // A page emptied by the user is removed once its editor loses focus, except
                     // when it is the only page, so the tab control never becomes empty.
                     if (tabPage.TabControl.TabPages.Count > 1
-                         && string.IsNullOrEmpty(editor.EditValue.ToString()))
+                         && string.IsNullOrEmpty(Convert.ToString(editor.EditValue)))
                     {
                          // The editor is cleared off the page before the page itself is removed
                          // from the control.
