@@ -55,6 +55,10 @@ namespace PELVIVEL.Getreideaufkauf.App
 			AddItem(menuStamm, "Aspirationstabellen", delegate { frmBase.ShowOnce(this, new frmAS(db), "Text"); });
 			AddItem(menuStamm, "Zu-, Abschläge und Pauschalen", delegate { frmBase.ShowOnce(this, new frmZAP(db), "Text"); });
 
+			BarSubItem menuLager = AddMenu("Lager");
+			AddItem(menuLager, "Silozellen", delegate { frmBase.ShowOnce(this, new frmSilo(db), "Text"); });
+			AddItem(menuLager, "Chargenverfolgung", delegate { frmBase.ShowOnce(this, new frmChargeGraph(db), "Text"); });
+
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));

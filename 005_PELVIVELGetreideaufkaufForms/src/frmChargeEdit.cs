@@ -9,9 +9,8 @@ using System.IO;
 using PELVIVEL.Base.Forms;
 using PELVIVEL.Tools.SQL;
 using PELVIVEL.Tools.Win32;
-using PELVIVEL.Tools.Collections;
 using PELVIVEL.Getreideaufkauf.Database;
-using PELVIVEL.Getreideaufkauf.Windows;
+using Tables = PELVIVEL.Getreideaufkauf.Database.Tables;
 
 using DevExpress.XtraGrid ;
 using DevExpress.XtraGrid.Columns;
@@ -22,7 +21,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
-using DevExpress.Utils.Menu;
 
 namespace PELVIVEL.Getreideaufkauf.Forms
 {
@@ -544,8 +542,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("KULTUR_ID",lookUpArtKultur.EditValue) ;
 				sql += " AND KULTUR_ID = :KULTUR_ID " ;
 			}
-			sql += "ORDER BY ART_NR " ;
-			qry.ExecuteCommand(sql, SQLQueryType.Default, false, false);
+			sql += " ORDER BY ART_NR " ;
+			qry.ExecuteCommand(sql, SQLQueryType.SQLSelect, false, false);
 			InitLookUpEditNullable(lookUpArtikel, qry.GetTable(), "<alle>");
 		}
 
@@ -601,7 +599,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					+ "INNER JOIN MAP_WIEGESTR ON MAP_WIEGESTR.WS_ID = HKFT_WS_ID "
 					+ "INNER JOIN MAP_ARTIKEL ON MAP_WIEGESTR.ART_ID = MAP_ARTIKEL.ART_ID "
 					+ "INNER JOIN MAP_KULTUR ON MAP_ARTIKEL.KULTUR_ID = MAP_KULTUR.KULTUR_ID "
-					+ "WHERE MAP_CHARGE_POS.CHARGE_ID = :CHARGE_ID AND (MAP_ARTIKEL.KULTUR_ID IS NULL OR MAP_ARTIKEL.KULTUR_ID <> :KULTUR_ID)", SQLQueryType.Default, false, false) ;
+					+ "WHERE MAP_CHARGE_POS.CHARGE_ID = :CHARGE_ID AND (MAP_ARTIKEL.KULTUR_ID IS NULL OR MAP_ARTIKEL.KULTUR_ID <> :KULTUR_ID)", SQLQueryType.SQLSelect, false, false) ;
 				if(qry.GetRowCount() > 0) {
 					// Error
 					string msg = "Die Kulturart kann nicht geändert werden, da der Charge bereits Lieferungen mit folgenden anderen Kulturen zugeordnet sind:" 
@@ -771,7 +769,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("CHARGE_ID",dr[2]) ;
 				// A higher CHARGE_ID on the same silo counts as a later batch. Any such row blocks
 				// reopening, and the first one is named in the message.
-				qry.ExecuteCommand("SELECT CHARGE_ID, CHARGE_NR, CHARGE_BEGIN FROM MAP_CHARGE WHERE CHARGE_ID > :CHARGE_ID AND SILO_ID = :SILO_ID ORDER BY CHARGE_ID", SQLQueryType.Default, false, false) ;
+				qry.ExecuteCommand("SELECT CHARGE_ID, CHARGE_NR, CHARGE_BEGIN FROM MAP_CHARGE WHERE CHARGE_ID > :CHARGE_ID AND SILO_ID = :SILO_ID ORDER BY CHARGE_ID", SQLQueryType.SQLSelect, false, false) ;
 				DataTable dtCheck = qry.GetTable() ;
 				if(dtCheck.Rows.Count > 0) {
 					MessageBox.Show(this, "Für die Silozelle existiert bereits mindestens eine nachfolgende Charge. (" + dtCheck.Rows[0]["CHARGE_NR"].ToString() + ")"

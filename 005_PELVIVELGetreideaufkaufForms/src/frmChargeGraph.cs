@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.ComponentModel;
 using PELVIVEL.Base.Forms;
-using PELVIVEL.Tools.Forms;
-using PELVIVEL.Getreideaufkauf.Waage.Forms;
 using PELVIVEL.Getreideaufkauf.Database;
-using PELVIVEL.Getreideaufkauf.Braugerste;
 using PELVIVEL.Getreideaufkauf.Graph;
 using PELVIVEL.Tools.SQL;
 using PELVIVEL.Base;
@@ -225,6 +222,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// Cleared before searching so that leaving the edit field does not start the same
 			// search again.
 			SearchModified = false;
+			invalidateData = false;
 			dbInstance.CreateQuery();
 			// Each result row carries the batch key in column index 2. That column is passed on
 			// below for both the single result and the chosen result.

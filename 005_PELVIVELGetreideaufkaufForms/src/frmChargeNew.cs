@@ -108,8 +108,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				qry.SetParam("KULTUR_ID", lookUpArtKultur.EditValue);
 				stmt += " AND KULTUR_ID = :KULTUR_ID ";
 			}
-			stmt += "ORDER BY ART_NR ";
-			qry.ExecuteCommand(stmt, SQLQueryType.Select, false, false);
+			stmt += " ORDER BY ART_NR ";
+			qry.ExecuteCommand(stmt, SQLQueryType.SQLSelect, false, false);
 			InitLookUpEditNullable(lookUpArtikel, qry.GetTable(), "<alle>");
 		}
 
@@ -140,7 +140,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				"SELECT CHARGE_ID, CHARGE_NR"+
 				" FROM MAP_CHARGE"+
 				" WHERE SILO_ID = :SILO_ID AND "+
-				"CHARGE_ENDE IS NULL", SQLQueryType.Select);
+				"CHARGE_ENDE IS NULL", SQLQueryType.SQLSelect);
 			// Only one charge per silo may be open (CHARGE_ENDE is null). The dialog refuses to
 			// continue and shows the open charge's number.
 			if (qry.GetRowCount() > 0)
@@ -249,7 +249,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					"SELECT CHARGE_ID"+
 					" FROM MAP_CHARGE"+
 					" WHERE SILO_ID = :SILO_ID AND "+
-					"CHARGE_ENDE IS NULL", SQLQueryType.Select);
+					"CHARGE_ENDE IS NULL", SQLQueryType.SQLSelect);
 				if (qry.GetRowCount() > 0)
 				{
 					// An open charge is still shown as the previous charge. FinishEdit blocks
@@ -264,7 +264,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 						"SELECT MAX(CHARGE_ID)"+
 						" FROM MAP_CHARGE"+
 						" WHERE SILO_ID = :SILO_ID AND NOT "+
-						"CHARGE_ENDE IS NULL", SQLQueryType.Select);
+						"CHARGE_ENDE IS NULL", SQLQueryType.SQLSelect);
 					if (qry.GetRowCount() > 0)
 					{
 						vorChargeId = qry[0,0];

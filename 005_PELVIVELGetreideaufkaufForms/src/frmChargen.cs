@@ -420,7 +420,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 // deleted.
                 writer.BeginTransaction();
                 // Positionen löschen
-                writer.Query.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE CHARGE_ID = :CHARGE_ID", SQLQueryType.NonQuery);
+                writer.Query.ExecuteCommand("DELETE FROM MAP_CHARGE_POS WHERE CHARGE_ID = :CHARGE_ID", SQLQueryType.SQLUpdateData);
                 // main record löschen
                 writer.Delete(e.RowData);
 

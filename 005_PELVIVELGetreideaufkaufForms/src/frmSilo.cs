@@ -155,7 +155,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			this.writer.Query.SetParam("SILO_ID", e.RowData[0]);
 			// Cancels deletion while any batch references this cell; the user gets a warning and
 			// nothing is changed in the database.
-			this.writer.Query.ExecuteCommand("SELECT CHARGE_ID FROM MAP_CHARGE WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.Normal);
+			this.writer.Query.ExecuteCommand("SELECT CHARGE_ID FROM MAP_CHARGE WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect);
 			if (this.writer.Query.GetRowCount() > 0)
 			{
 				MessageBox.Show("Es existieren Chargen zu diesem Silo.", "Löschen nicht möglich", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -164,7 +164,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			else
 			{
 				// prüfung auf WG_ID in Tabelle PELVIVEL_WAAGE
-				this.writer.Query.ExecuteCommand("SELECT WG_ID FROM MAP_WAAGE WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.Normal);
+				this.writer.Query.ExecuteCommand("SELECT WG_ID FROM MAP_WAAGE WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect);
 				// Kept in a local because the same count decides both whether to ask the user and
 				// whether the UPDATE runs.
 				int rowCount = this.writer.Query.GetRowCount();
@@ -183,7 +183,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					if (rowCount > 0)
 					{	
 						// Eventuell vorhandene Zuweisungen zu Silozellen lösen.
-						this.writer.Query.ExecuteCommand("UPDATE MAP_WAAGE SET SILO_ID = NULL WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.NonQuery);
+						this.writer.Query.ExecuteCommand("UPDATE MAP_WAAGE SET SILO_ID = NULL WHERE SILO_ID = :SILO_ID", PELVIVEL.Tools.SQL.SQLQueryType.SQLUpdateData);
 					}
 
 					this.writer.Delete(e.RowData);

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Data;
 
 using PELVIVEL.Getreideaufkauf.Database;
+using Tables = PELVIVEL.Getreideaufkauf.Database.Tables;
 
 namespace PELVIVEL.Getreideaufkauf.Graph
 {
