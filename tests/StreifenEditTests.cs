@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using PELVIVEL.Getreideaufkauf.Database;
+using PELVIVEL.Getreideaufkauf.Database.Tables;
+using PELVIVEL.Getreideaufkauf.Forms;
+using Xunit;
+
+namespace Getreideaufkauf.Tests
+{
+	public class StreifenEditTests
+	{
+		static T Ctl<T>(Form f, string name) where T : class
+		{
+			return f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) as T;
+		}
+
+		/// <summary>Types into an editor and leaves it, as the user does.</summary>
+		static void Type(Form f, string name, string text, string next)
+		{
+			BaseEdit e = Ctl<BaseEdit>(f, name);
+			e.Focus();
+			e.Text = text;
+			Ctl<Control>(f, next).Focus();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void Delivery_Typed_Into_frmStreifenEdit_Is_Stored_With_Deductions_And_Quality()
+		{
+			Instance db = StreifenTests.WithArticle();
+			DataTable t = WIEGESTR.Select(db, true, -1);
+			DataRow dr = t.Rows.Add();
+			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
+			dr[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.Today;
+			dr[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;
+			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
+			frm.Show();
+			Ctl<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
+			Ctl<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
+			Type(frm, "edtWaage", "25000", "edtAbfall");
+			Type(frm, "edtFTWert", "16", "edtASWert");
+			Type(frm, "edtASWert", "2", "edtTxt1");
+			DataRow qt = Ctl<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewListQT").GetDataRow(0);
+			Assert.Equal(1, Convert.ToInt32(qt[1]));
+			Assert.Equal(0.5m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtASAb").EditValue));
+			Assert.Equal(23750m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtNetto").EditValue));
+			Ctl<SimpleButton>(frm, "btnOK").PerformClick();
+			Assert.Equal(DialogResult.OK, frm.DialogResult);
+
+			DataRow ws = WIEGESTR.Select(db, true, dr[0]).Rows[0];
+			Assert.Equal(25000m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_GW_BRUTTO]));
+			Assert.Equal(750m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_GW_FEUCHTE]));   // 3 % of 25000
+			Assert.Equal(500m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_GW_BESATZ]));    // 2 % of 25000
+			Assert.Equal(23750m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_GW_NETTO]));
+			Assert.Equal(2m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_FT_TR]));
+			Assert.Equal(18.5m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_ART_PREIS]));
+			Assert.Equal(1, WIEGESTR_QT.Select(db, dr[0]).Rows.Count);
+			frm.Dispose();
+		}
+	}
+}
