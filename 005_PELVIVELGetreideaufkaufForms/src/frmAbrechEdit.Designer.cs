@@ -208,7 +208,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			this.grpRgKopf.Name = "grpRgKopf";
 			this.grpRgKopf.Size = new System.Drawing.Size(567, 86);
 			this.grpRgKopf.TabIndex = 6;
-			this.grpRgKopf.Text = "Fusstext";
+			this.grpRgKopf.Text = "Kopftext";
 			// 
 			// edtRgKopf
 			// 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using PELVIVEL.Getreideaufkauf.Database;
+using Tables = PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Tools.SQL;
 
 namespace PELVIVEL.Getreideaufkauf.Forms

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Controls;
 
 using Database = PELVIVEL.Getreideaufkauf.Database;
 using SQL = PELVIVEL.Tools.SQL;
-using Utils = PELVIVEL.Base.Utils;
 
 
 
@@ -255,7 +254,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             qry.SetParam("RG_ID", dr[0]);
             qry.SetParam("ABR_STORNO", stornoDatum);
-            qry.ExecuteCommand("UPDATE MAP_ABRECH SET ABR_STORNO = :ABR_STORNO WHERE RG_ID = :RG_ID", SQL.SQLQueryType.Command);
+            qry.ExecuteCommand("UPDATE MAP_ABRECH SET ABR_STORNO = :ABR_STORNO WHERE RG_ID = :RG_ID", SQL.SQLQueryType.SQLUpdateData);
 
             // Abrechnung in DataRow updaten
             dr[15] = stornoDatum;

@@ -404,10 +404,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RefreshDisplay();
 		}
 
-		public void UpdateCurrentRow()
+		public bool UpdateCurrentRow()
 		{
 			if (grid.IsCurrentCellInEditMode) grid.EndEdit();
 			CommitRow(focused);
+			return true;
 		}
 
 		void CommitRow(int rowHandle)

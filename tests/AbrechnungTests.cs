@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using PELVIVEL.Getreideaufkauf.Database;
+using PELVIVEL.Getreideaufkauf.Database.Tables;
+using PELVIVEL.Getreideaufkauf.Forms;
+using PELVIVEL.Tools.SQL;
+using Xunit;
+
+namespace Getreideaufkauf.Tests
+{
+	public class AbrechnungTests
+	{
+		static readonly DateTime Tag = new DateTime(2023, 8, 1);
+
+		/// <summary>
+		/// Customer Huber (KD_ID 1), article Weizen per 100 kg at 7 % VAT, and two deliveries:
+		/// 10,000 kg at 20.00 with drying 0.50 on 10,500 kg, and 5,000 kg at 22.00.
+		/// </summary>
+		static Instance WithDeliveries()
+		{
+			Instance db = ReportsTests.WithCustomers();
+			db.AnzeigeNurGJahr = false;
+			DataRow ar = ARTIKEL.Select(db).Rows.Add();
+			ar[(int)ARTIKEL.Columns.ART_NR] = "W1";
+			ar[(int)ARTIKEL.Columns.ART_NAME] = "Weizen";
+			ar[(int)ARTIKEL.Columns.ART_ME] = 100m;
+			ar[(int)ARTIKEL.Columns.ART_UST] = 7m;
+			ar[(int)ARTIKEL.Columns.ART_ABR_SPERR] = 0;
+			ARTIKEL.CreateWriter(db).Save(ar);
+			DataTable t = WIEGESTR.Select(db, true);
+			DataWriter w = WIEGESTR.CreateWriter(db);
+			foreach (object[] v in new[] { new object[] { "1", 10000m, 20m, 0.5m, 10500m }, new object[] { "2", 5000m, 22m, DBNull.Value, 5000m } })
+			{
+				DataRow ws = t.Rows.Add();
+				ws[(int)WIEGESTR.Columns.WS_NR] = v[0];
+				ws[(int)WIEGESTR.Columns.WS_EA] = 1;
+				ws[(int)WIEGESTR.Columns.KD_ID] = 1;
+				ws[(int)WIEGESTR.Columns.ART_ID] = 1;
+				ws[(int)WIEGESTR.Columns.WS_DATUM] = Tag;
+				ws[(int)WIEGESTR.Columns.WS_GW_NETTO] = v[1];
+				ws[(int)WIEGESTR.Columns.WS_ART_PREIS] = v[2];
+				ws[(int)WIEGESTR.Columns.WS_FT_TR] = v[3];
+				ws[(int)WIEGESTR.Columns.WS_GW_BRUTTO] = v[4];
+				ws[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+				w.Save(ws);
+			}
+			return db;
+		}
+
+		/// <summary>Runs the billing wizard over customer 1 / article 1 and returns it after Finish.</summary>
+		static frmWizardAbrechnung Settle(Instance db, bool proforma)
+		{
+			frmWizardAbrechnung wiz = new frmWizardAbrechnung(db);
+			wiz.Proforma = proforma;
+			wiz.EingangAusgang = 1;
+			wiz.Show();
+			wiz.pageAuswahl.KundeId = 1m;
+			wiz.pageAuswahl.ArtikelId = 1m;
+			wiz.pageAuswahl.DatumVon = Tag.AddDays(-1);
+			wiz.pageAuswahl.DatumBis = Tag;
+			wiz.Next();
+			wiz.Next();
+			wiz.Next();
+			wiz.pageVorschau.EndAbrechnung = !proforma;
+			Set(wiz.pageVorschau, "edtRgDatum", Tag);
+			wiz.Finish();
+			Assert.Equal(System.Windows.Forms.DialogResult.OK, wiz.DialogResult);
+			return wiz;
+		}
+
+		static int Count(Instance db, string sql)
+		{
+			return Convert.ToInt32(db.CreateQuery().ExecuteScalar(sql, false, false));
+		}
+
+		[Fact]
+		public void Two_Deliveries_Settled_Cancelled_And_Booked_Out()
+		{
+			Instance db = WithDeliveries();
+			frmWizardAbrechnung wiz = Settle(db, false);
+
+			DataTable rech = RECH.Select(db, true);
+			Assert.Single(rech.Rows);
+			DataRow rg = rech.Rows[0];
+			Assert.Equal(rg[(int)RECH.Columns.RG_ID].ToString(), wiz.pageVorschau.GetRechnungCSV());
+			Assert.Equal("23/0001", rg[(int)RECH.Columns.RG_NR]);
+			Assert.Equal("Aufkauf", rg[(int)RECH.Columns.RG_KOPF]);
+			// 10,000/100 x 20 = 2,000.00 less drying 10,500/100 x 0.50 = 52.50; 5,000/100 x 22 = 1,100.00.
+			DataTable abr = ABRECH.SelectRechnungPos(db, rg[0]);
+			Assert.Equal(2, abr.Rows.Count);
+			Assert.Equal(2000m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_WARE]));
+			Assert.Equal(-52.5m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_TR]));
+			Assert.Equal(1947.5m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_NETTO]));
+			Assert.Equal(136.33m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
+			Assert.Equal(3047.5m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_NETTO]));
+			Assert.Equal(213.33m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
+			Assert.Equal("BP,TR,WW", string.Join(",", new[] { "BP", "TR", "WW" }.Where(c =>
+				ABRECH_POS.Select(db, abr.Rows[0][(int)ABRECH.Columns.ABR_ID]).Select("ABR_POS_CODE = '" + c + "'").Length == 1)));
+			Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM MAP_WIEGESTR WHERE WS_ABR_SPERR = 1"));
+			DataTable buch = BUCH.SelectRech(db, rg[0]);
+			Assert.Single(buch.Rows);
+			Assert.Equal(3047.5m, Convert.ToDecimal(buch.Rows[0][(int)BUCH.Columns.BUCH_NETTO]));
+
+			// Cancellation: a new number from the range and a reversing booking.
+			frmAbrechStorno storno = new frmAbrechStorno(db, rg, RECH.CreateWriter(db));
+			storno.Show();
+			Set(storno, "edtStornoDatum", Tag.AddDays(1));
+			Assert.True((bool)typeof(frmAbrechStorno).GetMethod("FinishEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(storno, null));
+			Assert.True((bool)typeof(frmAbrechStorno).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(storno, null));
+			rg = RECH.Select(db, true, rg[0]).Rows[0];
+			Assert.Equal("23/0002", rg[(int)RECH.Columns.RG_STORNO_NR]);
+			Assert.Equal(0, RECH.Select(db, false).Rows.Count);
+			buch = BUCH.SelectRech(db, rg[0]);
+			Assert.Equal(2, buch.Rows.Count);
+			Assert.Equal("Storno: Aufkauf", buch.Rows[1][(int)BUCH.Columns.BUCH_TEXT]);
+
+			// Booking export: both bookings into the SC-Line files and a journal.
+			string dir = Directory.CreateDirectory(SqlLayerTests.NewFile("")).FullName;
+			CFG cfg = new CFG(db);
+			cfg.SC_EXPORTPATHWARE = dir;
+			cfg.SC_EXPORTPATHFIBU = dir;
+			frmWizardExportSCBuch export = new frmWizardExportSCBuch(db, DBNull.Value);
+			export.Show();
+			export.Finish();
+			Assert.Equal(System.Windows.Forms.DialogResult.OK, export.DialogResult);
+			Assert.Equal(2, File.ReadAllLines(export.FileWare).Length);
+			Assert.Contains("23/0002", File.ReadAllText(export.FileFiBu));
+			Assert.Empty(BUCH.SelectJournal(db, DBNull.Value).Rows);
+			Assert.Equal(2, BUCH.SelectJournal(db, export.JournalId).Rows.Count);
+		}
+
+		static void Set(object form, string field, object value)
+		{
+			object edt = form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			edt.GetType().GetProperty("EditValue").SetValue(edt, value);
+		}
+
+		[Fact]
+		public void Proforma_Gets_No_Number_Booking_Or_Lock_And_A_Trial_Run_Is_Deleted()
+		{
+			Instance db = WithDeliveries();
+			frmWizardAbrechnung wiz = Settle(db, true);
+			DataRow rg = RECH.Select(db, true).Rows[0];
+			Assert.Equal(DBNull.Value, rg[(int)RECH.Columns.RG_NR]);
+			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM MAP_BUCH"));
+			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM MAP_WIEGESTR WHERE WS_ABR_SPERR = 1"));
+			Assert.Equal(1, new CFG(db).RG_NR_GetNextValue(2023));
+
+			wiz.pageVorschau.DeleteAbrechTables();
+			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM MAP_RECH") + Count(db, "SELECT COUNT(*) FROM MAP_ABRECH") + Count(db, "SELECT COUNT(*) FROM MAP_ABRECH_POS"));
+		}
+	}
+}
