@@ -24,6 +24,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		{
 			this.dbInstance = dbInstance;
 			this.Text = "Abrechnung erstellen";
+			this.ClientSize = new System.Drawing.Size(700, 430);
 			pageAuswahl.dbInstance = dbInstance;
 			pageStreifen.dbInstance = dbInstance;
 			pageParam.dbInstance = dbInstance;

@@ -29,6 +29,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			this.journalId = journalId;
 			this.Text = (journalId == null || journalId == DBNull.Value) ? "Buchungen übergeben" : "Export wiederholen";
 			SetFinishText("Exportieren");
+			this.ClientSize = new System.Drawing.Size(700, 430);
 			this.Controls.AddRange(new Control[] { pageExport });
 		}
 
@@ -168,11 +169,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			this.lblZiel = new Label();
 			this.gridData.MainView = this.gridViewList;
 			this.gridData.Location = new System.Drawing.Point(8, 66);
-			this.gridData.Size = new System.Drawing.Size(684, 250);
+			this.gridData.Size = new System.Drawing.Size(684, 248);
 			this.gridData.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.gridViewList.OptionsBehavior.Editable = false;
 			this.lblZiel.Location = new System.Drawing.Point(8, 322);
 			this.lblZiel.Size = new System.Drawing.Size(684, 48);
+			this.lblZiel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.m_titleLabel.Text = "Übergabe an die Buchhaltung";
 			this.m_subtitleLabel.Text = "Diese Buchungen werden in die Exportdateien geschrieben.";
 			this.Controls.AddRange(new Control[] { gridData, lblZiel });
@@ -187,11 +189,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			frmWizardExportSCBuch wiz = Wizard as frmWizardExportSCBuch;
 			dtBuch = BUCH.SelectJournal(wiz.DbInstance, wiz.JournalId);
 			gridData.DataSource = dtBuch;
-			string[] shown = { "BUCH_BELEGNR", "BUCH_DATUM", "BUCH_KDNR", "BUCH_TEXT", "BUCH_MENGE", "BUCH_NETTO", "BUCH_STEUER", "BUCH_STORNO" };
+			int[] shown = { (int)BUCH.Columns.BUCH_BELEGNR, (int)BUCH.Columns.BUCH_DATUM, (int)BUCH.Columns.BUCH_KDNR, (int)BUCH.Columns.BUCH_TEXT,
+				(int)BUCH.Columns.BUCH_MENGE, (int)BUCH.Columns.BUCH_NETTO, (int)BUCH.Columns.BUCH_STEUER, (int)BUCH.Columns.BUCH_STORNO };
 			string[] captions = { "Beleg", "Datum", "Konto", "Text", "Menge", "Netto", "Steuer", "Storno" };
 			foreach (DevExpress.XtraGrid.Columns.GridColumn c in gridViewList.Columns)
 			{
-				int i = Array.IndexOf(shown, c.FieldName);
+				int i = Array.IndexOf(shown, dtBuch.Columns.IndexOf(c.FieldName));
 				if (i < 0) c.Visible = false;
 				else { c.Caption = captions[i]; c.VisibleIndex = i; }
 			}

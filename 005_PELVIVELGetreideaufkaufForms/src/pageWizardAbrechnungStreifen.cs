@@ -187,20 +187,22 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 		private void InitColumns()
 		{
-			string[] shown = { CheckColumn, "WS_NR", "WS_DATUM", "KD_NAME", "ART_NAME", "WS_GW_NETTO2", "WS_ART_PREIS", "RECH_ANZ" };
+			// Columns by position in the WIEGESTR layout; the check column comes last.
+			int[] shown = { dtStreifen.Columns.Count - 1, (int)WIEGESTR.Columns.WS_NR, (int)WIEGESTR.Columns.WS_DATUM, (int)WIEGESTR.Columns.KD_NAME,
+				(int)WIEGESTR.Columns.ART_NAME, (int)WIEGESTR.Columns.WS_GW_NETTO2, (int)WIEGESTR.Columns.WS_ART_PREIS, (int)WIEGESTR.Columns.RECH_ANZ };
 			string[] captions = { "Abrechnen", "Lieferung", "Datum", "Kunde", "Artikel", "Menge", "Preis", "Abgerechnet" };
 			foreach (DevExpress.XtraGrid.Columns.GridColumn c in gridViewList.Columns)
 			{
-				int i = Array.IndexOf(shown, c.FieldName);
+				int i = Array.IndexOf(shown, dtStreifen.Columns.IndexOf(c.FieldName));
 				c.OptionsColumn.AllowEdit = i == 0;
+				if (i == 0)
+					c.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
 				if (i < 0)
 					c.Visible = false;
 				else
 				{
 					c.Caption = captions[i];
 					c.VisibleIndex = i;
-					if (i == 0)
-						c.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
 				}
 			}
 		}

@@ -160,11 +160,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			dtAbrech = ABRECH.Select(wiz.DbInstance, -1);
 			dtAbrechPos = ABRECH_POS.Select(wiz.DbInstance, -1);
 			gridData.DataSource = dtAbrech;
-			string[] shown = { "WS_NR", "KD_NAME", "ABR_MENGE", "ABR_ART_PREIS", "ABR_END_PREIS", "ABR_BETRAG_WARE", "ABR_BETRAG_TR", "ABR_BETRAG_AS", "ABR_BETRAG_SONST", "ABR_NETTO", "ABR_UST" };
+			int[] shown = { (int)ABRECH.Columns.WS_NR, (int)ABRECH.Columns.KD_NAME, (int)ABRECH.Columns.ABR_MENGE, (int)ABRECH.Columns.ABR_ART_PREIS, (int)ABRECH.Columns.ABR_END_PREIS,
+				(int)ABRECH.Columns.ABR_BETRAG_WARE, (int)ABRECH.Columns.ABR_BETRAG_TR, (int)ABRECH.Columns.ABR_BETRAG_AS, (int)ABRECH.Columns.ABR_BETRAG_SONST, (int)ABRECH.Columns.ABR_NETTO, (int)ABRECH.Columns.ABR_UST };
 			string[] captions = { "Lieferung", "Kunde", "Menge", "Basispreis", "Endpreis", "Warenwert", "Trocknung", "Aspiration", "Sonst", "Netto", "UST" };
 			foreach (DevExpress.XtraGrid.Columns.GridColumn c in gridViewList.Columns)
 			{
-				int i = Array.IndexOf(shown, c.FieldName);
+				int i = Array.IndexOf(shown, dtAbrech.Columns.IndexOf(c.FieldName));
 				if (i < 0)
 					c.Visible = false;
 				else

@@ -256,6 +256,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			OptionsView.Changed += delegate
 			{
 				footer.Visible = OptionsView.ShowFooter;
+				CalcSummaries();
 				grid.RowHeadersVisible = OptionsView.ShowIndicator;
 				grid.AllowUserToAddRows = OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && OptionsBehavior.Editable;
 			};
