@@ -1,5 +1,9 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Tools.SQL;
@@ -108,14 +112,33 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(0, KUNDE.Select(db, 1).Rows.Count);
 		}
 
+		/// <summary>Types the password into the admin dialog and clicks OK; a refusal message is closed.</summary>
+		static DialogResult EnterAdminPassword(Instance db, string pwd)
+		{
+			using (frmAdminPwdEnter dlg = new frmAdminPwdEnter(db))
+			using (Timer closeMessage = new Timer { Interval = 100 })
+			{
+				closeMessage.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != dlg && f.Modal).ToArray())
+						f.Close();
+				};
+				closeMessage.Start();
+				dlg.Show();
+				((TextEdit)typeof(frmAdminPwdEnter).GetField("edtPwd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).Text = pwd;
+				((SimpleButton)typeof(frmAdminPwdEnter).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).PerformClick();
+				return dlg.DialogResult;
+			}
+		}
+
 		[Fact]
-		public void Admin_Password_Any_Without_Stored_Hash_Else_Only_The_Stored_One()
+		public void Admin_Password_Dialog_Any_Without_Stored_Hash_Else_Only_The_Stored_One()
 		{
 			Instance db = NewDatabase();
-			Assert.True(db.CheckAdminPwd("irgendwas"));
+			Assert.Equal(DialogResult.OK, EnterAdminPassword(db, "irgendwas"));
 			new CFG(db).PWD_ADMIN = "90 60 72 00 1E FD DF 3E 11 E6 D2 B5 78 2F 47 77 FE 03 87 39 ";
-			Assert.True(db.CheckAdminPwd("geheim"));
-			Assert.False(db.CheckAdminPwd("map"));
+			Assert.Equal(DialogResult.OK, EnterAdminPassword(db, "geheim"));
+			Assert.NotEqual(DialogResult.OK, EnterAdminPassword(db, "map"));
 		}
 
 		[Fact]
