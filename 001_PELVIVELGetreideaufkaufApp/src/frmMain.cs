@@ -59,6 +59,23 @@ namespace PELVIVEL.Getreideaufkauf.App
 			AddItem(menuLager, "Silozellen", delegate { frmBase.ShowOnce(this, new frmSilo(db), "Text"); });
 			AddItem(menuLager, "Chargenverfolgung", delegate { frmBase.ShowOnce(this, new frmChargeGraph(db), "Text"); });
 
+			// Until the weighing list (frmWaage) and the task window (frmAufgaben) are in the build,
+			// these entries do what their "Neue Wiegung" / "Wiegung abschließen" buttons do.
+			BarSubItem menuWiegen = AddMenu("Wiegen");
+			AddItem(menuWiegen, "Neue Wiegung...", delegate { Wiegung(WAAGE.Select(db, -1, false, -1).Rows.Add()); });
+			AddItem(menuWiegen, "Wiegung abschließen...", delegate {
+				frmWaageSelect f = new frmWaageSelect(WAAGE.Select(db, -1, false), new CFG(db));
+				if (f.ShowDialog(this) == DialogResult.OK && f.CountSelectedRows > 0)
+					Wiegung(f.GetSelectedDataRow(0));
+			});
+			AddItem(menuWiegen, "Wiegungen", delegate { new frmWaageSelect(WAAGE.Select(db, -1, true), new CFG(db)).ShowDialog(this); });
+			AddItem(menuWiegen, "Waagzettel nachdrucken...", delegate {
+				frmWaageNachdruck f = new frmWaageNachdruck(db);
+				if (f.ShowDialog(this) == DialogResult.OK)
+					Waagzettel(f.Id.ToString(), f.Anzahl);
+			});
+			AddItem(menuWiegen, "Verwiegung + Waagzettel...", delegate { new frmCfgWaage(db).ShowDialog(this); });
+
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));
@@ -73,6 +90,31 @@ namespace PELVIVEL.Getreideaufkauf.App
 		public Instance DbInstance
 		{
 			get { return db; }
+		}
+
+		/// <summary>
+		/// A weighing in frmWaageEdit; when it completes the second weighing, the weigh ticket
+		/// (rptWaage) as the scale settings say.
+		/// </summary>
+		private void Wiegung(System.Data.DataRow waageRec)
+		{
+			object gewicht2 = waageRec[(int)WAAGE.Columns.WG_GW_2];
+			if (new frmWaageEdit(db, waageRec).ShowDialog(this) == DialogResult.OK
+				&& gewicht2 == DBNull.Value && waageRec[(int)WAAGE.Columns.WG_GW_2] != DBNull.Value)
+				Waagzettel(waageRec[(int)WAAGE.Columns.WG_ID].ToString(), 0);
+		}
+
+		private void Waagzettel(string wg_id, short anzahl)
+		{
+			PELVIVEL.Getreideaufkauf.Waage.Config cfg = new PELVIVEL.Getreideaufkauf.Waage.Config();
+			cfg.Read();
+			if (cfg.Report == string.Empty)
+				return;
+			PELVIVEL.Getreideaufkauf.Reports.rptWaage report = new PELVIVEL.Getreideaufkauf.Reports.rptWaage(db, wg_id, cfg.Report);
+			if (cfg.Printer == "0")
+				PELVIVEL.Base.Reporting.frmPreview.Preview(this, report);
+			else
+				PELVIVEL.Base.Reporting.frmPreview.Print(report, cfg.Printer, anzahl > 0 ? anzahl : cfg.DruckAnzahl, cfg.DruckSchacht);
 		}
 
 		private BarSubItem AddMenu(string caption)

@@ -12,7 +12,6 @@ using PELVIVEL.Base.Forms;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Waage;
-using PELVIVEL.Getreideaufkauf.Wizards;
 using PELVIVEL.Tools.Log;
 using PELVIVEL.Tools.SQL;
 
@@ -103,32 +102,32 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             //
             // init form values
             //
-            if (dr[Tables.WAAGE.WG_ID.ColumnName] != null && dr[Tables.WAAGE.WG_ID.ColumnName] != System.DBNull.Value)
+            if (dr[(int)Tables.WAAGE.Columns.WG_ID] != null && dr[(int)Tables.WAAGE.Columns.WG_ID] != System.DBNull.Value)
             {
                 // DR und DB Satz aktualisieren; Hex Felder müssen gefüllt werden
-                this.edtWgNr.Text = dr[Tables.WAAGE.WG_ID.ColumnName].ToString();
+                this.edtWgNr.Text = dr[(int)Tables.WAAGE.Columns.WG_ID].ToString();
 
                 // The row handed in may lack the hex and XML columns of both weighings. Reload
                 // them by WG_ID so Save writes back what is stored and not DBNull.
-                qry.SetParam(Tables.WAAGE.WG_ID.ColumnName, dr[Tables.WAAGE.WG_ID.ColumnName]);
+                qry.SetParam(Tables.WAAGE.Columns.WG_ID.ToString(), dr[(int)Tables.WAAGE.Columns.WG_ID]);
                 qry.ExecuteCommand("SELECT " +
-                    Tables.WAAGE.WG_HEX_1.ColumnName + ", " + Tables.WAAGE.WG_XML_1.ColumnName + ", " +
-                    Tables.WAAGE.WG_HEX_2.ColumnName + ", " + Tables.WAAGE.WG_XML_2.ColumnName +
-                    " FROM " + Tables.WAAGE.TAB_NAME + " WHERE " + Tables.WAAGE.WG_ID.ColumnName + " = :" + Tables.WAAGE.WG_ID.ColumnName, SQLQueryType.Select, false, false);
+                    Tables.WAAGE.Columns.WG_HEX_1.ToString() + ", " + Tables.WAAGE.Columns.WG_XML_1.ToString() + ", " +
+                    Tables.WAAGE.Columns.WG_HEX_2.ToString() + ", " + Tables.WAAGE.Columns.WG_XML_2.ToString() +
+                    " FROM " + "MAP_WAAGE" + " WHERE " + Tables.WAAGE.Columns.WG_ID.ToString() + " = :" + Tables.WAAGE.Columns.WG_ID.ToString(), SQLQueryType.SQLSelect, false, false);
                 // The row is only overwritten when exactly one record matches; with zero rows the
                 // passed values stay.
                 if (qry.GetRowCount() == 1)
                 {
-                    dr[Tables.WAAGE.WG_HEX_1.ColumnName] = qry[0, 0];
-                    dr[Tables.WAAGE.WG_XML_1.ColumnName] = qry[0, 1];
-                    dr[Tables.WAAGE.WG_HEX_2.ColumnName] = qry[0, 2];
-                    dr[Tables.WAAGE.WG_XML_2.ColumnName] = qry[0, 3];
+                    dr[(int)Tables.WAAGE.Columns.WG_HEX_1] = qry[0, 0];
+                    dr[(int)Tables.WAAGE.Columns.WG_XML_1] = qry[0, 1];
+                    dr[(int)Tables.WAAGE.Columns.WG_HEX_2] = qry[0, 2];
+                    dr[(int)Tables.WAAGE.Columns.WG_XML_2] = qry[0, 3];
                 }
             }
             else
             {
                 // neu erstellen
-                object neu = qry.ExecuteScalar("SELECT MAX(" + Tables.WAAGE.WG_ID.ColumnName + ") FROM " + Tables.WAAGE.TAB_NAME);
+                object neu = qry.ExecuteScalar("SELECT MAX(" + Tables.WAAGE.Columns.WG_ID.ToString() + ") FROM " + "MAP_WAAGE");
                 if (neu == null || neu == System.DBNull.Value)
                 {
                     neu = 1;
@@ -181,92 +180,92 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // Geschäftsfall
             PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpFall, dtFall);
             // Kunde
-            if (dr[Tables.WAAGE.KD_NR.ColumnName].ToString() == "1")
+            if (dr[(int)Tables.WAAGE.Columns.KD_DELETED].ToString() == "1")
             {
-                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpKunde, qry, Tables.KUNDE.LookUpStatement(dr[Tables.WAAGE.KD_ID.ColumnName]));
+                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpKunde, qry, Tables.KUNDE.LookUpStatement(dr[(int)Tables.WAAGE.Columns.KD_ID]));
             }
             else
             {
                 PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpKunde, this.dbInstance.GetCachedQueryTable(Tables.KUNDE.LookUpStatement(DBNull.Value), false));
             }
             // Artikel
-            if (dr[Tables.WAAGE.AG_NR.ColumnName].ToString() == "1")
+            if (dr[(int)Tables.WAAGE.Columns.ART_DELETED].ToString() == "1")
             {
-                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpArtikel, qry, Tables.ARTIKEL.LookUpStatement(dr[Tables.WAAGE.ART_ID.ColumnName]));
+                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpArtikel, qry, Tables.ARTIKEL.LookUpStatement(dr[(int)Tables.WAAGE.Columns.ART_ID]));
             }
             else
             {
                 PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpArtikel, this.dbInstance.GetCachedQueryTable(Tables.ARTIKEL.LookUpStatement(DBNull.Value), false));
             }
             // Silo
-            if (dr[Tables.WAAGE.SI_NR.ColumnName].ToString() == "1")
+            if (dr[(int)Tables.WAAGE.Columns.SILO_DELETED].ToString() == "1")
             {
-                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, qry, Tables.SILO.LookUpStatement(dr[Tables.WAAGE.SI_ID.ColumnName], this.cfg_WS_CHARGE_OPENONLY == "1"));
+                PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, qry, Tables.SILO.LookUpStatement(dr[(int)Tables.WAAGE.Columns.SILO_ID], this.cfg_WS_CHARGE_OPENONLY == "1"));
             }
             else
             {
                 // Silo list by case: 1 and 2 get the grain list, 3 and 4 the flour list, any other
                 // value the full list. The current SI_ID is passed so it can be included.
-                switch (dr[Tables.WAAGE.WG_FALL.ColumnName].ToString())
+                switch (dr[(int)Tables.WAAGE.Columns.WG_FALL].ToString())
                 {
                     case "1":
                     case "2":
-                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatementKorn(dr[Tables.WAAGE.SI_ID.ColumnName], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
+                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatementKorn(dr[(int)Tables.WAAGE.Columns.SILO_ID], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
                         break;
                     case "3":
                     case "4":
-                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatementMehl(dr[Tables.WAAGE.SI_ID.ColumnName], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
+                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatementMehl(dr[(int)Tables.WAAGE.Columns.SILO_ID], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
                         break;
                     default:
-                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatement(dr[Tables.WAAGE.SI_ID.ColumnName], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
+                        PELVIVEL.Base.Forms.frmBase.InitLookUpEditNullable(this.lookUpSilo, this.dbInstance.GetCachedQueryTable(Tables.SILO.LookUpStatement(dr[(int)Tables.WAAGE.Columns.SILO_ID], this.cfg_WS_CHARGE_OPENONLY == "1"), false));
                         break;
                 }
             }
 
             // which values are set?
-            this.lookUpFall.EditValue = dr[Tables.WAAGE.WG_FALL.ColumnName];
-            this.lookUpKunde.EditValue = dr[Tables.WAAGE.KD_ID.ColumnName];
-            this.lookUpArtikel.EditValue = dr[Tables.WAAGE.ART_ID.ColumnName];
-            this.edtKennzeichen1.EditValue = dr[Tables.WAAGE.WG_KZ1.ColumnName];
-            this.edtKennzeichen2.EditValue = dr[Tables.WAAGE.WG_KZ2.ColumnName];
-            this.edtFahrer.EditValue = dr[Tables.WAAGE.WG_FAHRER.ColumnName];
+            this.lookUpFall.EditValue = dr[(int)Tables.WAAGE.Columns.WG_FALL];
+            this.lookUpKunde.EditValue = dr[(int)Tables.WAAGE.Columns.KD_ID];
+            this.lookUpArtikel.EditValue = dr[(int)Tables.WAAGE.Columns.ART_ID];
+            this.edtKennzeichen1.EditValue = dr[(int)Tables.WAAGE.Columns.WG_KFZ_1];
+            this.edtKennzeichen2.EditValue = dr[(int)Tables.WAAGE.Columns.WG_KFZ_2];
+            this.edtFahrer.EditValue = dr[(int)Tables.WAAGE.Columns.WG_FAHRER];
 
-            this.edtZeit1.EditValue = dr[Tables.WAAGE.WG_ZEIT_E.ColumnName];
-            this.edtGewicht1.EditValue = dr[Tables.WAAGE.WG_GW_E.ColumnName];
-            this.edtTxt1.EditValue = dr[Tables.WAAGE.WG_TXT_E2.ColumnName];
-            this.oWaage1Hex = dr[Tables.WAAGE.WG_HEX_1.ColumnName];
+            this.edtZeit1.EditValue = dr[(int)Tables.WAAGE.Columns.WG_DT_1];
+            this.edtGewicht1.EditValue = dr[(int)Tables.WAAGE.Columns.WG_GW_1];
+            this.edtTxt1.EditValue = dr[(int)Tables.WAAGE.Columns.WG_TXT_1];
+            this.oWaage1Hex = dr[(int)Tables.WAAGE.Columns.WG_HEX_1];
             // A missing XML value is held as an empty string, and Save turns it back into DBNull.
-            this.sWaage1FieldsXML = dr[Tables.WAAGE.WG_XML_1.ColumnName] == System.DBNull.Value || dr[Tables.WAAGE.WG_XML_1.ColumnName] == null ? string.Empty : dr[Tables.WAAGE.WG_XML_1.ColumnName].ToString();
+            this.sWaage1FieldsXML = dr[(int)Tables.WAAGE.Columns.WG_XML_1] == System.DBNull.Value || dr[(int)Tables.WAAGE.Columns.WG_XML_1] == null ? string.Empty : dr[(int)Tables.WAAGE.Columns.WG_XML_1].ToString();
 
-            this.edtZeit2.EditValue = dr[Tables.WAAGE.WG_ZEIT_A.ColumnName];
-            this.edtGewicht2.EditValue = dr[Tables.WAAGE.WG_GW_A.ColumnName];
-            this.edtTxt2.EditValue = dr[Tables.WAAGE.WG_TXT_A2.ColumnName];
-            this.oWaage2Hex = dr[Tables.WAAGE.WG_HEX_2.ColumnName];
-            this.sWaage2FieldsXML = dr[Tables.WAAGE.WG_XML_2.ColumnName] == System.DBNull.Value || dr[Tables.WAAGE.WG_XML_2.ColumnName] == null ? string.Empty : dr[Tables.WAAGE.WG_XML_2.ColumnName].ToString();
+            this.edtZeit2.EditValue = dr[(int)Tables.WAAGE.Columns.WG_DT_2];
+            this.edtGewicht2.EditValue = dr[(int)Tables.WAAGE.Columns.WG_GW_2];
+            this.edtTxt2.EditValue = dr[(int)Tables.WAAGE.Columns.WG_TXT_2];
+            this.oWaage2Hex = dr[(int)Tables.WAAGE.Columns.WG_HEX_2];
+            this.sWaage2FieldsXML = dr[(int)Tables.WAAGE.Columns.WG_XML_2] == System.DBNull.Value || dr[(int)Tables.WAAGE.Columns.WG_XML_2] == null ? string.Empty : dr[(int)Tables.WAAGE.Columns.WG_XML_2].ToString();
 
-            this.spinLager.EditValue = dr[Tables.WAAGE.WG_LAGER.ColumnName];
-            this.spinWaage.EditValue = dr[Tables.WAAGE.WG_NR.ColumnName];
-            this.lookUpSilo.EditValue = dr[Tables.WAAGE.SI_ID.ColumnName];
+            this.spinLager.EditValue = dr[(int)Tables.WAAGE.Columns.WG_LAGER];
+            this.spinWaage.EditValue = dr[(int)Tables.WAAGE.Columns.WG_NR];
+            this.lookUpSilo.EditValue = dr[(int)Tables.WAAGE.Columns.SILO_ID];
             // Fahrzeugreinigung vorher
-            this.cboxReinKfz1.EditValue = dr[Tables.WAAGE.WG_REIN_KFZ1.ColumnName];
+            this.cboxReinKfz1.EditValue = dr[(int)Tables.WAAGE.Columns.WG_REIN_KFZ1];
             // Mähdrescherreinigung vorher
-            this.cboxReinMdr.EditValue = dr[Tables.WAAGE.WG_REIN_MDR.ColumnName];
+            this.cboxReinMdr.EditValue = dr[(int)Tables.WAAGE.Columns.WG_REIN_MDR];
             // Vorfrucht/Vorladung 1
-            this.edtVorfracht.EditValue = dr[Tables.WAAGE.WG_VORFRACHT.ColumnName];
+            this.edtVorfracht.EditValue = dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT];
             // Vorfrucht/Vorladung 2
-            this.edtVorfracht2.EditValue = dr[Tables.WAAGE.WG_VORFRACHT2.ColumnName];
+            this.edtVorfracht2.EditValue = dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT2];
             // Vorfrucht/Vorladung 3
-            this.edtVorfracht3.EditValue = dr[Tables.WAAGE.WG_VORFRACHT3.ColumnName];
+            this.edtVorfracht3.EditValue = dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT3];
             // Ackerschlag
-            this.edtAckerschlag.EditValue = dr[Tables.WAAGE.WG_ACKERSCHLAG.ColumnName];
+            this.edtAckerschlag.EditValue = dr[(int)Tables.WAAGE.Columns.WG_ACKERSCHLAG];
             // Muster vorhanden
-            this.cboxMuster.EditValue = dr[Tables.WAAGE.WG_MUSTER.ColumnName];
+            this.cboxMuster.EditValue = dr[(int)Tables.WAAGE.Columns.WG_MUSTER];
             // Sensorische Prüfung
-            this.cboxSenso.EditValue = dr[Tables.WAAGE.WG_SENSO.ColumnName];
+            this.cboxSenso.EditValue = dr[(int)Tables.WAAGE.Columns.WG_SENSO];
             // Herkunft Österreich
-            this.cboxHkft.EditValue = dr[Tables.WAAGE.WG_HKFT.ColumnName];
+            this.cboxHkft.EditValue = dr[(int)Tables.WAAGE.Columns.WG_HKFT];
             // Anm
-            this.edtAnm.EditValue = dr[Tables.WAAGE.WG_ANM.ColumnName];
+            this.edtAnm.EditValue = dr[(int)Tables.WAAGE.Columns.WG_ANM];
 
             // wenn Wert leer, dann Voreinstellung aus CFG
             if (this.spinLager.EditValue == null || this.spinLager.EditValue == System.DBNull.Value)
@@ -285,16 +284,16 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // Button für Waagenanschluss nur anzeigen wenn Waage dafür konfiguriert ist
             this.btnGewicht1.Enabled = this.btnGewicht2.Enabled = (this.waage != null);
 
-            if (dr[Tables.WAAGE.WG_ID.ColumnName] != System.DBNull.Value)
+            if (dr[(int)Tables.WAAGE.Columns.WG_ID] != System.DBNull.Value)
             {
                 // Checks ob WS exist für WG
 
-                qry.SetParam(Tables.WAAGE.WG_ID.ColumnName, dr[Tables.WAAGE.WG_ID.ColumnName]);
+                qry.SetParam(Tables.WAAGE.Columns.WG_ID.ToString(), dr[(int)Tables.WAAGE.Columns.WG_ID]);
                 qry.ExecuteCommand("SELECT " +
-                    Tables.WIEGESTREIFEN.WS_ID.ColumnName + ", " + Tables.WIEGESTREIFEN.WS_NR.ColumnName + ", " +
-                    Tables.WIEGESTREIFEN.WS_GW_WAAGE.ColumnName +
-                    " FROM " + Tables.WIEGESTREIFEN.TAB_NAME +
-                    " WHERE " + Tables.WAAGE.WG_ID.ColumnName + " = :" + Tables.WAAGE.WG_ID.ColumnName, SQLQueryType.Select, false, false);
+                    Tables.WIEGESTR.Columns.WS_ID.ToString() + ", " + Tables.WIEGESTR.Columns.WS_NR.ToString() + ", " +
+                    Tables.WIEGESTR.Columns.WS_GW_WAAGE.ToString() +
+                    " FROM " + "MAP_WIEGESTR" +
+                    " WHERE " + Tables.WAAGE.Columns.WG_ID.ToString() + " = :" + Tables.WAAGE.Columns.WG_ID.ToString(), SQLQueryType.SQLSelect, false, false);
 
                 // Any linked delivery is enough. Only the first row's WS_NR and WS_ID are used for
                 // the hint and for the charge check.
@@ -305,7 +304,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // When a delivery is linked, customer, article, store and case are locked here
                     // and must be changed through that delivery.
                     this.lblHinweis.Text += ("Hinweis: Kunde, Artikel, Lager und Silo können über die Lieferung '" +
-                        qry[0, Tables.WIEGESTREIFEN.WS_NR.ColumnName].ToString() + "' bearbeitet werden");
+                        qry[0, Tables.WIEGESTR.Columns.WS_NR.ToString()].ToString() + "' bearbeitet werden");
 
                     // Satz ist bereits den Wiegestreifenn zugeordnet
                     this.spinLager.Properties.ReadOnly = true;
@@ -314,17 +313,17 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     this.lookUpArtikel.Properties.ReadOnly = this.edtSearchArtikel.Properties.ReadOnly = true;
 
                     // Check ob SiloNr gesperrt werden soll, da eine Charge auf Wiegug besteht
-                    qry.SetParam(Tables.WIEGESTREIFEN.WS_ID.ColumnName, qry[0, Tables.WIEGESTREIFEN.WS_ID.ColumnName]);
+                    qry.SetParam(Tables.WIEGESTR.Columns.WS_ID.ToString(), qry[0, Tables.WIEGESTR.Columns.WS_ID.ToString()]);
                     object o = qry.ExecuteScalar("SELECT " +
                                 "COUNT(*) " +
-                                "FROM " + Tables.CHARGEPOS.TAB_NAME + " " +
-                                "WHERE " + Tables.CHARGEPOS.HKFT_WS_ID.ColumnName + " = :" + Tables.WIEGESTREIFEN.WS_ID.ColumnName);
+                                "FROM " + "MAP_CHARGE_POS" + " " +
+                                "WHERE " + Tables.CHARGE_POS.Columns.HKFT_WS_ID.ToString() + " = :" + Tables.WIEGESTR.Columns.WS_ID.ToString());
 
                     // sperren der SIloNr falls von Charge zu Wiegung hinterlegt
                     this.lookUpSilo.Properties.ReadOnly = !(o == null || o == System.DBNull.Value || Convert.ToInt32(o) <= 0);
                 }
 
-                if (dr[Tables.WAAGE.WG_GW_E.ColumnName] != null && dr[Tables.WAAGE.WG_GW_E.ColumnName] != System.DBNull.Value)
+                if (dr[(int)Tables.WAAGE.Columns.WG_GW_1] != null && dr[(int)Tables.WAAGE.Columns.WG_GW_1] != System.DBNull.Value)
                 {
                     // A first weight already stored is locked, and the scale button is swapped for
                     // the info button at the same position.
@@ -332,7 +331,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     this.btnGewicht1.Enabled = this.btnGewicht1.Visible = false;
                     this.btnInfoGewicht1.Visible = true;
                 }
-                if (dr[Tables.WAAGE.WG_GW_A.ColumnName] != null && dr[Tables.WAAGE.WG_GW_A.ColumnName] != System.DBNull.Value)
+                if (dr[(int)Tables.WAAGE.Columns.WG_GW_2] != null && dr[(int)Tables.WAAGE.Columns.WG_GW_2] != System.DBNull.Value)
                 {
                     // Same rule for the second weighing: a stored weight can no longer be retaken
                     // or typed over.
@@ -361,7 +360,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             wrpSearchArtikel.Init(this.dbInstance, this.edtSearchArtikel, this.lookUpArtikel);
 
             // ein noch nicht gespeicherter Satz gilt als geändert
-            this.Modified = dr[Tables.WAAGE.WG_ID.ColumnName] == System.DBNull.Value;
+            this.Modified = dr[(int)Tables.WAAGE.Columns.WG_ID] == System.DBNull.Value;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -594,8 +593,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     {
                         // The silo question is skipped only when both weights were already stored
                         // in dr when the dialog opened. Values typed in this session do not count.
-                        if (dr[Tables.WAAGE.WG_GW_E.ColumnName] == System.DBNull.Value ||
-                           dr[Tables.WAAGE.WG_GW_A.ColumnName] == System.DBNull.Value)
+                        if (dr[(int)Tables.WAAGE.Columns.WG_GW_1] == System.DBNull.Value ||
+                           dr[(int)Tables.WAAGE.Columns.WG_GW_2] == System.DBNull.Value)
                         {
                             if (System.Windows.Forms.MessageBox.Show(this, "Es wurde keine Silozelle ausgewählt. Sollen die Eingaben ohne Angabe einer Silozelle gespeichert werden?", "Eingabe Silozelle", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) != DialogResult.Yes)
                                 return false;
@@ -611,63 +610,63 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         {
             PELVIVEL.Tools.SQL.DataWriter dataWriter = Tables.WAAGE.CreateWriter(dbInstance);
 
-            dr[Tables.WAAGE.WG_FALL.ColumnName] = this.lookUpFall.EditValue;
-            dr[Tables.WAAGE.KD_ID.ColumnName] = this.lookUpKunde.EditValue;
-            dr[Tables.WAAGE.KD_NAME1.ColumnName] = this.lookUpKunde.Text;
-            dr[Tables.WAAGE.ART_ID.ColumnName] = this.lookUpArtikel.EditValue;
-            dr[Tables.WAAGE.ART_BEZ1.ColumnName] = this.lookUpArtikel.Text;
+            dr[(int)Tables.WAAGE.Columns.WG_FALL] = this.lookUpFall.EditValue;
+            dr[(int)Tables.WAAGE.Columns.KD_ID] = this.lookUpKunde.EditValue;
+            dr[(int)Tables.WAAGE.Columns.KD_NAME] = this.lookUpKunde.Text;
+            dr[(int)Tables.WAAGE.Columns.ART_ID] = this.lookUpArtikel.EditValue;
+            dr[(int)Tables.WAAGE.Columns.ART_NAME] = this.lookUpArtikel.Text;
 
-            dr[Tables.WAAGE.WG_NR.ColumnName] = this.spinWaage.EditValue;
-            dr[Tables.WAAGE.WG_KZ1.ColumnName] = this.edtKennzeichen1.EditValue;
-            dr[Tables.WAAGE.WG_KZ2.ColumnName] = this.edtKennzeichen2.EditValue;
-            dr[Tables.WAAGE.WG_FAHRER.ColumnName] = this.edtFahrer.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_NR] = this.spinWaage.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_KFZ_1] = this.edtKennzeichen1.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_KFZ_2] = this.edtKennzeichen2.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_FAHRER] = this.edtFahrer.EditValue;
 
-            dr[Tables.WAAGE.WG_ZEIT_E.ColumnName] = this.edtZeit1.EditValue;
-            dr[Tables.WAAGE.WG_GW_E.ColumnName] = this.edtGewicht1.EditValue;
-            dr[Tables.WAAGE.WG_TXT_E2.ColumnName] = this.edtTxt1.EditValue;
-            dr[Tables.WAAGE.WG_HEX_1.ColumnName] = this.oWaage1Hex;
+            dr[(int)Tables.WAAGE.Columns.WG_DT_1] = this.edtZeit1.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_GW_1] = this.edtGewicht1.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_TXT_1] = this.edtTxt1.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_HEX_1] = this.oWaage1Hex;
             // An empty XML string is written as DBNull, so a ticket typed in by hand stores no
             // scale data.
-            dr[Tables.WAAGE.WG_XML_1.ColumnName] = this.sWaage1FieldsXML == string.Empty ? System.DBNull.Value : (object)this.sWaage1FieldsXML;
-            dr[Tables.WAAGE.WG_ZEIT_A.ColumnName] = this.edtZeit2.EditValue;
-            dr[Tables.WAAGE.WG_GW_A.ColumnName] = this.edtGewicht2.EditValue;
-            dr[Tables.WAAGE.WG_TXT_A2.ColumnName] = this.edtTxt2.EditValue;
-            dr[Tables.WAAGE.WG_HEX_2.ColumnName] = this.oWaage2Hex;
-            dr[Tables.WAAGE.WG_XML_2.ColumnName] = this.sWaage2FieldsXML == string.Empty ? System.DBNull.Value : (object)this.sWaage2FieldsXML;
+            dr[(int)Tables.WAAGE.Columns.WG_XML_1] = this.sWaage1FieldsXML == string.Empty ? System.DBNull.Value : (object)this.sWaage1FieldsXML;
+            dr[(int)Tables.WAAGE.Columns.WG_DT_2] = this.edtZeit2.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_GW_2] = this.edtGewicht2.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_TXT_2] = this.edtTxt2.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_HEX_2] = this.oWaage2Hex;
+            dr[(int)Tables.WAAGE.Columns.WG_XML_2] = this.sWaage2FieldsXML == string.Empty ? System.DBNull.Value : (object)this.sWaage2FieldsXML;
 
-            dr[Tables.WAAGE.SI_ID.ColumnName] = this.lookUpSilo.EditValue;
+            dr[(int)Tables.WAAGE.Columns.SILO_ID] = this.lookUpSilo.EditValue;
             // Fahrzeugreinigung vorher
-            dr[Tables.WAAGE.WG_REIN_KFZ1.ColumnName] = this.cboxReinKfz1.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_REIN_KFZ1] = this.cboxReinKfz1.EditValue;
             // Mähdrescherreinigung vorher
-            dr[Tables.WAAGE.WG_REIN_MDR.ColumnName] = this.cboxReinMdr.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_REIN_MDR] = this.cboxReinMdr.EditValue;
             // Vorfrucht/Vorladung
-            dr[Tables.WAAGE.WG_VORFRACHT.ColumnName] = this.edtVorfracht.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT] = this.edtVorfracht.EditValue;
             // Vorfrucht/Vorladung 2
-            dr[Tables.WAAGE.WG_VORFRACHT2.ColumnName] = this.edtVorfracht2.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT2] = this.edtVorfracht2.EditValue;
             // Vorfrucht/Vorladung 3
-            dr[Tables.WAAGE.WG_VORFRACHT3.ColumnName] = this.edtVorfracht3.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_VORFRACHT3] = this.edtVorfracht3.EditValue;
             // Ackerschlag
-            dr[Tables.WAAGE.WG_ACKERSCHLAG.ColumnName] = this.edtAckerschlag.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_ACKERSCHLAG] = this.edtAckerschlag.EditValue;
             // Muster vorhanden
-            dr[Tables.WAAGE.WG_MUSTER.ColumnName] = this.cboxMuster.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_MUSTER] = this.cboxMuster.EditValue;
             // Sensorische Prüfung
-            dr[Tables.WAAGE.WG_SENSO.ColumnName] = this.cboxSenso.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_SENSO] = this.cboxSenso.EditValue;
             // Herkunft Österreich
-            dr[Tables.WAAGE.WG_HKFT.ColumnName] = this.cboxHkft.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_HKFT] = this.cboxHkft.EditValue;
             // Anm
-            dr[Tables.WAAGE.WG_ANM.ColumnName] = this.edtAnm.EditValue;
-            dr[Tables.WAAGE.WG_LAGER.ColumnName] = this.spinLager.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_ANM] = this.edtAnm.EditValue;
+            dr[(int)Tables.WAAGE.Columns.WG_LAGER] = this.spinLager.EditValue;
 
             if (this.edtGewicht1.EditValue != DBNull.Value && this.edtGewicht2.EditValue != DBNull.Value)
             {
                 // The net value is first minus second weighing. For a delivery, 40000 - 15000 =
                 // 25000. For an outgoing case the result is negative, e.g. 15000 - 40000 = -25000.
                 // With either weight missing it is stored as DBNull.
-                dr[Tables.WAAGE.WG_GROSS.ColumnName] = (Convert.ToDecimal(this.edtGewicht1.EditValue) - Convert.ToDecimal(this.edtGewicht2.EditValue));
+                dr[(int)Tables.WAAGE.Columns.WG_GW_DIFF] = (Convert.ToDecimal(this.edtGewicht1.EditValue) - Convert.ToDecimal(this.edtGewicht2.EditValue));
             }
             else
             {
-                dr[Tables.WAAGE.WG_GROSS.ColumnName] = System.DBNull.Value;
+                dr[(int)Tables.WAAGE.Columns.WG_GW_DIFF] = System.DBNull.Value;
             }
 
             // The ticket is written first. Removing the order line and the export run only
@@ -711,7 +710,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                             // tickets of case 1 or 3. The comparison is an exact string match
                             // against WG_FALL.
                             ReadOnlyCollection<string> cfgFalls = new ReadOnlyCollection<string>(tmpStr.Split(';'));
-                            if (cfgFalls.Contains(dr[Tables.WAAGE.WG_FALL.ColumnName].ToString()))
+                            if (cfgFalls.Contains(dr[(int)Tables.WAAGE.Columns.WG_FALL].ToString()))
                             {
                                 exportPathForError = value.ToString();
                                 // A configured path ending in a backslash is treated as a folder
@@ -1044,8 +1043,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     dtKunde.Rows.Count == 1)
                 {                    
                     String text = "Informationen zu Verwiegungen für " + Environment.NewLine + Environment.NewLine;
-                    text += " KUNDE    " + dtKunde.Rows[0][KUNDE.KD_NR.ColumnName].ToString() + " - " + dtKunde.Rows[0][KUNDE.KD_NAME1.ColumnName].ToString() + Environment.NewLine;
-                    text += " ARTIKEL  " + dtArtikel.Rows[0][ARTIKEL.ARTIKEL_NR.ColumnName].ToString() + " - " + dtArtikel.Rows[0][ARTIKEL.ART_BEZ1.ColumnName].ToString() + Environment.NewLine;
+                    text += " KUNDE    " + dtKunde.Rows[0][(int)KUNDE.Columns.KD_NR].ToString() + " - " + dtKunde.Rows[0][(int)KUNDE.Columns.KD_NAME].ToString() + Environment.NewLine;
+                    text += " ARTIKEL  " + dtArtikel.Rows[0][(int)ARTIKEL.Columns.ART_NR].ToString() + " - " + dtArtikel.Rows[0][(int)ARTIKEL.Columns.ART_NAME].ToString() + Environment.NewLine;
                     text += Environment.NewLine;
                     text += "Im Geschäftsjahr " + dbInstance.GJahr.ToString() + " verwogene ";
                     text += (ausgang ? "Ausgänge: " : "Eingänge: ");

@@ -5,7 +5,6 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using PELVIVEL.Tools.GUI;
 	using PELVIVEL.Getreideaufkauf.Database;
 	using PELVIVEL.Tools.SQL;
 
