@@ -76,6 +76,12 @@ namespace PELVIVEL.Getreideaufkauf.App
 			});
 			AddItem(menuWiegen, "Verwiegung + Waagzettel...", delegate { new frmCfgWaage(db).ShowDialog(this); });
 
+			BarSubItem menuStatistik = AddMenu("Statistik");
+			AddItem(menuStatistik, "Mengen", delegate { frmBase.ShowOnce(this, new PELVIVEL.Getreideaufkauf.Statistik.frmStatistikMengen(db), "Text"); });
+			AddItem(menuStatistik, "Aufkauf", delegate { frmBase.ShowOnce(this, new PELVIVEL.Getreideaufkauf.Statistik.frmStatistikAufkauf(db), "Text"); });
+			AddItem(menuStatistik, "Qualitäten", delegate { frmBase.ShowOnce(this, new PELVIVEL.Getreideaufkauf.Statistik.frmStatistikQT(db), "Text"); });
+			AddItem(menuStatistik, "Verwiegungen", delegate { frmBase.ShowOnce(this, new PELVIVEL.Getreideaufkauf.Statistik.frmStatistikWaage(db), "Text"); });
+
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));

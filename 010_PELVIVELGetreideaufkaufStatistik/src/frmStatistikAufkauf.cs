@@ -587,10 +587,10 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
             series1.ValueScaleType = DevExpress.XtraCharts.ScaleType.Numerical;
             series1.DataSource = gridData.DataSource;
             series1.ValueDataMembers.AddRange(new string[] { "WERT_ABS" });
-            series1.Label.Position = DevExpress.XtraCharts.PieSeriesLabelPosition.Inside;
-            series1.PointOptions.PointView = DevExpress.XtraCharts.PointView.ArgumentAndValues;
+            ((DevExpress.XtraCharts.PieSeriesLabel)series1.Label).Position = DevExpress.XtraCharts.PieSeriesLabelPosition.Inside;
+            ((DevExpress.XtraCharts.PiePointOptions)series1.PointOptions).PointView = DevExpress.XtraCharts.PointView.ArgumentAndValues;
             // Labels show the absolute WERT_ABS values, not chart percentages.
-            series1.PointOptions.PercentOptions.ValueAsPercent = false;
+            ((DevExpress.XtraCharts.PiePointOptions)series1.PointOptions).PercentOptions.ValueAsPercent = false;
             series1.ShowInLegend = true;
         }
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 
 using PELVIVEL.Base.Forms;
 using DevExpress.XtraCharts;
@@ -42,7 +40,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
             this.dbInstance = dbInstance;
             // The wizard is created once and kept, so its filter values last between calls of New,
             // the presets and RefreshData. They are the state behind every reload.
-            this.frmWizard = new frmWizardStatistik(this.dbInstance, StatistikTyp.Menge);
+            this.frmWizard = new frmWizardStatistik(this.dbInstance, StatistikTyp.Preis);
 
             InitializeComponent();
         }
@@ -287,7 +285,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
             gridViewList.Columns[2].SortOrder = DevExpress.Data.ColumnSortOrder.None;
 
 
-            q.ExecuteCommand(sSelect, PELVIVEL.Tools.SQL.SQLQueryType.Default, false, false);
+            q.ExecuteCommand(sSelect, PELVIVEL.Tools.SQL.SQLQueryType.SQLSelect, false, false);
 
             // Only non-negative group sums go into the total. A negative sum can occur for Netto2
             // (net minus returns) and is listed with 0 percent, so the percentages of the listed

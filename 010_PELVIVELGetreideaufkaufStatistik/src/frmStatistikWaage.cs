@@ -159,7 +159,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			lblStatistikInfo.Text += " für Artikel: ";
 			if (art != null && art != DBNull.Value)
 			{
-				DataTable qryArt = Tables.ARTIKEL.Select(dbInstance, art);
+				DataTable qryArt = Database.Tables.ARTIKEL.Select(dbInstance, art);
 				if (qryArt.Rows.Count == 1)
 				{
 					lblStatistikInfo.Text += qryArt.Rows[0][1].ToString();
@@ -178,7 +178,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			lblStatistikInfo.Text += ", Kunde: ";
 			if (kunde != null && kunde != DBNull.Value)
 			{
-				DataTable qryKunde = Tables.KUNDE.Select(dbInstance, kunde);
+				DataTable qryKunde = Database.Tables.KUNDE.Select(dbInstance, kunde);
 				if (qryKunde.Rows.Count == 1)
 				{
 					lblStatistikInfo.Text += qryKunde.Rows[0][1].ToString();

@@ -68,13 +68,13 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			radioStatistikMenge.Visible = show;
 			// Menge and Aufkauf groups share the same position and this label, so it stays visible
 			// while either group is.
-			lblStatistikMenge.Visible = radioStatistikAufkauf.Visible || radioStatistikMenge.Visible;
+			lblStatistikMenge.Visible = radioStatistikAufkauf.Visible || show;
 		}
 
 		public void ShowRadioStatistikAufkauf(bool show)
 		{
 			radioStatistikAufkauf.Visible = show;
-			lblStatistikMenge.Visible = radioStatistikAufkauf.Visible || radioStatistikMenge.Visible;
+			lblStatistikMenge.Visible = show || radioStatistikMenge.Visible;
 		}
 
 		public void ShowRadioStatistikEA(bool show)

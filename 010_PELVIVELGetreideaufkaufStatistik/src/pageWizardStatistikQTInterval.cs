@@ -183,8 +183,8 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
 			if(!base.OnSetActive())
 				return false;
 
-			// This is the last page, so only Finish and Back are offered.
-			Wizard.SetWizardButtons(PELVIVEL.Tools.Wizard.WizardButton.Finish | PELVIVEL.Tools.Wizard.WizardButton.Back);
+			// The finish page follows, so Next (which checks the inputs) and Back are offered.
+			Wizard.SetWizardButtons(PELVIVEL.Tools.Wizard.WizardButton.Next | PELVIVEL.Tools.Wizard.WizardButton.Back);
 			return true;
 		}
 

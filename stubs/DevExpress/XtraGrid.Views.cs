@@ -649,8 +649,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 			try
 			{
 				grid.ReadOnly = !OptionsBehavior.Editable;
-				grid.AllowUserToAddRows = OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && OptionsBehavior.Editable && rows != null;
+				// Mono refuses RowCount 0 while the new-item row is allowed.
+				grid.AllowUserToAddRows = false;
 				grid.RowCount = 0;
+				grid.AllowUserToAddRows = OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom && OptionsBehavior.Editable && rows != null;
 				// Rows are shown only with columns (a grid without columns would add one of its own).
 				if (grid.Columns.Count > 0) grid.RowCount = ShownRowCount + (grid.AllowUserToAddRows ? 1 : 0);
 			}
