@@ -33,7 +33,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
             this.ClientSize = new System.Drawing.Size(694, 467);
             this.Name = "frmWizardStatistikQT";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.ResumeLayout(false);
+            this.ResumeLayout(true);
 
         }
 

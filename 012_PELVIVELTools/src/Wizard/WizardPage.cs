@@ -105,15 +105,25 @@ namespace PELVIVEL.Tools.Wizard
         public WizardPageInt()
         {
             m_headerPanel = new Panel { Name = "m_headerPanel", Dock = DockStyle.Top, Height = 58, BackColor = Color.White };
-            m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Location = new Point(0, 56), Size = new Size(Width, 2), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+            m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Location = new Point(0, 56), Size = new Size(Width, 2) };
             m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(16, 6), Size = new Size(400, 18), BackColor = Color.White, Font = new Font(Font, FontStyle.Bold) };
             m_subtitleLabel = new Label { Name = "m_subtitleLabel", Location = new Point(32, 26), Size = new Size(400, 28), BackColor = Color.White };
-            m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(Width - 60, 4), Size = new Size(48, 48), Anchor = AnchorStyles.Top | AnchorStyles.Right, BackColor = Color.White };
+            m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(Width - 60, 4), Size = new Size(48, 48), BackColor = Color.White };
             Controls.Add(m_titleLabel);
             Controls.Add(m_subtitleLabel);
             Controls.Add(m_headerPicture);
             Controls.Add(m_headerSeparator);
             Controls.Add(m_headerPanel);
+        }
+
+        /// <summary>
+        /// Keeps the picture at the right end of the header and the separator across the page.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            m_headerPicture.Left = Width - 60;
+            m_headerSeparator.Width = Width;
         }
     }
 }
