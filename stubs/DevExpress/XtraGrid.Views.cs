@@ -250,6 +250,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.KeyDown += OnGridKeyDown;
 			grid.GotFocus += delegate { if (GotFocus != null) GotFocus(this, EventArgs.Empty); };
 			grid.LostFocus += delegate { if (LostFocus != null) LostFocus(this, EventArgs.Empty); };
+			// Leaving the grid (e.g. for a button) posts the typed value and a new row, as clicking another row does.
+			grid.Leave += delegate { if (syncing == 0) UpdateCurrentRow(); };
 			grid.RowValidating += delegate(object s, DataGridViewCellCancelEventArgs e) { if (syncing == 0 && (grid.IsCurrentRowDirty || newRow != null)) CommitRow(e.RowIndex); };
 			grid.NewRowNeeded += delegate { AddNewRow(); };
 			grid.Scroll += delegate { footer.Invalidate(); };
