@@ -44,9 +44,12 @@ namespace PELVIVEL.Getreideaufkauf.App
 			BarSubItem menuDatei = AddMenu("Datei");
 			AddItem(menuDatei, "Zuletzt verwendete Dokumente...", delegate { new frmRecentDoc().ShowDialog(this); });
 			barButtonStartJahr = AddItem(menuDatei, "Geschäftsjahr...", barButtonStartJahr_ItemClick);
+			AddItem(menuDatei, "Aufgaben", delegate { Aufgaben(); });
 			AddItem(menuDatei, "Beenden", delegate { Close(); });
 
 			BarSubItem menuStamm = AddMenu("Stammdaten");
+			AddItem(menuStamm, "Kundenstamm", delegate { frmBase.ShowOnce(this, new frmKunde(db), "Text"); });
+			AddItem(menuStamm, "Artikelstamm", delegate { frmBase.ShowOnce(this, new frmArtikel(db), "Text"); });
 			AddItem(menuStamm, "Warengruppen", delegate { frmBase.ShowOnce(this, new frmArtikelGrp(db), "Text"); });
 			AddItem(menuStamm, "Kulturarten", delegate { frmBase.ShowOnce(this, new frmKultur(db), "Text"); });
 			AddItem(menuStamm, "Qualitätstabellen", delegate { frmBase.ShowOnce(this, new frmQT(db), "Text"); });
@@ -57,27 +60,19 @@ namespace PELVIVEL.Getreideaufkauf.App
 
 			BarSubItem menuLager = AddMenu("Lager");
 			AddItem(menuLager, "Silozellen", delegate { frmBase.ShowOnce(this, new frmSilo(db), "Text"); });
+			AddItem(menuLager, "Chargen", delegate { frmBase.ShowOnce(this, new frmChargen(db), "Text"); });
 			AddItem(menuLager, "Chargenverfolgung", delegate { frmBase.ShowOnce(this, new frmChargeGraph(db), "Text"); });
 
-			// Until the weighing list (frmWaage) and the task window (frmAufgaben) are in the build,
-			// these entries do what their "Neue Wiegung" / "Wiegung abschließen" buttons do.
 			BarSubItem menuWiegen = AddMenu("Wiegen");
-			AddItem(menuWiegen, "Neue Wiegung...", delegate { Wiegung(WAAGE.Select(db, -1, false, -1).Rows.Add()); });
-			AddItem(menuWiegen, "Wiegung abschließen...", delegate {
-				frmWaageSelect f = new frmWaageSelect(WAAGE.Select(db, -1, false), new CFG(db));
-				if (f.ShowDialog(this) == DialogResult.OK && f.CountSelectedRows > 0)
-					Wiegung(f.GetSelectedDataRow(0));
-			});
-			AddItem(menuWiegen, "Wiegungen", delegate { new frmWaageSelect(WAAGE.Select(db, -1, true), new CFG(db)).ShowDialog(this); });
-			AddItem(menuWiegen, "Waagzettel nachdrucken...", delegate {
-				frmWaageNachdruck f = new frmWaageNachdruck(db);
-				if (f.ShowDialog(this) == DialogResult.OK)
-					Waagzettel(f.Id.ToString(), f.Anzahl);
-			});
-			AddItem(menuWiegen, "Verwiegung + Waagzettel...", delegate { new frmCfgWaage(db).ShowDialog(this); });
+			AddItem(menuWiegen, "Waage", delegate { frmBase.ShowOnce(this, new frmWaage(db), "Text"); });
+			AddItem(AddMenu("Lieferungen"), "Lieferungen", delegate { frmBase.ShowOnce(this, new frmStreifen(db), "Text"); });
+			BarSubItem menuAbrechnung = AddMenu("Abrechnung");
+			AddItem(menuAbrechnung, "Abrechnungen", delegate { frmBase.ShowOnce(this, new frmAbrech(db), "Text"); });
+			AddItem(menuAbrechnung, "Buchungsjournal", delegate { frmBase.ShowOnce(this, new frmBuch(db), "Text"); });
 
 			menuAdmin = AddMenu("Administration");
 			AddItem(menuAdmin, "Anmelden...", barButtonAdmin_ItemClick);
+			adminItems.Add(AddItem(menuAdmin, "Einstellungen...", delegate { frmBase.ShowOnce(this, new frmDbSettings(db), "Text"); }));
 			adminItems.Add(AddItem(menuAdmin, "SQL-Abfragen", delegate { frmBase.ShowOnce(this, new frmSQLGrid(db.CreateQuery()), "Text"); }));
 			adminItems.Add(AddItem(menuAdmin, "Datenbank Getreideaufkauf...", delegate { new frmDbPELVIVEL(db).ShowDialog(this); }));
 			adminItems.Add(AddItem(menuAdmin, "Eigenschaften SC-Line...", delegate { new frmDbSCLine(db).ShowDialog(this); }));
@@ -93,28 +88,13 @@ namespace PELVIVEL.Getreideaufkauf.App
 		}
 
 		/// <summary>
-		/// A weighing in frmWaageEdit; when it completes the second weighing, the weigh ticket
-		/// (rptWaage) as the scale settings say.
+		/// The task window; its "show at start" box is kept in the settings when it closes.
 		/// </summary>
-		private void Wiegung(System.Data.DataRow waageRec)
+		private void Aufgaben()
 		{
-			object gewicht2 = waageRec[(int)WAAGE.Columns.WG_GW_2];
-			if (new frmWaageEdit(db, waageRec).ShowDialog(this) == DialogResult.OK
-				&& gewicht2 == DBNull.Value && waageRec[(int)WAAGE.Columns.WG_GW_2] != DBNull.Value)
-				Waagzettel(waageRec[(int)WAAGE.Columns.WG_ID].ToString(), 0);
-		}
-
-		private void Waagzettel(string wg_id, short anzahl)
-		{
-			PELVIVEL.Getreideaufkauf.Waage.Config cfg = new PELVIVEL.Getreideaufkauf.Waage.Config();
-			cfg.Read();
-			if (cfg.Report == string.Empty)
-				return;
-			PELVIVEL.Getreideaufkauf.Reports.rptWaage report = new PELVIVEL.Getreideaufkauf.Reports.rptWaage(db, wg_id, cfg.Report);
-			if (cfg.Printer == "0")
-				PELVIVEL.Base.Reporting.frmPreview.Preview(this, report);
-			else
-				PELVIVEL.Base.Reporting.frmPreview.Print(report, cfg.Printer, anzahl > 0 ? anzahl : cfg.DruckAnzahl, cfg.DruckSchacht);
+			frmAufgaben f = new frmAufgaben(db, Config.AnzeigeAufgaben);
+			f.FormClosed += delegate { Config.AnzeigeAufgaben = f.ShowOnStart; Config.Save(); };
+			frmBase.ShowOnce(this, f, "Text");
 		}
 
 		private BarSubItem AddMenu(string caption)
@@ -172,6 +152,8 @@ namespace PELVIVEL.Getreideaufkauf.App
 			cfg.SetValue(ClientKey("LAST_LOGON"), DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss"));
 			cfg.SetValue(ClientKey("APP_VERSION"), Application.ProductVersion);
 			ApplyGJahr();
+			if (Config.AnzeigeAufgaben)
+				Aufgaben();
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)

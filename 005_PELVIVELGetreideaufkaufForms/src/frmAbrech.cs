@@ -350,13 +350,13 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
         // zuerst Positionen mit zugehörigen Lieferungen und Qualitäten
         this.writer.Query.ExecuteCommand("DELETE FROM MAP_ABRECH_POS " +
-          "WHERE MAP_ABRECH_POS.ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH WHERE RG_ID = :RG_ID)", SQLQueryType.NonExecute);
+          "WHERE MAP_ABRECH_POS.ABR_ID IN (SELECT MAP_ABRECH.ABR_ID FROM MAP_ABRECH WHERE RG_ID = :RG_ID)", SQLQueryType.SQLUpdateData);
 
         // dann Zuordnungen zur Abrechnung
-        this.writer.Query.ExecuteCommand("DELETE FROM MAP_ABRECH WHERE RG_ID = :RG_ID", SQLQueryType.NonExecute);
+        this.writer.Query.ExecuteCommand("DELETE FROM MAP_ABRECH WHERE RG_ID = :RG_ID", SQLQueryType.SQLUpdateData);
 
         // falls Abrechnung schon gebucht (Stornoabrechnung könnten auch gebucht werden)
-        this.writer.Query.ExecuteCommand("DELETE FROM MAP_BUCH WHERE RG_ID = :RG_ID", SQLQueryType.NonExecute);
+        this.writer.Query.ExecuteCommand("DELETE FROM MAP_BUCH WHERE RG_ID = :RG_ID", SQLQueryType.SQLUpdateData);
 
         // und zuletzt die Abrechnung selbst
         this.writer.Delete(e.RowData);
@@ -1121,7 +1121,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       // here and propagate to the caller.
       try
       {
-        Assembly.Load("MAP.Getreideaufkauf.Braugerste");
+        Assembly.Load(typeof(Braugerste.frmWizardAbrechnung).Assembly.FullName);
       }
       catch (FileNotFoundException)
       {

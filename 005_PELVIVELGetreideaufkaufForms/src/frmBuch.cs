@@ -16,8 +16,6 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 	using PELVIVEL.Getreideaufkauf.Database.Tables;
 	using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 	using DevExpress.XtraGrid.Views.Grid;
-	using DevExpress.Data.Filtering;
-	using PELVIVEL.Tools.DevexTools;
 	using DevExpress.XtraGrid.Views.Base;
 
 	/// <summary>

@@ -817,9 +817,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // Copies the tap rows and quality rows of the original to the new id within the
             // writer's query.
             writer.Query.ExecuteCommand("INSERT INTO MAP_WIEGESTR_ZAP (WS_ID,WS_ZAP_ID,WS_ZAP_AB,WS_ZAP_JA) "+
-                "( SELECT :WS_ID_NEW, WS_ZAP_ID, WS_ZAP_AB, WS_ZAP_JA FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
+                "( SELECT :WS_ID_NEW, WS_ZAP_ID, WS_ZAP_AB, WS_ZAP_JA FROM MAP_WIEGESTR_ZAP WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.SQLUpdateData);
             writer.Query.ExecuteCommand("INSERT INTO MAP_WIEGESTR_QT (WS_ID,WS_QT_ID,WS_QT_WERT,WS_QT_AB) " +
-                "( SELECT :WS_ID_NEW, WS_QT_ID, WS_QT_WERT, WS_QT_AB FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.NonQuery);
+                "( SELECT :WS_ID_NEW, WS_QT_ID, WS_QT_WERT, WS_QT_AB FROM MAP_WIEGESTR_QT WHERE WS_ID = :WS_ID_OLD) ", SQLQueryType.SQLUpdateData);
 
             // Wenn Lieferung bereits in einer Charge enthalten ist (aber noch nicht geschlossen) dann auch 
             // die Position in die Chargen-Position kopieren.

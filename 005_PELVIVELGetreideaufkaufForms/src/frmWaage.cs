@@ -18,7 +18,6 @@ using PELVIVEL.Getreideaufkauf.Waage;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Reports;
-using PELVIVEL.Getreideaufkauf.Search;
 
 // ---------------------------------------------------------------------------
 
@@ -295,7 +294,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       return filename;
     }
 
-    public static void PrintAuto1(Form mdiParent, Config waageCfg, Instance dbInstance, string wg_id, string wg_fall) {
+    public static void PrintAuto1(Form mdiParent, PELVIVEL.Getreideaufkauf.Waage.Config waageCfg, Instance dbInstance, string wg_id, string wg_fall) {
       rptWaage reportAuto = new rptWaage(dbInstance, wg_id,
           GetAutoPrintReportFilename(waageCfg.Report1, wg_fall));
       // A printer setting of "0" means preview instead of direct printing.
@@ -306,7 +305,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       }
     }
 
-    public static void PrintAuto(Form mdiParent, Config waageCfg, Instance dbInstance, string wg_id, string wg_fall) {
+    public static void PrintAuto(Form mdiParent, PELVIVEL.Getreideaufkauf.Waage.Config waageCfg, Instance dbInstance, string wg_id, string wg_fall) {
       rptWaage reportAuto = new rptWaage(dbInstance, wg_id, 
         GetAutoPrintReportFilename(waageCfg.Report, wg_fall));
       if(waageCfg.Printer == "0") {
@@ -316,7 +315,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       }
     }
 
-    public static void PrintAutoE(Form mdiParent, Config waageCfg, Instance dbInstance, string wg_id) {
+    public static void PrintAutoE(Form mdiParent, PELVIVEL.Getreideaufkauf.Waage.Config waageCfg, Instance dbInstance, string wg_id) {
       
       // When a weigh ticket was printed just before, a short pause and a message pump run before
       // the label prompt.
@@ -343,7 +342,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
     protected override void New() {
       base.New ();
 
-      Config cfg = new Config();
+      PELVIVEL.Getreideaufkauf.Waage.Config cfg = new PELVIVEL.Getreideaufkauf.Waage.Config();
       cfg.Read();
 
       int [] rows = gridViewList.GetSelectedRows();
@@ -495,7 +494,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
     protected override void Edit() {
       base.Edit();
 
-      Config cfg = new Config();
+      PELVIVEL.Getreideaufkauf.Waage.Config cfg = new PELVIVEL.Getreideaufkauf.Waage.Config();
       cfg.Read();
 
       if(bErfWiegung2) {
@@ -575,7 +574,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
       writer.Query.SetParam("WG_ID", e.RowData[0]);
       // The linked delivery is looked up before deleting, so the user can choose to delete it too
       // (Yes), keep it but unlink it (No), or abort (Cancel).
-      writer.Query.ExecuteCommand(@"SELECT WS_ID, WS_NR FROM MAP_WIEGESTR WHERE WG_ID = :WG_ID", SQLQueryType.DQL);
+      writer.Query.ExecuteCommand(@"SELECT WS_ID, WS_NR FROM MAP_WIEGESTR WHERE WG_ID = :WG_ID", SQLQueryType.SQLSelect);
       if(writer.Query.GetRowCount() > 0) {
 
         object wstr_id = writer.Query[0,0];
@@ -597,7 +596,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
               writer.BeginTransaction();
               WIEGESTR.PrepareDeleteWS(writer.Query, wstr_id);
               writer.Query.SetParam("WS_ID", wstr_id);
-              writer.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR WHERE WS_ID = :WS_ID", SQLQueryType.DML);
+              writer.Query.ExecuteCommand("DELETE FROM MAP_WIEGESTR WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
               writer.Delete(e.RowData);
               writer.CommitTransaction();
               frmAufgaben.InvalidateWiegestreifen(base.MdiParent);
@@ -610,7 +609,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             writer.Query.SetParam("WS_ID", wstr_id);
             // With No, the delivery survives with WG_ID set to NULL before the weighing row is
             // removed.
-            writer.Query.ExecuteCommand("UPDATE MAP_WIEGESTR SET WG_ID = NULL WHERE WS_ID = :WS_ID", SQLQueryType.DML);
+            writer.Query.ExecuteCommand("UPDATE MAP_WIEGESTR SET WG_ID = NULL WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
             writer.Delete(e.RowData);
             writer.CommitTransaction();
             break;
