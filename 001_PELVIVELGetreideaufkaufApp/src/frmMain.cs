@@ -61,7 +61,6 @@ namespace PELVIVEL.Getreideaufkauf.App
 			BarSubItem menuLager = AddMenu("Lager");
 			AddItem(menuLager, "Silozellen", delegate { frmBase.ShowOnce(this, new frmSilo(db), "Text"); });
 			AddItem(menuLager, "Chargen", delegate { frmBase.ShowOnce(this, new frmChargen(db), "Text"); });
-			AddItem(menuLager, "Chargenverfolgung", delegate { frmBase.ShowOnce(this, new frmChargeGraph(db), "Text"); });
 
 			BarSubItem menuWiegen = AddMenu("Wiegen");
 			AddItem(menuWiegen, "Waage", delegate { frmBase.ShowOnce(this, new frmWaage(db), "Text"); });
