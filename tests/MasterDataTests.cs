@@ -89,10 +89,12 @@ namespace Getreideaufkauf.Tests
 			Assert.False(Ctl<TextEdit>(fa, "edtArtNr").Properties.ReadOnly);
 			Ctl<TextEdit>(fa, "edtArtNr").EditValue = "W1";
 			Ctl<TextEdit>(fa, "edtArtName").EditValue = "Weizen Brot";
+			Ctl<TextEdit>(fa, "edtArtUst").Text = "7";	// percent mask: the rate as typed
 			Ctl<LookUpEdit>(fa, "lookUpArtKultur").EditValue = kultur[0];
 			Ctl<SimpleButton>(fa, "btnOK").PerformClick();
 			DataRow art = ARTIKEL.Search(db, "W1", false).Rows.Cast<DataRow>().Single();
 			Assert.Equal("Weizen", art[(int)ARTIKEL.Columns.KULTUR_NAME]);
+			Assert.Equal(7m, Convert.ToDecimal(art[(int)ARTIKEL.Columns.ART_UST]));
 			Assert.False(Ctl<TextEdit>(new frmArtikelEdit(db, art), "edtArtName").Properties.ReadOnly);
 		}
 

@@ -9,7 +9,9 @@ namespace DevExpress.XtraEditors.Mask
 	public enum MaskType { None, Numeric, DateTime, DateTimeAdvancingCaret, RegEx }
 
 	/// <summary>What an editor accepts: Numeric masks take .NET numeric format strings ("n2", "c", "P1", "f0"),
-	/// date masks .NET date formats ("d", "g", "dd.MM.yyyy"), RegEx masks a regular expression the whole text must match.</summary>
+	/// date masks .NET date formats ("d", "g", "dd.MM.yyyy"), RegEx masks a regular expression the whole text must match.
+	/// A percent mask ("P1") holds the percentage itself (7 for 7 %), as the program's rate checks (0..100) and tax sums
+	/// (100 + rate) read it.</summary>
 	public class MaskProperties
 	{
 		public MaskType MaskType { get; set; }
@@ -40,6 +42,7 @@ namespace DevExpress.XtraEditors.Mask
 			if (value == null || value == DBNull.Value) return "";
 			try
 			{
+				if (IsNumeric && IsPercent) return Convert.ToDecimal(value).ToString("N" + NumberFormat.Substring(1), CultureInfo.CurrentCulture) + " %";
 				if (IsNumeric) return Convert.ToDecimal(value).ToString(NumberFormat, CultureInfo.CurrentCulture);
 				if (IsDate) return Convert.ToDateTime(value).ToString(string.IsNullOrEmpty(EditMask) ? "d" : EditMask, CultureInfo.CurrentCulture);
 			}
@@ -60,7 +63,6 @@ namespace DevExpress.XtraEditors.Mask
 				string s = t.Replace(nf.CurrencySymbol, "").Replace(nf.PercentSymbol, "").Replace("%", "").Trim();
 				decimal d;
 				if (!decimal.TryParse(s, NumberStyles.Number | NumberStyles.AllowCurrencySymbol, CultureInfo.CurrentCulture, out d)) return false;
-				if (IsPercent) d /= 100m;
 				if (NumberFormat.StartsWith("d", StringComparison.OrdinalIgnoreCase) && d != decimal.Truncate(d)) return false;
 				value = d;
 				return true;
