@@ -1,11 +1,13 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Forms;
+using PELVIVEL.Tools.SQL;
 using Xunit;
 
 namespace Getreideaufkauf.Tests
@@ -28,9 +30,15 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
-		public void Delivery_Typed_Into_frmStreifenEdit_Is_Stored_With_Deductions_And_Quality()
+		public void Delivery_Typed_Into_frmStreifenEdit_With_AgroXml_Moisture_Is_Stored_With_Deductions_And_Quality()
 		{
 			Instance db = StreifenTests.WithArticle();
+			ISQLQuery q = db.CreateQuery();
+			q.SetParam("ELEMENT", "Feuchte");
+			q.ExecuteCommand("INSERT INTO MAP_AGRO_QT (QT_TAB_ID, AGROQT_ELEMENT) VALUES (-1, :ELEMENT)", SQLQueryType.SQLUpdateData);
+			string agroXml = SqlLayerTests.NewFile(".xml");
+			File.WriteAllText(agroXml, "<BasicDocumentation xmlns='http://www.agroxml.de/schema/devel'><Storage><Shipment direction='outbound'>"
+				+ "<Quality><Feuchte>16</Feuchte></Quality></Shipment></Storage></BasicDocumentation>");
 			DataTable t = WIEGESTR.Select(db, true, -1);
 			DataRow dr = t.Rows.Add();
 			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
@@ -42,7 +50,8 @@ namespace Getreideaufkauf.Tests
 			Ctl<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
 			Ctl<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
 			Type(frm, "edtWaage", "25000", "edtAbfall");
-			Type(frm, "edtFTWert", "16", "edtASWert");
+			typeof(frmStreifenEdit).GetMethod("UseAgroXml", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { agroXml });
+			Assert.Equal(16m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtFTWert").EditValue));
 			Type(frm, "edtASWert", "2", "edtTxt1");
 			DataRow qt = Ctl<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewListQT").GetDataRow(0);
 			Assert.Equal(1, Convert.ToInt32(qt[1]));
@@ -59,6 +68,7 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(2m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_FT_TR]));
 			Assert.Equal(18.5m, Convert.ToDecimal(ws[(int)WIEGESTR.Columns.WS_ART_PREIS]));
 			Assert.Equal(1, WIEGESTR_QT.Select(db, dr[0]).Rows.Count);
+			Assert.Equal(Path.GetFileName(agroXml), AGRO_XML.Select(db, dr[0]).Rows[0][(int)AGRO_XML.Columns.AGROXML_FILENAME]);
 			frm.Dispose();
 		}
 	}

@@ -458,7 +458,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     xmlWriter.Query.SetParam("LFDNR", recordIndex);
                     xmlWriter.Query.SetParam("FILENAME", agroXmlFilename);
                     xmlWriter.Query.SetParam("CONTENT", agroXmlDocument.OuterXml);
-                    xmlWriter.Query.ExecuteCommand(stmt);
+                    xmlWriter.Query.ExecuteCommand(stmt, SQLQueryType.SQLUpdateData);
 
                     // Inkludierte Dokumente mit Record-Index ab 1 einfügen
                     foreach (string filename in agroXmlIncludes.Keys)
@@ -470,7 +470,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                         xmlWriter.Query.SetParam("LFDNR", recordIndex);
                         xmlWriter.Query.SetParam("FILENAME", filename);
                         xmlWriter.Query.SetParam("CONTENT", agroXmlInclude.OuterXml);
-                        xmlWriter.Query.ExecuteCommand(stmt);
+                        xmlWriter.Query.ExecuteCommand(stmt, SQLQueryType.SQLUpdateData);
                     }
                 }
             }
