@@ -147,8 +147,10 @@ namespace Getreideaufkauf.Tests
 		[Fact]
 		public void Company_Dialog_Moving_The_Year_Start_Reapplies_The_Year_In_The_Main_Window()
 		{
-			// A start after today takes today out of the year (not possible on 31 December).
+			// A start after today takes today out of the year; on 31 December no start can, so there is nothing to check.
 			DateTime start = DateTime.Today.AddDays(1);
+			if (start.Year != DateTime.Today.Year)
+				return;
 			Config.Connection = "Data Source=" + SqlLayerTests.NewFile(".sdf");
 			Config.GJahr = DateTime.Today.Year;
 			Config.AnzeigeAufgaben = false;
