@@ -476,7 +476,7 @@ namespace DevExpress.XtraEditors
 
 		internal override Control CreatePopupContent()
 		{
-			ListBox list = new ListBox();
+			ListBox list = new ListBox { Font = Font, IntegralHeight = false };
 			for (int i = 0; i < ItemCount; i++) list.Items.Add(ItemText(i));
 			list.SelectedIndex = ListIndex < ItemCount ? ListIndex : -1;
 			list.Size = new Size(Math.Max(Width, 80), Math.Min(Math.Max(ItemCount, 1), 12) * list.ItemHeight + 6);
