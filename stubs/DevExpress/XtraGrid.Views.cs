@@ -244,6 +244,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.CellParsing += delegate(object s, DataGridViewCellParsingEventArgs e) { if (e.Value is string) e.ParsingApplied = true; };
 			grid.CurrentCellChanged += delegate { if (syncing == 0 && grid.CurrentCell != null) SetFocused(grid.CurrentCell.RowIndex, false); };
 			grid.SelectionChanged += delegate { if (syncing == 0) ReadSelectionFromGrid(); };
+			// A click on the row that is already current changes no grid selection; it still selects that row.
+			grid.CellClick += delegate { if (syncing == 0) ReadSelectionFromGrid(); };
 			grid.ColumnHeaderMouseClick += OnHeaderClick;
 			grid.ColumnWidthChanged += delegate(object s, DataGridViewColumnEventArgs e) { GridColumn c = e.Column.Tag as GridColumn; if (c != null && syncing == 0) { syncing++; c.Width = e.Column.Width; syncing--; } };
 			grid.DoubleClick += delegate { if (DoubleClick != null) DoubleClick(this, EventArgs.Empty); };
@@ -567,7 +569,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			foreach (GridColumn c in Columns) if (c.GroupIndex >= 0 && rows.Table.Columns.Contains(c.FieldName)) keys.Add(c);
 			keys.Sort(delegate(GridColumn a, GridColumn b) { return a.GroupIndex.CompareTo(b.GroupIndex); });
 			List<GridColumn> sorted = new List<GridColumn>();
-			foreach (GridColumn c in Columns) if (c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None && rows.Table.Columns.Contains(c.FieldName)) sorted.Add(c);
+			// A DataView cannot sort by a name holding a comma (an unnamed expression column, as SQLite names it).
+			foreach (GridColumn c in Columns) if (c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None && rows.Table.Columns.Contains(c.FieldName) && c.FieldName.IndexOf(',') < 0) sorted.Add(c);
 			sorted.Sort(delegate(GridColumn a, GridColumn b) { return a.SortIndex.CompareTo(b.SortIndex); });
 			keys.AddRange(sorted);
 			StringBuilder sb = new StringBuilder();
