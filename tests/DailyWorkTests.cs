@@ -11,16 +11,13 @@ using PELVIVEL.Getreideaufkauf.Forms;
 using PELVIVEL.Tools.SQL;
 using Xunit;
 
+using static Getreideaufkauf.Tests.FormFields;
+
 namespace Getreideaufkauf.Tests
 {
 	/// <summary>The daily-work windows (deliveries, scale list, task window, settings) as the main window opens them.</summary>
 	public class DailyWorkTests
 	{
-		static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
 		static void Sql(Instance db, string stmt)
 		{
 			db.CreateQuery().ExecuteCommand(stmt, SQLQueryType.SQLUpdateData);

@@ -11,16 +11,13 @@ using PELVIVEL.Tools.Log;
 using PELVIVEL.Tools.Win32;
 using Xunit;
 
+using static Getreideaufkauf.Tests.FormFields;
+
 namespace Getreideaufkauf.Tests
 {
 	/// <summary>The settings dialogs of frmDbSettings and the database window, on a fresh .sdf.</summary>
 	public class SettingsTests
 	{
-		static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
 		/// <summary>Shows the dialog, lets the test type into it, clicks OK and returns the result.</summary>
 		static DialogResult Ok(Form form, Action<Form> type)
 		{

@@ -10,22 +10,19 @@ using PELVIVEL.Getreideaufkauf.Forms;
 using PELVIVEL.Tools.SQL;
 using Xunit;
 
+using static Getreideaufkauf.Tests.FormFields;
+
 namespace Getreideaufkauf.Tests
 {
 	public class StreifenEditTests
 	{
-		static T Ctl<T>(Form f, string name) where T : class
-		{
-			return f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) as T;
-		}
-
 		/// <summary>Types into an editor and leaves it, as the user does.</summary>
 		static void Type(Form f, string name, string text, string next)
 		{
-			BaseEdit e = Ctl<BaseEdit>(f, name);
+			BaseEdit e = Field<BaseEdit>(f, name);
 			e.Focus();
 			e.Text = text;
-			Ctl<Control>(f, next).Focus();
+			Field<Control>(f, next).Focus();
 			Application.DoEvents();
 		}
 
@@ -47,17 +44,17 @@ namespace Getreideaufkauf.Tests
 			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
 			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
 			frm.Show();
-			Ctl<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
-			Ctl<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
+			Field<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
+			Field<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
 			Type(frm, "edtWaage", "25000", "edtAbfall");
 			typeof(frmStreifenEdit).GetMethod("UseAgroXml", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { agroXml });
-			Assert.Equal(16m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtFTWert").EditValue));
+			Assert.Equal(16m, Convert.ToDecimal(Field<BaseEdit>(frm, "edtFTWert").EditValue));
 			Type(frm, "edtASWert", "2", "edtTxt1");
-			DataRow qt = Ctl<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewListQT").GetDataRow(0);
+			DataRow qt = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewListQT").GetDataRow(0);
 			Assert.Equal(1, Convert.ToInt32(qt[1]));
-			Assert.Equal(0.5m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtASAb").EditValue));
-			Assert.Equal(23750m, Convert.ToDecimal(Ctl<BaseEdit>(frm, "edtNetto").EditValue));
-			Ctl<SimpleButton>(frm, "btnOK").PerformClick();
+			Assert.Equal(0.5m, Convert.ToDecimal(Field<BaseEdit>(frm, "edtASAb").EditValue));
+			Assert.Equal(23750m, Convert.ToDecimal(Field<BaseEdit>(frm, "edtNetto").EditValue));
+			Field<SimpleButton>(frm, "btnOK").PerformClick();
 			Assert.Equal(DialogResult.OK, frm.DialogResult);
 
 			DataRow ws = WIEGESTR.Select(db, true, dr[0]).Rows[0];

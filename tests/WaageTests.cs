@@ -11,15 +11,12 @@ using PELVIVEL.Getreideaufkauf.Forms;
 using PELVIVEL.Tools.SQL;
 using Xunit;
 
+using static Getreideaufkauf.Tests.FormFields;
+
 namespace Getreideaufkauf.Tests
 {
 	public class WaageTests
 	{
-		static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
-		}
-
 		/// <summary>
 		/// Runs the scale stand-in on a pseudo-terminal with the settings (waage.config.xml) pointed
 		/// at it while the action runs.
