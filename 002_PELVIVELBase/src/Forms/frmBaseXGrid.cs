@@ -63,6 +63,7 @@ namespace PELVIVEL.Base.Forms
 			// Registered here, not in the designer code, so the empty-to-DBNull conversion applies
 			// to every derived grid.
 			gridViewList.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(gridViewList_ValidatingEditor);
+			gridViewList.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(gridViewList_SelectionChanged);
 		}
 
 		/// <summary>
@@ -556,6 +557,11 @@ namespace PELVIVEL.Base.Forms
 		private void edtSearch_TextChanged(object sender, System.EventArgs e)
 		{
 			SearchModified = true;
+		}
+
+		private void gridViewList_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
+		{
+			UpdateCmdUI();
 		}
 
 		private void gridViewList_DoubleClick(object sender, System.EventArgs e)
