@@ -102,7 +102,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						// The customer and article rows are reused while consecutive deliveries
 						// share them. Otherwise exactly one row must come back, or the preview
 						// aborts.
-						if ( !drArtikel[(int)dsArtikel.IDCol].Equals( drSource[(int)dsWiegestreifen.ARTIKEL_ID] ) ) {
+						if ( !drArtikel[(int)dsArtikel.IDCol].Equals( drSource[(int)dsWiegeStreifen.ARTIKEL_ID] ) ) {
 							System.Data.DataTable t = Getreideaufkauf.Database.Tables.ARTIKEL.Select( wiz.DbInstance, drSource[(int)dsWiegeStreifen.ARTIKEL_ID] );
 							if ( t.Rows.Count == 1 )
 								drArtikel = t.Rows[0];
@@ -134,14 +134,14 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						// are cleared first and skipped deliveries still advance the index.
 						drAbrechung[(int)dsAbrechnung.PosCol] = -(nRowStr + 1);
 						drAbrechung[(int)dsAbrechnung.WiegestreifenCol] = drSource[(int)dsWiegeStreifen.IDCol];
-						drAbrechung[(int)dsAbrechnung.WiegestreifenNrCol] = drSource[(int)dsWiegestreifen.NrCol];
-						drAbrechung[(int)dsAbrechnung.ArtikelCol] = drSource[(int)dsWiegestreifen.ARTIKEL_ID];
-						drAbrechung[(int)dsAbrechnung.ArtikelNrCol] = drSource[(int)dsWiegestreifen.ARTIKEL_NAME];
-						drAbrechung[(int)dsAbrechnung.KundeCol] = drSource[(int)dsWiegestreifen.KUNDE_ID];
-						drAbrechung[(int)dsAbrechnung.KundeNrCol] = drSource[(int)dsWiegestreifen.KUNDE_NAME];
+						drAbrechung[(int)dsAbrechnung.WiegestreifenNrCol] = drSource[(int)dsWiegeStreifen.NrCol];
+						drAbrechung[(int)dsAbrechnung.ArtikelCol] = drSource[(int)dsWiegeStreifen.ARTIKEL_ID];
+						drAbrechung[(int)dsAbrechnung.ArtikelNrCol] = drSource[(int)dsWiegeStreifen.ARTIKEL_NAME];
+						drAbrechung[(int)dsAbrechnung.KundeCol] = drSource[(int)dsWiegeStreifen.KUNDE_ID];
+						drAbrechung[(int)dsAbrechnung.KundeNrCol] = drSource[(int)dsWiegeStreifen.KUNDE_NAME];
 						drAbrechung[(int)dsAbrechnung.EWGCol] = gpreis;
 						drAbrechung[(int)dsAbrechnung.StatFaktorCol] = dStatistikFaktor;
-						drAbrechung[(int)dsAbrechnung.WarenwertCol] = drSource[(int)dsWiegestreifen.LOT_NR];
+						drAbrechung[(int)dsAbrechnung.WarenwertCol] = drSource[(int)dsWiegeStreifen.LOT_NR];
 						drAbrechung[(int)dsAbrechnung.WWbCol] = drSource[(int)dsWiegeStreifen.ABHOL_ID];
 						drAbrechung[(int)dsAbrechnung.HLGCol] = 0;
 						drAbrechung[(int)dsAbrechnung.QTkgCol] = 0;
@@ -189,8 +189,8 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						#endregion
 
 						// HLG
-						if ( wiz.pageParam.HLG && drSource[(int)dsWiegestreifen.HLG] != System.DBNull.Value ) {
-							drAbrechung[(int)dsAbrechnung.HLGCol] = System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.HLG] );
+						if ( wiz.pageParam.HLG && drSource[(int)dsWiegeStreifen.HLG] != System.DBNull.Value ) {
+							drAbrechung[(int)dsAbrechnung.HLGCol] = System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.HLG] );
 
 							drAbrechPos = dtAbrechPos.NewRow();
 							drAbrechPos[(int)dsFibuBuchungDetail.LfdNrCol] = drAbrechung[(int)dsAbrechnung.PosCol];
@@ -204,7 +204,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						}
 
 						// Qualitäten
-						System.Data.DataTable dtQT = Getreideaufkauf.Database.Tables.WIEGESTR_QT.Select( wiz.DbInstance, drSource[(int)dsWiegestreifen.IDCol] );
+						System.Data.DataTable dtQT = Getreideaufkauf.Database.Tables.WIEGESTR_QT.Select( wiz.DbInstance, drSource[(int)dsWiegeStreifen.IDCol] );
 
 						// First sieving keeps ANTEIL_BRT percent of the quantity in WarenwertCol,
 						// rounded to whole units away from zero, and moves the rest to
@@ -271,7 +271,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 							}
 						}
 
-						System.Data.DataTable dtZapStellen = Getreideaufkauf.Database.Tables.WIEGESTR_ZAP.Select( wiz.DbInstance, drSource[(int)dsWiegestreifen.IDCol] );
+						System.Data.DataTable dtZapStellen = Getreideaufkauf.Database.Tables.WIEGESTR_ZAP.Select( wiz.DbInstance, drSource[(int)dsWiegeStreifen.IDCol] );
 
 						// Only ZAP rows enabled on the parameter page, with SZ_PLUSMINUS "0",
 						// VERRECHNUNGS_KENNUNG "1" and a BETRAG, count here as per-unit
@@ -378,16 +378,16 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						#endregion
 
 						// Trocknung
-						if ( wiz.pageParam.Trocknung && drSource[(int)dsWiegestreifen.TROCKNUNG] != System.DBNull.Value ) {
-							decimal dbSatz = System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.TROCKNUNG_PREIS] )
-											* System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.TROCKNUNG] );
+						if ( wiz.pageParam.Trocknung && drSource[(int)dsWiegeStreifen.TROCKNUNG] != System.DBNull.Value ) {
+							decimal dbSatz = System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG_PREIS] )
+											* System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG] );
 
 							// The drying deduction is EW / statistics factor × TROCKNUNG, rounded
 							// to cents and stored negative. Example: 25,000 / 100 × 1.20 gives
 							// −300.00. EW and TROCKNUNG_PREIS must also be set, or the conversions
 							// throw.
-							drAbrechung[(int)dsAbrechnung.TrocknungCol] = - decimal.Round( ( System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.EW] ) / dStatistikFaktor )
-								* System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.TROCKNUNG] ), 2, System.MidpointRounding.AwayFromZero );
+							drAbrechung[(int)dsAbrechnung.TrocknungCol] = - decimal.Round( ( System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.EW] ) / dStatistikFaktor )
+								* System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG] ), 2, System.MidpointRounding.AwayFromZero );
 
 							if ( menge < 0 )
 								drAbrechung[(int)dsAbrechnung.TrocknungCol] = - System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.TrocknungCol] );
@@ -403,11 +403,11 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 						}
 
 						// Aspiration
-						if ( wiz.pageParam.Aspiration && drSource[(int)dsWiegestreifen.ASPIRATION] != System.DBNull.Value ) {
+						if ( wiz.pageParam.Aspiration && drSource[(int)dsWiegeStreifen.ASPIRATION] != System.DBNull.Value ) {
 							// This follows the drying rule: EW / factor × ASPIRATION, stored
 							// negative and flipped for a negative net quantity.
-							drAbrechung[(int)dsAbrechnung.AspirationCol] = - decimal.Round( ( System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.EW] ) / dStatistikFaktor )
-								* System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.ASPIRATION] ), 2, System.MidpointRounding.AwayFromZero );
+							drAbrechung[(int)dsAbrechnung.AspirationCol] = - decimal.Round( ( System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.EW] ) / dStatistikFaktor )
+								* System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.ASPIRATION] ), 2, System.MidpointRounding.AwayFromZero );
 
 							if ( menge < 0 )
 								drAbrechung[(int)dsAbrechnung.AspirationCol] = - System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.AspirationCol] );
@@ -417,7 +417,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 							drAbrechPos[(int)dsAbrechnungPos.PosCol] = rowper++;
 							drAbrechPos[(int)dsAbrechnungPos.KennungCol] = "AS";
 							drAbrechPos[(int)dsAbrechnungPos.BezeichnungCol] = "Aspiration";
-							drAbrechPos[(int)dsAbrechnungPos.WertCol] = - System.Convert.ToDecimal( drSource[(int)dsWiegestreifen.ASPIRATION] ); ;
+							drAbrechPos[(int)dsAbrechnungPos.WertCol] = - System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.ASPIRATION] ); ;
 							drAbrechPos[(int)dsAbrechnungPos.WechselkursCol] = drAbrechung[(int)dsAbrechnung.AspirationCol];
 							dtAbrechPos.Rows.Add( drAbrechPos );
 						}

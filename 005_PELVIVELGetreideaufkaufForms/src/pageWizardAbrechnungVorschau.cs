@@ -79,16 +79,6 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			ASPIRATION = WIEGESTR.Columns.WS_AS_AB, EW = WIEGESTR.Columns.WS_GW_BRUTTO
 		}
 
-		/// <summary>Columns of a delivery (WIEGESTR), second spelling.</summary>
-		public enum dsWiegestreifen
-		{
-			IDCol = WIEGESTR.Columns.WS_ID, NrCol = WIEGESTR.Columns.WS_NR, KUNDE_ID = WIEGESTR.Columns.KD_ID, KUNDE_NAME = WIEGESTR.Columns.KD_NAME,
-			ARTIKEL_ID = WIEGESTR.Columns.ART_ID, ARTIKEL_NAME = WIEGESTR.Columns.ART_NAME, PreisCol = WIEGESTR.Columns.WS_ART_PREIS,
-			NettoCol = WIEGESTR.Columns.WS_GW_NETTO, LOT_NR = WIEGESTR.Columns.WS_GW_NETTO2, ABHOL_ID = WIEGESTR.Columns.WS_LAGER,
-			HLG = WIEGESTR.Columns.WS_HL_AB, TROCKNUNG = WIEGESTR.Columns.WS_FT_TR, TROCKNUNG_PREIS = WIEGESTR.Columns.WS_FT_TR_FAKTOR,
-			ASPIRATION = WIEGESTR.Columns.WS_AS_AB, EW = WIEGESTR.Columns.WS_GW_BRUTTO
-		}
-
 		public enum dsKunde { IDCol = KUNDE.Columns.KD_ID, UmsatzsteuerCol = KUNDE.Columns.KD_UST }
 
 		public enum dsArtikel { IDCol = ARTIKEL.Columns.ART_ID, UmsatzSteuerCol = ARTIKEL.Columns.ART_UST, StatFaktorCol = ARTIKEL.Columns.ART_ME }

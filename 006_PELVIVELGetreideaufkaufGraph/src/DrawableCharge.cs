@@ -380,7 +380,7 @@ namespace PELVIVEL.Getreideaufkauf.Graph
             // Setup the Expander Image
             _picMainExpander = new PictureBox();
             _picMainExpander.Name = "picExpander";
-            _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Resource1.MainCollapse13;
+            _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Properties.Resources.MainCollapse13;
             _picMainExpander.Width = _expanderSize;
             _picMainExpander.Height = _expanderSize;
             _picMainExpander.Click += new EventHandler(_picMainExpander_Click);
@@ -418,11 +418,11 @@ namespace PELVIVEL.Getreideaufkauf.Graph
             {
                 case States.PartiallyCollasped:
                 case States.Expanded:
-                    _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Resource1.MainCollapse13;
+                    _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Properties.Resources.MainCollapse13;
                     showExpanders(true);
                     break;
                 case States.Collapsed:
-                    _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Resource1.MainExpand13;
+                    _picMainExpander.Image = global::PELVIVEL.Getreideaufkauf.Graph.Properties.Resources.MainExpand13;
                     showExpanders(false);
                     break;
             }
