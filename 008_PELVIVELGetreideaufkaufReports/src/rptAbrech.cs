@@ -329,6 +329,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 						if( dt0.Rows.Count == 1 ) {
 							this.MailAddress = cfg.GetMailByCfgValue(KD_MAIL, dt0.Rows[0]["KD_MAIL1"], dt0.Rows[0]["KD_MAIL2"]);
 							this.ExportName = "Abrechnung_" + dt0.Rows[0]["RG_NR"].ToString(); 
+							this.ExportName = string.Join( "_" , this.ExportName.Split( Path.GetInvalidFileNameChars() ) );
 
 
 						}else{
