@@ -325,6 +325,14 @@ namespace PELVIVEL.Base.Reporting
             this.lblMailBody.TabIndex = 17;
             this.lblMailBody.Text = "Text:";
             // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(225, 364);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(393, 364);
+            // 
             // frmSplit
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
