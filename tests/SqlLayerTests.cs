@@ -1,6 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using DevExpress.XtraGrid.Views.Grid;
+using PELVIVEL.Getreideaufkauf.Database;
+using PELVIVEL.Getreideaufkauf.Database.Tables;
+using PELVIVEL.Getreideaufkauf.Forms;
 using PELVIVEL.Tools.SQL;
 using Xunit;
 
@@ -86,6 +92,69 @@ namespace Getreideaufkauf.Tests
 			q.ExecuteCommand("SELECT ID, NAME FROM T_DW", SQLQueryType.SQLSelect);
 			Assert.Equal(1, q.GetRowCount());
 			Assert.Equal("Roggen", q[0, "NAME"]);
+		}
+
+		/// <summary>frmQT copies the positions by INSERT INTO ... (cols) ( SELECT ... ), which SQL Server takes.</summary>
+		[Fact]
+		public void QualityTable_Copy_Takes_Its_Positions_Along()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			DataRow tab = QT_TAB.Select(db).Rows.Add(DBNull.Value, "Protein", DBNull.Value, 0);
+			QT_TAB.CreateWriter(db).Save(tab);
+			DataRow pos = QT_TAB_POS.Select(db, tab[0]).Rows.Add(tab[0], "Protein", DBNull.Value, DBNull.Value, 10m, 12m, 1.5m);
+			QT_TAB_POS.CreateWriter(db).Save(pos);
+			frmQT f = new frmQT(db);
+			f.Show();
+			FormFields.Field<GridView>(f, "gridViewList").SelectRow(0);
+			typeof(PELVIVEL.Base.Forms.frmBaseXGrid).GetMethod("Copy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+			f.Close();
+			DataRow copy = QT_TAB.Select(db).Rows.Cast<DataRow>().Single(r => (string)r[1] == "Kopie von Protein");
+			Assert.Equal(new[] { 1.5m }, QT_TAB_POS.Select(db, copy[0]).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r[(int)QT_TAB_POS.Columns.QT_POS_AB])));
+		}
+
+		/// <summary>23,520 kg at 2 % and 17,280 kg at 4 % admixture in one batch average 2.847 %, not 2 (integer division).</summary>
+		[Fact]
+		public void Batch_Average_Divides_Decimals_As_Decimals()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			DataTable t = WIEGESTR.Select(db, true, -1);
+			DataWriter posWriter = CHARGE_POS.CreateWriter(db);
+			foreach (decimal[] d in new[] { new[] { 23520m, 2m }, new[] { 17280m, 4m } })
+			{
+				DataRow ws = t.Rows.Add();
+				ws[(int)WIEGESTR.Columns.WS_NR] = d[0].ToString();
+				ws[(int)WIEGESTR.Columns.WS_EA] = 1;
+				ws[(int)WIEGESTR.Columns.WS_GW_NETTO] = d[0];
+				ws[(int)WIEGESTR.Columns.WS_AS_WERT] = d[1];
+				ws[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+				WIEGESTR.CreateWriter(db).Save(ws);
+				DataRow pos = CHARGE_POS.Select(db, 1, null).Rows.Add();
+				pos[0] = 1; pos[2] = ws[0]; pos[10] = DateTime.Today; pos[12] = d[0];
+				posWriter.Insert(pos);
+			}
+			DataRow besatz = CHARGE.Durchschnittswerte(db, 1, 0).Select("QT_CODE = 'AS'").Single();
+			Assert.Equal(2.85m, Math.Round(Convert.ToDecimal(besatz["QT_WERT"]), 2));
+		}
+
+		/// <summary>
+		/// The settlement list's rate and sums are expressions: they come back as decimal, whatever
+		/// type the first row's value had (19 % before 10.7 % gave 11).
+		/// </summary>
+		[Fact]
+		public void Settlement_List_Keeps_Decimal_Expression_Columns()
+		{
+			Instance db = ReportsTests.WithCustomers();
+			db.AnzeigeNurGJahr = false;
+			ISQLQuery q = db.CreateQuery();
+			foreach (object[] v in new[] { new object[] { 1, "23/0001", 1000m, 19m }, new object[] { 2, "23/0002", 2856.06m, 10.7m } })
+			{
+				q.ClearParams();
+				q.SetParam("ID", v[0]); q.SetParam("NR", v[1]); q.SetParam("NETTO", v[2]); q.SetParam("SATZ", v[3]);
+				q.ExecuteCommand("INSERT INTO MAP_RECH (RG_ID, RG_NR, RG_DATUM, KD_ID) VALUES (:ID, :NR, GETDATE(), 1)", SQLQueryType.SQLUpdateData);
+				q.ExecuteCommand("INSERT INTO MAP_ABRECH (ABR_ID, RG_ID, ABR_NETTO, ABR_UST_SATZ) VALUES (:ID, :ID, :NETTO, :SATZ)", SQLQueryType.SQLUpdateData);
+			}
+			DataRow rg = RECH.Search(db, true, "").Rows[1];
+			Assert.Equal(new object[] { "23/0002", 2856.06m, 10.7m }, new[] { rg[(int)RECH.Columns.RG_NR], rg[(int)RECH.Columns.ABR_SUM_NETTO], rg[(int)RECH.Columns.ABR_UST_SATZ] });
 		}
 
 		[Fact]

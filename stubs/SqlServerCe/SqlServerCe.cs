@@ -23,6 +23,11 @@ namespace System.Data.SqlServerCe
 			@"\bLEN\s*\(", "LENGTH(",
 			@"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')",
 			@"\bCONVERT\s*\(\s*N?VARCHAR\s*,\s*([\w.]+)\s*,\s*104\s*\)", "strftime('%d.%m.%Y', $1)",
+			// SQL Server takes a SELECT in parentheses after an INSERT's column list, SQLite only a bare one.
+			@"(?s)^(\s*INSERT\s+INTO\s+\w+\s*\([^()]*\)\s*)\(\s*(SELECT\b.*)\)\s*$", "$1$2",
+			// A decimal keeps its fraction: with REAL affinity SQLite stores 2.0 as 2.0, not as the integer 2
+			// (an integer / integer division truncates). The reader still gives such a column as decimal.
+			@"\b(DECIMAL|NUMERIC)\s*\(", "REAL $1(",
 			@"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')",
 		};
 

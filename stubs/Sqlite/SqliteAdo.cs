@@ -65,7 +65,7 @@ namespace Stubs.Sqlite
 		public override void Prepare() { }
 		public override int ExecuteNonQuery() { return Run(c => c.ExecuteNonQuery()); }
 		public override object ExecuteScalar() { return Run(c => c.ExecuteScalar()); }
-		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Run(c => c.ExecuteReader(behavior)); }
+		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Run(c => TypedReader.Read(c.ExecuteReader(behavior))); }
 
 		private T Run<T>(Func<SqliteCommand, T> execute)
 		{
@@ -82,6 +82,72 @@ namespace Stubs.Sqlite
 			try { return execute(inner); }
 			catch (SqliteException ex) { throw Error(ex); }
 		}
+	}
+
+	/// <summary>
+	/// A SQLite reader's rows, read ahead and typed as SQL Server types them. SQLite gives each value
+	/// its own type and its reader takes an expression column's type from the first row (10.7 came
+	/// back as 11 after a row holding 19); a column declared DECIMAL or NUMERIC, and an expression
+	/// column holding a non-integer number in any row, reads as decimal.
+	/// </summary>
+	internal sealed class TypedReader : DbDataReader
+	{
+		private readonly DataTable schema;
+		private readonly List<object[]> rows = new List<object[]>();
+		private int row = -1;
+		private bool closed;
+
+		internal static TypedReader Read(SqliteDataReader r)
+		{
+			using (r)
+				return new TypedReader(r);
+		}
+
+		private TypedReader(SqliteDataReader r)
+		{
+			schema = r.GetSchemaTable();
+			string[] declared = new string[r.FieldCount];
+			for (int i = 0; i < declared.Length; i++) declared[i] = r.GetDataTypeName(i);
+			while (r.Read()) { object[] v = new object[r.FieldCount]; r.GetValues(v); rows.Add(v); }
+			for (int i = 0; i < declared.Length; i++)
+				if (System.Text.RegularExpressions.Regex.IsMatch(declared[i], "DECIMAL|NUMERIC", System.Text.RegularExpressions.RegexOptions.IgnoreCase)
+					|| declared[i].Length == 0 && rows.Exists(v => v[i] is double))
+					schema.Rows[i]["DataType"] = typeof(decimal);
+		}
+
+		public override int FieldCount { get { return schema.Rows.Count; } }
+		public override bool HasRows { get { return rows.Count > 0; } }
+		public override bool IsClosed { get { return closed; } }
+		public override int RecordsAffected { get { return -1; } }
+		public override int Depth { get { return 0; } }
+		public override object this[int i] { get { return GetValue(i); } }
+		public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
+		public override bool Read() { return ++row < rows.Count; }
+		public override bool NextResult() { return false; }
+		public override void Close() { closed = true; }
+		public override DataTable GetSchemaTable() { return schema; }
+		public override string GetName(int i) { return (string)schema.Rows[i]["ColumnName"]; }
+		public override int GetOrdinal(string name) { int i = FieldCount - 1; while (i >= 0 && !string.Equals(GetName(i), name, StringComparison.OrdinalIgnoreCase)) i--; return i; }
+		public override Type GetFieldType(int i) { return (Type)schema.Rows[i]["DataType"]; }
+		public override string GetDataTypeName(int i) { return GetFieldType(i).Name; }
+		public override object GetValue(int i) { object v = rows[row][i]; return GetFieldType(i) == typeof(decimal) && !(v is DBNull) ? Convert.ToDecimal(v) : v; }
+		public override int GetValues(object[] values) { int n = Math.Min(values.Length, FieldCount); for (int i = 0; i < n; i++) values[i] = GetValue(i); return n; }
+		public override bool IsDBNull(int i) { return rows[row][i] is DBNull; }
+		public override IEnumerator GetEnumerator() { return new DbEnumerator(this); }
+		public override bool GetBoolean(int i) { return Convert.ToBoolean(GetValue(i)); }
+		public override byte GetByte(int i) { return Convert.ToByte(GetValue(i)); }
+		public override char GetChar(int i) { return Convert.ToChar(GetValue(i)); }
+		public override DateTime GetDateTime(int i) { return Convert.ToDateTime(GetValue(i)); }
+		public override decimal GetDecimal(int i) { return Convert.ToDecimal(GetValue(i)); }
+		public override double GetDouble(int i) { return Convert.ToDouble(GetValue(i)); }
+		public override float GetFloat(int i) { return Convert.ToSingle(GetValue(i)); }
+		public override Guid GetGuid(int i) { return (Guid)GetValue(i); }
+		public override short GetInt16(int i) { return Convert.ToInt16(GetValue(i)); }
+		public override int GetInt32(int i) { return Convert.ToInt32(GetValue(i)); }
+		public override long GetInt64(int i) { return Convert.ToInt64(GetValue(i)); }
+		public override string GetString(int i) { return Convert.ToString(GetValue(i)); }
+		public override long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length) { throw new NotSupportedException(); }
+		public override long GetChars(int i, long offset, char[] buffer, int bufferOffset, int length) { throw new NotSupportedException(); }
 	}
 
 	public abstract class SqliteDbParameter : DbParameter
