@@ -9,6 +9,8 @@ using PELVIVEL.Getreideaufkauf.Forms;
 using PELVIVEL.Tools.SQL;
 using Xunit;
 
+using static Getreideaufkauf.Tests.FormFields;
+
 namespace Getreideaufkauf.Tests
 {
 	public class AbrechnungTests
@@ -151,6 +153,26 @@ namespace Getreideaufkauf.Tests
 
 			wiz.pageVorschau.DeleteAbrechTables();
 			Assert.Equal(0, Count(db, "SELECT COUNT(*) FROM MAP_RECH") + Count(db, "SELECT COUNT(*) FROM MAP_ABRECH") + Count(db, "SELECT COUNT(*) FROM MAP_ABRECH_POS"));
+		}
+
+		[Fact]
+		public void BookingJournal_One_Selected_Row_Enables_Edit_And_Export()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			db.AnzeigeNurGJahr = false;
+			DataRow jrn = JOURNAL.Select(db, DBNull.Value).Rows.Add();
+			jrn[(int)JOURNAL.Columns.JRN_DATUM] = Tag;
+			JOURNAL.CreateWriter(db).Save(jrn);
+			frmBuch buch = new frmBuch(db);
+			buch.Show();
+			DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(buch, "gridViewList");
+			// The list opens with its first row focused; the user deselects and selects it again.
+			view.UnselectRow(0);
+			Assert.False(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnEdit").Enabled);
+			view.SelectRow(0);
+			Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnEdit").Enabled);
+			Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnFnExport").Enabled);
+			buch.Close();
 		}
 	}
 }

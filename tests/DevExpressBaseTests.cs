@@ -100,11 +100,14 @@ namespace Getreideaufkauf.Tests
 			t.Rows.Add(4, 0.25m);
 			Assert.Equal(60m, v.Columns["MENGE"].SummaryItem.SummaryValue);
 
-			// Edit hands over every selected row in view order.
+			// Edit needs exactly one selected row (UpdateCmdUI follows the selection) and hands it over.
 			v.SelectRow(0);
 			f.ClickEdit();
-			Assert.Equal(new[] { 2, 3 }, f.Edited.Select(e => (int)e.RowData["NR"]));
-			Assert.Equal(new[] { 0, 2 }, f.Edited.Select(e => e.RowHandle));
+			Assert.Empty(f.Edited);
+			v.UnselectRow(2);
+			f.ClickEdit();
+			Assert.Equal(new[] { 2 }, f.Edited.Select(e => (int)e.RowData["NR"]));
+			Assert.Equal(new[] { 0 }, f.Edited.Select(e => e.RowHandle));
 
 			// A double click edits the row under the mouse.
 			f.Edited.Clear();
