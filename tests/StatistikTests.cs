@@ -189,5 +189,40 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(new[] { 1.5m, 3m }, b.Interval);
 			b.Close();
 		}
+
+		[Fact]
+		public void WelcomePage_Loads_Saved_Parameters_Into_The_Following_Page()
+		{
+			Instance db = Db();
+			frmWizardStatistik a = new frmWizardStatistik(db, StatistikTyp.Preis);
+			a.Show();
+			a.Next();
+			a.ArtikelId = 2;
+			a.Lager = 3;
+			a.Menge = StatistikMenge.Netto2;
+			string file = SqlLayerTests.NewFile(".gtrstat");
+			Assert.True(a.SaveSettingsToFile(file));
+			a.Close();
+
+			frmWizardStatistik b = new frmWizardStatistik(db, StatistikTyp.Preis);
+			b.Show();
+			// The open-file dialog: the file's path typed into its name box, then its accept button.
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.AcceptButton != null);
+				if (d == null) return;
+				timer.Stop();
+				d.ActiveControl.Text = file;
+				((Button)d.AcceptButton).PerformClick();
+			};
+			timer.Start();
+			Click(b.pageWelcome, "btnDatei");
+			b.Next();
+			Assert.Equal(2, Convert.ToInt32(b.ArtikelId));
+			Assert.Equal(3, b.Lager);
+			Assert.Equal(StatistikMenge.Netto2, b.Menge);
+			b.Close();
+		}
 	}
 }
