@@ -68,5 +68,28 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(Path.GetFileName(agroXml), AGRO_XML.Select(db, dr[0]).Rows[0][(int)AGRO_XML.Columns.AGROXML_FILENAME]);
 			frm.Dispose();
 		}
+
+		[Fact]
+		public void Import_Flag_Set_In_frmCfgAgroXmlKd_Shows_The_AgroXml_Button_Of_The_Delivery()
+		{
+			Instance db = StreifenTests.WithArticle();
+			frmCfgAgroXmlKd cfg = new frmCfgAgroXmlKd(db);
+			cfg.Show();
+			DevExpress.XtraGrid.Views.Grid.GridView v = Field<DevExpress.XtraGrid.Views.Grid.GridView>(cfg, "gridViewList");
+			v.SetRowCellValue(0, v.Columns[(int)AGRO_KD.Columns.AGROKD_IN], (short)1);
+			Field<SimpleButton>(cfg, "btnOK").PerformClick();
+			Assert.Equal(DialogResult.OK, cfg.DialogResult);
+
+			DataRow dr = WIEGESTR.Select(db, true, -1).Rows.Add();
+			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
+			dr[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.Today;
+			dr[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;
+			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
+			frm.Show();
+			Field<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
+			Assert.True(Field<SimpleButton>(frm, "btnAgroXml").Visible);
+			frm.Dispose();
+		}
 	}
 }

@@ -82,6 +82,7 @@ namespace PELVIVEL.Getreideaufkauf.App
 			adminItems.Add(AddItem(menuAdmin, "Datenbank Getreideaufkauf...", delegate { new frmDbPELVIVEL(db).ShowDialog(this); }));
 			adminItems.Add(AddItem(menuAdmin, "Eigenschaften SC-Line...", delegate { new frmDbSCLine(db).ShowDialog(this); }));
 			adminItems.Add(AddItem(menuAdmin, "Zuordnung agroXML-Qualitäten...", delegate { new frmCfgAgroXmlQt(db).ShowDialog(this); }));
+			adminItems.Add(AddItem(menuAdmin, "Zuordnung agroXML-Kunden...", delegate { new frmCfgAgroXmlKd(db).ShowDialog(this); }));
 			adminItems.Add(AddItem(menuAdmin, "Exporteinstellungen...", delegate { new frmCfgSCLineExport(db).ShowDialog(this); }));
 			foreach (BarButtonItem item in adminItems)
 				item.Enabled = false;
