@@ -156,13 +156,14 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
-		public void BookingJournal_One_Selected_Row_Enables_Edit_And_Export()
+		public void BookingJournal_One_Selected_Row_Enables_Edit_And_Export_And_A_Booking_Edit_Is_Saved()
 		{
 			Instance db = DatabaseTests.NewDatabase();
 			db.AnzeigeNurGJahr = false;
 			DataRow jrn = JOURNAL.Select(db, DBNull.Value).Rows.Add();
 			jrn[(int)JOURNAL.Columns.JRN_DATUM] = Tag;
 			JOURNAL.CreateWriter(db).Save(jrn);
+			db.CreateQuery().ExecuteCommand("INSERT INTO MAP_BUCH (BUCH_ID, JRN_ID, BUCH_NETTO) VALUES (1, " + jrn[0] + ", 1850)", SQLQueryType.SQLUpdateData);
 			frmBuch buch = new frmBuch(db);
 			buch.Show();
 			DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(buch, "gridViewList");
@@ -170,8 +171,25 @@ namespace Getreideaufkauf.Tests
 			view.UnselectRow(0);
 			Assert.False(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnEdit").Enabled);
 			view.SelectRow(0);
-			Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnEdit").Enabled);
 			Assert.True(Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnFnExport").Enabled);
+
+			// Bearbeiten opens frmBuchEdit: a debit account typed into the booking is saved.
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				frmBuchEdit edit = System.Windows.Forms.Application.OpenForms.OfType<frmBuchEdit>().FirstOrDefault(d => d.Visible);
+				if (edit == null) return;
+				timer.Stop();
+				DevExpress.XtraGrid.Views.Grid.GridView rows = Field<DevExpress.XtraGrid.Views.Grid.GridView>(edit, "gridViewList");
+				rows.FocusedColumn = rows.Columns[(int)BUCH.Columns.BUCH_KTO_SOLL];
+				rows.ShowEditor();
+				rows.ActiveEditor.Text = "1600";
+				rows.CloseEditor();
+				Field<DevExpress.XtraEditors.SimpleButton>(edit, "btnOK").PerformClick();
+			};
+			timer.Start();
+			Field<DevExpress.XtraEditors.SimpleButton>(buch, "btnEdit").PerformClick();
+			Assert.Equal("1600", BUCH.SelectJournal(db, jrn[0]).Rows[0][(int)BUCH.Columns.BUCH_KTO_SOLL]);
 			buch.Close();
 		}
 	}

@@ -701,7 +701,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 			RepositoryItemCheckEdit check = c.ColumnEdit as RepositoryItemCheckEdit;
 			if (check != null) v = true.Equals(v) ? check.ValueChecked : check.ValueUnchecked;
 			BaseContainerValidateEditorEventArgs ve = new BaseContainerValidateEditorEventArgs(v ?? string.Empty);
+			// Mono's grid leaves a typed cell not dirty: the editor's value counts as modified when it differs from the cell's.
+			valueModified = !RepositoryItemLookUpEdit.SameValue(CellValue(e.RowIndex, c.FieldName), "".Equals(v) ? DBNull.Value : v);
 			if (ValidatingEditor != null) ValidatingEditor(this, ve);
+			valueModified = false;
 			v = ve.Value;
 			if (!IsValidRowHandle(e.RowIndex) || GetDataRow(e.RowIndex) != r) return;
 			Type t = r.Table.Columns[c.FieldName].DataType;
@@ -716,7 +719,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		public Control ActiveEditor { get { return grid.EditingControl; } }
 		public bool IsEditing { get { return grid.IsCurrentCellInEditMode; } }
-		public bool EditingValueModified { get { return grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty; } }
+		bool valueModified;
+		public bool EditingValueModified { get { return grid.IsCurrentCellInEditMode && (grid.IsCurrentCellDirty || valueModified); } }
 		public void ShowEditor() { if (OptionsBehavior.Editable && grid.CurrentCell != null) grid.BeginEdit(true); }
 		public void CloseEditor() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
 
