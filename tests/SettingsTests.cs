@@ -94,6 +94,22 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
+		public void Number_Range_Shows_And_Stores_The_Number_Of_The_Year_Chosen()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			int next = DateTime.Today.Year + 1;
+			new CFG(db).RG_NR_SetNextValue(next, 40);
+			Assert.Equal(DialogResult.OK, Ok(new frmCfgRgNr(db), f =>
+			{
+				Field<ComboBoxEdit>(f, "cboxJahr").SelectedIndex = 2;
+				Assert.Equal(40m, Convert.ToDecimal(Field<SpinEdit>(f, "edtNummer").EditValue));
+				Field<SpinEdit>(f, "edtNummer").EditValue = 500;
+			}));
+			Assert.Equal(500, new CFG(db).RG_NR_GetNextValue(next));
+			Assert.Equal(1, new CFG(db).RG_NR_GetNextValue(DateTime.Today.Year));
+		}
+
+		[Fact]
 		public void Logging_Settings_Change_The_Writer_And_The_Saved_Config()
 		{
 			LogLevel level = Writer.Level;

@@ -123,13 +123,18 @@ namespace DevExpress.XtraEditors
 		public virtual object EditValue
 		{
 			get { return editValue; }
-			set { if (ChangeEditValue(value)) UpdateDisplay(); }
+			set { ChangeEditValue(value, true); }
 		}
 
-		/// <summary>Takes a new value unless EditValueChanging cancels; returns whether it was taken.</summary>
-		internal bool ChangeEditValue(object value)
+		/// <summary>Takes a new value unless EditValueChanging cancels; returns whether it was taken. With show the inner
+		/// control shows the value before EditValueChanged is raised (typed text already shows it).</summary>
+		internal bool ChangeEditValue(object value, bool show = false)
 		{
-			if (SameValue(value, editValue)) return true;
+			if (SameValue(value, editValue))
+			{
+				if (show) UpdateDisplay();
+				return true;
+			}
 			ChangingEventArgs e = new ChangingEventArgs(editValue, value);
 			properties.RaiseEditValueChanging(this, e);
 			if (!e.Cancel && EditValueChanging != null) EditValueChanging(this, e);
@@ -139,6 +144,7 @@ namespace DevExpress.XtraEditors
 				return false;
 			}
 			editValue = e.NewValue;
+			if (show) UpdateDisplay();
 			OnEditValueChanged();
 			return true;
 		}
