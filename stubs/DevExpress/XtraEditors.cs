@@ -172,8 +172,12 @@ namespace DevExpress.XtraEditors
 				OnKeyDown(e);
 				if (!e.Handled && e.KeyCode == Keys.Enter && EnterMoveNextControl && !WantsReturn)
 				{
+					// Forward the search starts at the editor's last inner control, else it would find its own text box.
 					Form f = FindForm();
-					if (f != null) f.SelectNextControl(this, !e.Shift, true, true, true);
+					Control start = this;
+					if (f != null && !e.Shift)
+						for (Control n = f.GetNextControl(this, true); n != null && Contains(n); n = f.GetNextControl(n, true)) start = n;
+					if (f != null) f.SelectNextControl(start, !e.Shift, true, true, true);
 					e.Handled = e.SuppressKeyPress = true;
 				}
 			};
