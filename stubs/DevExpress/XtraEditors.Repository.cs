@@ -62,7 +62,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 
 		/// <summary>Text of a value while it is being edited.</summary>
-		internal string GetEditText(object value)
+		internal virtual string GetEditText(object value)
 		{
 			if (value == null || value == DBNull.Value) return "";
 			if (Mask.MaskType != MaskType.None) return Mask.Format(value);
@@ -142,6 +142,9 @@ namespace DevExpress.XtraEditors.Repository
 			if (r == null) return value == null || value == DBNull.Value ? NullText : Convert.ToString(value);
 			return Convert.ToString(r[DisplayMember.Length > 0 ? DisplayMember : ValueMember]);
 		}
+
+		/// <summary>While focused, too, the editor shows the row's text, not its key.</summary>
+		internal override string GetEditText(object value) { return GetDisplayText(value); }
 
 		internal DataRow FindRow(object value)
 		{

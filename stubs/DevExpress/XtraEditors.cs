@@ -216,7 +216,12 @@ namespace DevExpress.XtraEditors
 			{
 				if (!e.Handled && !Properties.Mask.AcceptsChar(e.KeyChar)) e.Handled = true;
 			};
-			box.Enter += delegate { SetBoxText(Properties.GetEditText(EditValue)); };
+			box.Enter += delegate
+			{
+				SetBoxText(Properties.GetEditText(EditValue));
+				// A date is typed anew as a whole: entering the field (also by a click) selects it, so typing replaces it.
+				if (Properties.Mask.IsDate && IsHandleCreated) BeginInvoke((MethodInvoker)box.SelectAll);
+			};
 			box.Leave += delegate { UpdateDisplay(); };
 			box.ContextMenuStrip = CreateTextMenu(box);
 		}
@@ -402,7 +407,7 @@ namespace DevExpress.XtraEditors
 			host.Padding = Padding.Empty;
 			host.AutoSize = false;
 			host.Size = content.Size;
-			popup = new ToolStripDropDown();
+			popup = new PopupDropDown();
 			popup.Padding = Padding.Empty;
 			popup.Items.Add(host);
 			popup.Show(this, new Point(0, Height));
@@ -414,6 +419,17 @@ namespace DevExpress.XtraEditors
 			if (popup != null) popup.Close();
 			popup = null;
 			box.Focus();
+		}
+
+		/// <summary>Mono gives the keys to a shown drop-down until it is dismissed by a click outside; closed by a choice it
+		/// kept them, so the keys typed next were lost. Closing lets go of them as a clicked item does.</summary>
+		class PopupDropDown : ToolStripDropDown
+		{
+			protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+			{
+				base.OnClosed(e);
+				if (Items.Count > 0) OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+			}
 		}
 
 		internal override void OnPropertiesChanged()
