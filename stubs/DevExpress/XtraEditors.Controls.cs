@@ -47,9 +47,12 @@ namespace DevExpress.XtraEditors.Controls
 	public class RadioGroupItem
 	{
 		public RadioGroupItem() { }
+		string description;
 		public RadioGroupItem(object value, string description) { Value = value; Description = description; }
 		public object Value { get; set; }
-		public string Description { get; set; }
+		/// <summary>A new text shows at once (the purchase statistic names its third item after the unit shown).</summary>
+		public string Description { get { return description; } set { description = value; if (Changed != null) Changed(this, EventArgs.Empty); } }
+		internal event EventHandler Changed;
 	}
 
 	public class RadioGroupItemCollection : CollectionBase
@@ -59,7 +62,7 @@ namespace DevExpress.XtraEditors.Controls
 		public int Add(RadioGroupItem item) { return List.Add(item); }
 		public void AddRange(RadioGroupItem[] items) { foreach (RadioGroupItem i in items) List.Add(i); }
 		protected override void OnClearComplete() { Fire(); }
-		protected override void OnInsertComplete(int index, object value) { Fire(); }
+		protected override void OnInsertComplete(int index, object value) { ((RadioGroupItem)value).Changed += delegate { Fire(); }; Fire(); }
 		protected override void OnRemoveComplete(int index, object value) { Fire(); }
 		void Fire() { if (Changed != null) Changed(this, EventArgs.Empty); }
 	}

@@ -736,6 +736,7 @@ namespace DevExpress.XtraEditors
 			{
 				RadioButton b = new RadioButton();
 				b.Text = Properties.Items[i].Description;
+				b.AutoSize = true;
 				b.AutoCheck = false;
 				int index = i;
 				b.Click += delegate { if (!Properties.ReadOnly) { IsModified = true; SelectedIndex = index; } };
@@ -747,17 +748,21 @@ namespace DevExpress.XtraEditors
 			UpdateDisplay();
 		}
 
-		/// <summary>Items stand one below the other when the height allows, else side by side in equal columns.</summary>
+		/// <summary>Items stand one below the other when the height allows, else side by side with the space their texts
+		/// leave shared out equally. Each is as wide as its text (in narrow equal columns "- nummer" wrapped to "-").</summary>
 		void LayoutButtons()
 		{
 			int n = buttons.Count;
 			if (n == 0) return;
 			Size area = panel.ClientSize;
 			bool vertical = area.Height >= n * 20;
+			int sum = 0, x = 0;
+			foreach (RadioButton b in buttons) sum += b.PreferredSize.Width;
 			for (int i = 0; i < n; i++)
 			{
 				if (vertical) buttons[i].SetBounds(4, 2 + i * (area.Height - 4) / n, Math.Max(area.Width - 8, 10), 20);
-				else buttons[i].SetBounds(4 + i * area.Width / n, Math.Max((area.Height - 20) / 2, 0), Math.Max(area.Width / n - 8, 10), 20);
+				else buttons[i].SetBounds(x, Math.Max((area.Height - 20) / 2, 0), 0, 20);
+				x += buttons[i].PreferredSize.Width + Math.Max(area.Width - sum, 0) / n;
 			}
 		}
 
