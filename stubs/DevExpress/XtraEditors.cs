@@ -123,13 +123,18 @@ namespace DevExpress.XtraEditors
 		public virtual object EditValue
 		{
 			get { return editValue; }
-			set { if (ChangeEditValue(value)) UpdateDisplay(); }
+			set { ChangeEditValue(value, true); }
 		}
 
-		/// <summary>Takes a new value unless EditValueChanging cancels; returns whether it was taken.</summary>
-		internal bool ChangeEditValue(object value)
+		/// <summary>Takes a new value unless EditValueChanging cancels; returns whether it was taken. With show the inner
+		/// control shows the value before EditValueChanged is raised (typed text already shows it).</summary>
+		internal bool ChangeEditValue(object value, bool show = false)
 		{
-			if (SameValue(value, editValue)) return true;
+			if (SameValue(value, editValue))
+			{
+				if (show) UpdateDisplay();
+				return true;
+			}
 			ChangingEventArgs e = new ChangingEventArgs(editValue, value);
 			properties.RaiseEditValueChanging(this, e);
 			if (!e.Cancel && EditValueChanging != null) EditValueChanging(this, e);
@@ -139,6 +144,7 @@ namespace DevExpress.XtraEditors
 				return false;
 			}
 			editValue = e.NewValue;
+			if (show) UpdateDisplay();
 			OnEditValueChanged();
 			return true;
 		}
@@ -166,8 +172,12 @@ namespace DevExpress.XtraEditors
 				OnKeyDown(e);
 				if (!e.Handled && e.KeyCode == Keys.Enter && EnterMoveNextControl && !WantsReturn)
 				{
+					// Forward the search starts at the editor's last inner control, else it would find its own text box.
 					Form f = FindForm();
-					if (f != null) f.SelectNextControl(this, !e.Shift, true, true, true);
+					Control start = this;
+					if (f != null && !e.Shift)
+						for (Control n = f.GetNextControl(this, true); n != null && Contains(n); n = f.GetNextControl(n, true)) start = n;
+					if (f != null) f.SelectNextControl(start, !e.Shift, true, true, true);
 					e.Handled = e.SuppressKeyPress = true;
 				}
 			};
@@ -206,7 +216,12 @@ namespace DevExpress.XtraEditors
 			{
 				if (!e.Handled && !Properties.Mask.AcceptsChar(e.KeyChar)) e.Handled = true;
 			};
-			box.Enter += delegate { SetBoxText(Properties.GetEditText(EditValue)); };
+			box.Enter += delegate
+			{
+				SetBoxText(Properties.GetEditText(EditValue));
+				// A date is typed anew as a whole: entering the field (also by a click) selects it, so typing replaces it.
+				if (Properties.Mask.IsDate && IsHandleCreated) BeginInvoke((MethodInvoker)box.SelectAll);
+			};
 			box.Leave += delegate { UpdateDisplay(); };
 			box.ContextMenuStrip = CreateTextMenu(box);
 		}
@@ -392,7 +407,7 @@ namespace DevExpress.XtraEditors
 			host.Padding = Padding.Empty;
 			host.AutoSize = false;
 			host.Size = content.Size;
-			popup = new ToolStripDropDown();
+			popup = new PopupDropDown();
 			popup.Padding = Padding.Empty;
 			popup.Items.Add(host);
 			popup.Show(this, new Point(0, Height));
@@ -404,6 +419,17 @@ namespace DevExpress.XtraEditors
 			if (popup != null) popup.Close();
 			popup = null;
 			box.Focus();
+		}
+
+		/// <summary>Mono gives the keys to a shown drop-down until it is dismissed by a click outside; closed by a choice it
+		/// kept them, so the keys typed next were lost. Closing lets go of them as a clicked item does.</summary>
+		class PopupDropDown : ToolStripDropDown
+		{
+			protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+			{
+				base.OnClosed(e);
+				if (Items.Count > 0) OnItemClicked(new ToolStripItemClickedEventArgs(Items[0]));
+			}
 		}
 
 		internal override void OnPropertiesChanged()
@@ -710,6 +736,7 @@ namespace DevExpress.XtraEditors
 			{
 				RadioButton b = new RadioButton();
 				b.Text = Properties.Items[i].Description;
+				b.AutoSize = true;
 				b.AutoCheck = false;
 				int index = i;
 				b.Click += delegate { if (!Properties.ReadOnly) { IsModified = true; SelectedIndex = index; } };
@@ -721,17 +748,21 @@ namespace DevExpress.XtraEditors
 			UpdateDisplay();
 		}
 
-		/// <summary>Items stand one below the other when the height allows, else side by side in equal columns.</summary>
+		/// <summary>Items stand one below the other when the height allows, else side by side with the space their texts
+		/// leave shared out equally. Each is as wide as its text (in narrow equal columns "- nummer" wrapped to "-").</summary>
 		void LayoutButtons()
 		{
 			int n = buttons.Count;
 			if (n == 0) return;
 			Size area = panel.ClientSize;
 			bool vertical = area.Height >= n * 20;
+			int sum = 0, x = 0;
+			foreach (RadioButton b in buttons) sum += b.PreferredSize.Width;
 			for (int i = 0; i < n; i++)
 			{
 				if (vertical) buttons[i].SetBounds(4, 2 + i * (area.Height - 4) / n, Math.Max(area.Width - 8, 10), 20);
-				else buttons[i].SetBounds(4 + i * area.Width / n, Math.Max((area.Height - 20) / 2, 0), Math.Max(area.Width / n - 8, 10), 20);
+				else buttons[i].SetBounds(x, Math.Max((area.Height - 20) / 2, 0), 0, 20);
+				x += buttons[i].PreferredSize.Width + Math.Max(area.Width - sum, 0) / n;
 			}
 		}
 
