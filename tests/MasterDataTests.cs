@@ -143,6 +143,27 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
+		public void QualityTable_ACellChangedInTheGridOfASavedPosition_IsSaved()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			DataRow tab = QT_TAB.Select(db).Rows.Add(DBNull.Value, "Neue Tabelle", DBNull.Value, 0);
+			FillAndOk(new frmQTEdit(db, tab), "Protein", 4, new[] { 0m, 10m, 500m });
+			frmQTEdit f = new frmQTEdit(db, QT_TAB.Select(db).Rows[0]);
+			f.Show();
+			// As a user does: type 600 into the cell, then click OK (the grid loses the focus).
+			DataGridView grid = Ctl<Control>(f, "gridData").Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<DataGridView>()).Single();
+			grid.Focus();
+			GridView v = View(f);
+			v.FocusedColumn = v.Columns[6];
+			v.ShowEditor();
+			grid.EditingControl.Text = "600";
+			Ctl<SimpleButton>(f, "btnOK").Focus();
+			Ctl<SimpleButton>(f, "btnOK").PerformClick();
+			Assert.Equal(600m, Convert.ToDecimal(QT_TAB_POS.Select(db, tab[0]).Rows[0][6]));
+			f.Close();
+		}
+
+		[Fact]
 		public void ValueTables_FT_HL_AS_AreStoredThroughTheirEditDialogs()
 		{
 			Instance db = DatabaseTests.NewDatabase();

@@ -214,6 +214,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		DataRowView newRow;
 		int focused = GridControl.InvalidRowHandle;
 		int syncing;
+		bool valueModified;
 		Dictionary<string, XmlElement> pendingLayout;
 		GridView expandedDetail;
 		int expandedRow = GridControl.InvalidRowHandle;
@@ -700,23 +701,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 			object v = e.Value;
 			RepositoryItemCheckEdit check = c.ColumnEdit as RepositoryItemCheckEdit;
 			if (check != null) v = true.Equals(v) ? check.ValueChecked : check.ValueUnchecked;
+			// Mono marks no cell dirty while text is typed: the editor (for a check box the value) tells whether it changed.
+			IDataGridViewEditingControl ec = grid.EditingControl as IDataGridViewEditingControl;
+			valueModified = ec != null ? ec.EditingControlValueChanged : !RepositoryItemLookUpEdit.SameValue(v, r[c.FieldName]);
 			BaseContainerValidateEditorEventArgs ve = new BaseContainerValidateEditorEventArgs(v ?? string.Empty);
 			if (ValidatingEditor != null) ValidatingEditor(this, ve);
 			v = ve.Value;
-			if (!IsValidRowHandle(e.RowIndex) || GetDataRow(e.RowIndex) != r) return;
+			if (!IsValidRowHandle(e.RowIndex) || GetDataRow(e.RowIndex) != r) { valueModified = false; return; }
 			Type t = r.Table.Columns[c.FieldName].DataType;
 			if (v is string && t != typeof(string)) v = ((string)v).Length == 0 ? DBNull.Value : Convert.ChangeType(v, t);
 			syncing++;
 			try { r[c.FieldName] = v ?? DBNull.Value; }
 			finally { syncing--; }
 			if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex));
+			valueModified = false;
 			CalcSummaries();
 			footer.Invalidate();
 		}
 
 		public Control ActiveEditor { get { return grid.EditingControl; } }
 		public bool IsEditing { get { return grid.IsCurrentCellInEditMode; } }
-		public bool EditingValueModified { get { return grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty; } }
+		public bool EditingValueModified { get { return valueModified || grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty; } }
 		public void ShowEditor() { if (OptionsBehavior.Editable && grid.CurrentCell != null) grid.BeginEdit(true); }
 		public void CloseEditor() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
 
