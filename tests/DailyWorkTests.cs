@@ -127,6 +127,26 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
+		public void Scale_List_Search_Selects_The_Focused_Row_For_The_Print_Preview()
+		{
+			Instance db = StreifenTests.WithArticle();
+			string today = DateTime.Today.ToString("yyyy-MM-dd");
+			Sql(db, "INSERT INTO MAP_WAAGE (WG_ID, WG_FALL, WG_NR, KD_ID, ART_ID, WG_LAGER, WG_DT_1, WG_GW_1) VALUES (1, 1, 1, 1, 1, 1, '" + today + " 08:00:00', 24000)");
+			Form main = MdiParent();
+			frmWaage list = (frmWaage)frmBase.ShowOnce(main, new frmWaage(db), "Text");
+			Sql(db, "INSERT INTO MAP_WAAGE (WG_ID, WG_FALL, WG_NR, KD_ID, ART_ID, WG_LAGER, WG_DT_1, WG_GW_1) VALUES (2, 1, 1, 1, 1, 1, '" + today + " 09:00:00', 25000)");
+			// search as a user does: type into the search field and leave it
+			Find(list, "edtSearch").Focus();
+			Find(list, "edtSearch").Text = "Weizen";
+			Find(list, "gridData").Focus();
+			DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(list, "gridViewList");
+			Assert.Equal(2, view.DataRowCount);
+			// Druckvorschau prints the selected rows (WG_ID IN (...)): the focused one
+			Assert.Equal(new[] { view.FocusedRowHandle }, view.GetSelectedRows());
+			main.Close();
+		}
+
+		[Fact]
 		public void Task_Window_Counts_Open_Weighings_And_Unsettled_Deliveries()
 		{
 			Instance db = StreifenTests.WithArticle();

@@ -259,7 +259,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.NewRowNeeded += delegate { AddNewRow(); };
 			grid.Scroll += delegate { footer.Invalidate(); };
 			grid.ColumnDisplayIndexChanged += delegate { footer.Invalidate(); };
-			OptionsSelection.Changed += delegate { grid.MultiSelect = OptionsSelection.MultiSelect; };
+			// The grid clears its selection when MultiSelect changes; the focused row stays the selected one.
+			OptionsSelection.Changed += delegate { syncing++; try { grid.MultiSelect = OptionsSelection.MultiSelect; } finally { syncing--; } ShowFocusAndSelection(); };
 			OptionsView.Changed += delegate
 			{
 				footer.Visible = OptionsView.ShowFooter;
@@ -317,7 +318,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (table != null && Columns.Count == 0) PopulateColumns();
 			ApplySort();
 			focused = ShownRowCount > 0 ? 0 : GridControl.InvalidRowHandle;
+			// New data: the focused row is the selected one.
+			if (IsValidRowHandle(focused)) selected.Add(GetDataRow(focused));
 			RefreshDisplay();
+			RaiseSelectionChanged();
 		}
 
 		void OnListChanged(object sender, ListChangedEventArgs e)
