@@ -41,6 +41,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             this.btnDel = new DevExpress.XtraEditors.SimpleButton();
             this.edtDatum = new DevExpress.XtraEditors.DateEdit();
             this.lblDatum = new DevExpress.XtraEditors.LabelControl();
+            this.btnPrintPreview = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.gridData)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewList)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.edtDatei.Properties)).BeginInit();
@@ -166,10 +167,20 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             this.lblDatum.TabIndex = 10;
             this.lblDatum.Text = "vom:";
             // 
+            // btnPrintPreview
+            // 
+            this.btnPrintPreview.Location = new System.Drawing.Point(12, 336);
+            this.btnPrintPreview.Name = "btnPrintPreview";
+            this.btnPrintPreview.Size = new System.Drawing.Size(108, 23);
+            this.btnPrintPreview.TabIndex = 11;
+            this.btnPrintPreview.Text = "Druck&vorschau";
+            this.btnPrintPreview.Click += new System.EventHandler(this.btnPrintPreview_Click);
+            // 
             // frmBuchEdit
             // 
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(704, 371);
+            this.Controls.Add(this.btnPrintPreview);
             this.Controls.Add(this.lblDatum);
             this.Controls.Add(this.edtDatum);
             this.Controls.Add(this.btnDel);
@@ -210,6 +221,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         private DevExpress.XtraEditors.SimpleButton btnDel;
         private DevExpress.XtraEditors.DateEdit edtDatum;
         private DevExpress.XtraEditors.LabelControl lblDatum;
+        private DevExpress.XtraEditors.SimpleButton btnPrintPreview;
 
     }
 }

@@ -17,6 +17,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
@@ -757,6 +758,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 				sb.AppendLine(string.Join("\t", cells.ToArray()));
 			}
 			if (sb.Length > 0) Clipboard.SetText(sb.ToString());
+		}
+
+		/// <summary>The shown rows' visible cells as the grid shows them, one record per row, for the print preview.</summary>
+		internal List<ReportRow> PrintRows()
+		{
+			List<ReportRow> list = new List<ReportRow>();
+			for (int h = 0; h < ShownRowCount && h < grid.RowCount; h++)
+			{
+				ReportRow r = new ReportRow { Table = Name ?? "", Names = new string[grid.Columns.Count], Values = new string[grid.Columns.Count] };
+				foreach (DataGridViewColumn dc in grid.Columns) { r.Names[dc.Index] = dc.HeaderText; r.Values[dc.Index] = Convert.ToString(grid[dc.Index, h].FormattedValue); }
+				list.Add(r);
+			}
+			return list;
 		}
 		#endregion
 

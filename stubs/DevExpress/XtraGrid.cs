@@ -1,14 +1,18 @@
 // Stand-in for the DevExpress UI suite, written from the program's calls: DevExpress.XtraGrid
-// (the grid control that shows its main view's rows, the level tree for detail views, group summaries).
+// (the grid control that shows its main view's rows, the level tree for detail views, group summaries,
+// its print preview).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Control;
 
 namespace DevExpress.XtraGrid
 {
@@ -40,9 +44,23 @@ namespace DevExpress.XtraGrid
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public Control EmbeddedNavigator { get; } = new Control();
 
-		/// <summary>No print engine is part of this program's build.</summary>
-		public bool IsPrintingAvailable { get { return false; } }
-		public void ShowPrintPreview() { throw new NotSupportedException("Drucken ist nicht verfügbar."); }
+		public bool IsPrintingAvailable { get { return true; } }
+
+		/// <summary>A preview window of the print engine: per row of the view its visible columns as "Caption: text".</summary>
+		public void ShowPrintPreview()
+		{
+			PrintingSystem ps = new PrintingSystem();
+			ps.Document = Document.Build(new List<ReportRow>(), ((GridView)MainView).PrintRows(), new List<ReportRow>(), new Margins(100, 100, 100, 100));
+			PrintControl pc = new PrintControl { Dock = DockStyle.Fill, PrintingSystem = ps };
+			ToolStrip bar = new ToolStrip();
+			bar.Items.Add("<", null, delegate { pc.SelectPrevPage(); });
+			bar.Items.Add(">", null, delegate { pc.SelectNextPage(); });
+			bar.Items.Add("Drucken", null, delegate { using (PrintDialog d = new PrintDialog { Document = new PrintDocument(), UseEXDialog = true }) if (d.ShowDialog() == DialogResult.OK) ps.Print(d.Document); });
+			Form f = new Form { Text = "Druckvorschau", Size = new Size(720, 900), StartPosition = FormStartPosition.CenterScreen };
+			f.Controls.Add(pc);
+			f.Controls.Add(bar);
+			f.Show(FindForm());
+		}
 
 		public BaseView MainView
 		{
