@@ -17,6 +17,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
@@ -214,6 +215,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		DataRowView newRow;
 		int focused = GridControl.InvalidRowHandle;
 		int syncing;
+		bool valueModified;
 		Dictionary<string, XmlElement> pendingLayout;
 		GridView expandedDetail;
 		int expandedRow = GridControl.InvalidRowHandle;
@@ -258,7 +260,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.NewRowNeeded += delegate { AddNewRow(); };
 			grid.Scroll += delegate { footer.Invalidate(); };
 			grid.ColumnDisplayIndexChanged += delegate { footer.Invalidate(); };
-			OptionsSelection.Changed += delegate { grid.MultiSelect = OptionsSelection.MultiSelect; };
+			// The grid clears its selection when MultiSelect changes; the focused row stays the selected one.
+			OptionsSelection.Changed += delegate { syncing++; try { grid.MultiSelect = OptionsSelection.MultiSelect; } finally { syncing--; } ShowFocusAndSelection(); };
 			OptionsView.Changed += delegate
 			{
 				footer.Visible = OptionsView.ShowFooter;
@@ -316,7 +319,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (table != null && Columns.Count == 0) PopulateColumns();
 			ApplySort();
 			focused = ShownRowCount > 0 ? 0 : GridControl.InvalidRowHandle;
+			// New data: the focused row is the selected one.
+			if (IsValidRowHandle(focused)) selected.Add(GetDataRow(focused));
 			RefreshDisplay();
+			RaiseSelectionChanged();
 		}
 
 		void OnListChanged(object sender, ListChangedEventArgs e)
@@ -700,27 +706,27 @@ namespace DevExpress.XtraGrid.Views.Grid
 			object v = e.Value;
 			RepositoryItemCheckEdit check = c.ColumnEdit as RepositoryItemCheckEdit;
 			if (check != null) v = true.Equals(v) ? check.ValueChecked : check.ValueUnchecked;
+			// Mono marks no cell dirty while text is typed: the editor (for a check box the value) tells whether it changed.
+			IDataGridViewEditingControl ec = grid.EditingControl as IDataGridViewEditingControl;
+			valueModified = ec != null ? ec.EditingControlValueChanged : !RepositoryItemLookUpEdit.SameValue(v, r[c.FieldName]);
 			BaseContainerValidateEditorEventArgs ve = new BaseContainerValidateEditorEventArgs(v ?? string.Empty);
-			// Mono's grid leaves a typed cell not dirty: the editor's value counts as modified when it differs from the cell's.
-			valueModified = !RepositoryItemLookUpEdit.SameValue(CellValue(e.RowIndex, c.FieldName), "".Equals(v) ? DBNull.Value : v);
 			if (ValidatingEditor != null) ValidatingEditor(this, ve);
-			valueModified = false;
 			v = ve.Value;
-			if (!IsValidRowHandle(e.RowIndex) || GetDataRow(e.RowIndex) != r) return;
+			if (!IsValidRowHandle(e.RowIndex) || GetDataRow(e.RowIndex) != r) { valueModified = false; return; }
 			Type t = r.Table.Columns[c.FieldName].DataType;
 			if (v is string && t != typeof(string)) v = ((string)v).Length == 0 ? DBNull.Value : Convert.ChangeType(v, t);
 			syncing++;
 			try { r[c.FieldName] = v ?? DBNull.Value; }
 			finally { syncing--; }
 			if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex));
+			valueModified = false;
 			CalcSummaries();
 			footer.Invalidate();
 		}
 
 		public Control ActiveEditor { get { return grid.EditingControl; } }
 		public bool IsEditing { get { return grid.IsCurrentCellInEditMode; } }
-		bool valueModified;
-		public bool EditingValueModified { get { return grid.IsCurrentCellInEditMode && (grid.IsCurrentCellDirty || valueModified); } }
+		public bool EditingValueModified { get { return valueModified || grid.IsCurrentCellInEditMode && grid.IsCurrentCellDirty; } }
 		public void ShowEditor() { if (OptionsBehavior.Editable && grid.CurrentCell != null) grid.BeginEdit(true); }
 		public void CloseEditor() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
 
@@ -752,6 +758,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 				sb.AppendLine(string.Join("\t", cells.ToArray()));
 			}
 			if (sb.Length > 0) Clipboard.SetText(sb.ToString());
+		}
+
+		/// <summary>The shown rows' visible cells as the grid shows them, one record per row, for the print preview.</summary>
+		internal List<ReportRow> PrintRows()
+		{
+			List<ReportRow> list = new List<ReportRow>();
+			for (int h = 0; h < ShownRowCount && h < grid.RowCount; h++)
+			{
+				ReportRow r = new ReportRow { Table = Name ?? "", Names = new string[grid.Columns.Count], Values = new string[grid.Columns.Count] };
+				foreach (DataGridViewColumn dc in grid.Columns) { r.Names[dc.Index] = dc.HeaderText; r.Values[dc.Index] = Convert.ToString(grid[dc.Index, h].FormattedValue); }
+				list.Add(r);
+			}
+			return list;
 		}
 		#endregion
 
