@@ -26,6 +26,19 @@ namespace Getreideaufkauf.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>The delivery window on a new incoming delivery of today, shown.</summary>
+		static frmStreifenEdit NewDelivery(Instance db, out DataRow dr)
+		{
+			dr = WIEGESTR.Select(db, true, -1).Rows.Add();
+			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
+			dr[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.Today;
+			dr[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;
+			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
+			frm.Show();
+			return frm;
+		}
+
 		[Fact]
 		public void Delivery_Typed_Into_frmStreifenEdit_With_AgroXml_Moisture_Is_Stored_With_Deductions_And_Quality()
 		{
@@ -36,14 +49,8 @@ namespace Getreideaufkauf.Tests
 			string agroXml = SqlLayerTests.NewFile(".xml");
 			File.WriteAllText(agroXml, "<BasicDocumentation xmlns='http://www.agroxml.de/schema/devel'><Storage><Shipment direction='outbound'>"
 				+ "<Quality><Feuchte>16</Feuchte></Quality></Shipment></Storage></BasicDocumentation>");
-			DataTable t = WIEGESTR.Select(db, true, -1);
-			DataRow dr = t.Rows.Add();
-			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
-			dr[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.Today;
-			dr[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;
-			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
-			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
-			frm.Show();
+			DataRow dr;
+			frmStreifenEdit frm = NewDelivery(db, out dr);
 			Field<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
 			Field<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
 			Type(frm, "edtWaage", "25000", "edtAbfall");
@@ -80,13 +87,8 @@ namespace Getreideaufkauf.Tests
 			Field<SimpleButton>(cfg, "btnOK").PerformClick();
 			Assert.Equal(DialogResult.OK, cfg.DialogResult);
 
-			DataRow dr = WIEGESTR.Select(db, true, -1).Rows.Add();
-			dr[(int)WIEGESTR.Columns.WS_EA] = 1;
-			dr[(int)WIEGESTR.Columns.WS_DATUM] = DateTime.Today;
-			dr[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;
-			dr[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
-			frmStreifenEdit frm = new frmStreifenEdit(db, dr);
-			frm.Show();
+			DataRow dr;
+			frmStreifenEdit frm = NewDelivery(db, out dr);
 			Field<LookUpEdit>(frm, "lookUpKunde").EditValue = 1;
 			Assert.True(Field<SimpleButton>(frm, "btnAgroXml").Visible);
 			frm.Dispose();
