@@ -155,7 +155,7 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
-		public void SavedStatisticParameters_LoadIntoANewWizard()
+		public void SavedStatisticParameters_LoadThroughTheWelcomePage_IntoANewWizard()
 		{
 			Instance db = Db();
 			frmWizardStatistik a = new frmWizardStatistik(db, StatistikTyp.Qualität);
@@ -175,38 +175,8 @@ namespace Getreideaufkauf.Tests
 			a.Close();
 
 			frmWizardStatistik b = new frmWizardStatistik(db, StatistikTyp.Qualität);
-			Assert.True(b.LoadSettingsFromFile(file));
 			b.Show();
-			b.Next();
-			b.Next();
-			Assert.Equal(2, Convert.ToInt32(b.ArtikelId));
-			Assert.Equal(new DateTime(2023, 8, 1), Convert.ToDateTime(b.DatumVon).Date);
-			Assert.Equal(new DateTime(2023, 9, 30), Convert.ToDateTime(b.DatumBis).Date);
-			Assert.Equal(3, b.Lager);
-			Assert.Equal(StatistikStichtag.Abrechnung, b.Stichtag);
-			Assert.Equal(StatistikMenge.Netto2, b.Menge);
-			Assert.Equal(-2, Convert.ToInt32(b.QtId));
-			Assert.Equal(new[] { 1.5m, 3m }, b.Interval);
-			b.Close();
-		}
-
-		[Fact]
-		public void WelcomePage_Loads_Saved_Parameters_Into_The_Following_Page()
-		{
-			Instance db = Db();
-			frmWizardStatistik a = new frmWizardStatistik(db, StatistikTyp.Preis);
-			a.Show();
-			a.Next();
-			a.ArtikelId = 2;
-			a.Lager = 3;
-			a.Menge = StatistikMenge.Netto2;
-			string file = SqlLayerTests.NewFile(".gtrstat");
-			Assert.True(a.SaveSettingsToFile(file));
-			a.Close();
-
-			frmWizardStatistik b = new frmWizardStatistik(db, StatistikTyp.Preis);
-			b.Show();
-			// The open-file dialog: the file's path typed into its name box, then its accept button.
+			// The welcome page's open-file dialog: the file's path typed into its name box, then its accept button.
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
@@ -219,9 +189,15 @@ namespace Getreideaufkauf.Tests
 			timer.Start();
 			Click(b.pageWelcome, "btnDatei");
 			b.Next();
+			b.Next();
 			Assert.Equal(2, Convert.ToInt32(b.ArtikelId));
+			Assert.Equal(new DateTime(2023, 8, 1), Convert.ToDateTime(b.DatumVon).Date);
+			Assert.Equal(new DateTime(2023, 9, 30), Convert.ToDateTime(b.DatumBis).Date);
 			Assert.Equal(3, b.Lager);
+			Assert.Equal(StatistikStichtag.Abrechnung, b.Stichtag);
 			Assert.Equal(StatistikMenge.Netto2, b.Menge);
+			Assert.Equal(-2, Convert.ToInt32(b.QtId));
+			Assert.Equal(new[] { 1.5m, 3m }, b.Interval);
 			b.Close();
 		}
 	}
