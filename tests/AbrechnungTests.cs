@@ -45,6 +45,7 @@ namespace Getreideaufkauf.Tests
 				ws[(int)WIEGESTR.Columns.WS_GW_NETTO] = v[1];
 				ws[(int)WIEGESTR.Columns.WS_ART_PREIS] = v[2];
 				ws[(int)WIEGESTR.Columns.WS_FT_TR] = v[3];
+				ws[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;   // as the delivery window sets it
 				ws[(int)WIEGESTR.Columns.WS_GW_BRUTTO] = v[4];
 				ws[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
 				w.Save(ws);
@@ -52,10 +53,10 @@ namespace Getreideaufkauf.Tests
 			return db;
 		}
 
-		/// <summary>Runs the billing wizard over customer 1 / article 1 and returns it after Finish.</summary>
-		static frmWizardAbrechnung Settle(Instance db, bool proforma)
+		/// <summary>Runs the billing wizard (the general one unless given) over customer 1 / article 1 and returns it after Finish.</summary>
+		static frmWizardAbrechnung Settle(Instance db, bool proforma, frmWizardAbrechnung wiz = null)
 		{
-			frmWizardAbrechnung wiz = new frmWizardAbrechnung(db);
+			wiz = wiz ?? new frmWizardAbrechnung(db);
 			wiz.Proforma = proforma;
 			wiz.EingangAusgang = 1;
 			wiz.Show();
@@ -66,6 +67,7 @@ namespace Getreideaufkauf.Tests
 			wiz.Next();
 			wiz.Next();
 			wiz.Next();
+			if (wiz is PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung) wiz.Next();   // the sieving page
 			wiz.pageVorschau.EndAbrechnung = !proforma;
 			Set(wiz.pageVorschau, "edtRgDatum", Tag);
 			wiz.Finish();
@@ -132,6 +134,23 @@ namespace Getreideaufkauf.Tests
 			Assert.Contains("23/0002", File.ReadAllText(export.FileFiBu));
 			Assert.Empty(BUCH.SelectJournal(db, DBNull.Value).Rows);
 			Assert.Equal(2, BUCH.SelectJournal(db, export.JournalId).Rows.Count);
+		}
+
+		/// <summary>The malting barley invoice rounds its VAT to cents, as the general one does.</summary>
+		[Fact]
+		public void Braugerste_Invoice_Rounds_The_Vat_To_Cents()
+		{
+			Instance db = WithDeliveries();
+			db.CreateQuery().ExecuteCommand("INSERT INTO MAP_QT_TAB (QT_TAB_ID, QT_TAB_NAME, QT_TAB_KURZ, QT_TAB_DELETED) VALUES (1, 'Siebung', 'SB', 0)", SQLQueryType.SQLUpdateData);
+			PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung wiz = new PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung(db);
+			wiz.pageBrau.Siebung1Id = 1m;
+			wiz.pageBrau.ArtikelId = 1m;
+			Settle(db, false, wiz);
+
+			DataRow rg = RECH.Select(db, true).Rows[0];
+			DataTable abr = ABRECH.SelectRechnungPos(db, rg[0]);
+			Assert.Equal(136.33m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
+			Assert.Equal(213.33m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
 		}
 
 		static void Set(object form, string field, object value)

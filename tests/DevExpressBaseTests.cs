@@ -21,6 +21,7 @@ namespace Getreideaufkauf.Tests
 		public GridView View { get { return gridViewList; } }
 		public void Bind(DataTable t) { gridData.DataSource = t; }
 		public void ClickEdit() { btnEdit.PerformClick(); }
+		public bool CanEdit { get { return btnEdit.Enabled; } }
 		protected override void OnEdit(XGridRowCancelEventArgs e) { Edited.Add(e); }
 	}
 
@@ -117,6 +118,14 @@ namespace Getreideaufkauf.Tests
 			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
 			Assert.Equal(1, v.FocusedRowHandle);
 			Assert.Equal(new[] { 1 }, f.Edited.Select(e => (int)e.RowData["NR"]));
+
+			// A removed row: the next one is focused and selected, and the buttons follow.
+			f.Edited.Clear();
+			v.DeleteRow(v.FocusedRowHandle);
+			f.ClickEdit();
+			Assert.Equal(new[] { 3 }, f.Edited.Select(e => (int)e.RowData["NR"]));
+			while (v.DataRowCount > 0) v.DeleteRow(0);
+			Assert.False(f.CanEdit);
 			f.Close();
 		}
 

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using PELVIVEL.Getreideaufkauf.Database;
 using PELVIVEL.Getreideaufkauf.Database.Tables;
 using PELVIVEL.Getreideaufkauf.Forms;
-using PELVIVEL.Tools.SQL;
 using Xunit;
 
 using static Getreideaufkauf.Tests.FormFields;
@@ -43,9 +42,13 @@ namespace Getreideaufkauf.Tests
 		public void Delivery_Typed_Into_frmStreifenEdit_With_AgroXml_Moisture_Is_Stored_With_Deductions_And_Quality()
 		{
 			Instance db = StreifenTests.WithArticle();
-			ISQLQuery q = db.CreateQuery();
-			q.SetParam("ELEMENT", "Feuchte");
-			q.ExecuteCommand("INSERT INTO MAP_AGRO_QT (QT_TAB_ID, AGROQT_ELEMENT) VALUES (-1, :ELEMENT)", SQLQueryType.SQLUpdateData);
+			// The moisture element is not in the element list: it is typed.
+			frmCfgAgroXmlQt cfg = new frmCfgAgroXmlQt(db);
+			cfg.Show();
+			Type(cfg, "cboxFeuchte", "Feuchte", "cboxHLG");
+			Field<SimpleButton>(cfg, "btnOK").PerformClick();
+			Assert.Equal(DialogResult.OK, cfg.DialogResult);
+			Assert.Equal("Feuchte", Field<ComboBoxEdit>(new frmCfgAgroXmlQt(db), "cboxFeuchte").Text);
 			string agroXml = SqlLayerTests.NewFile(".xml");
 			File.WriteAllText(agroXml, "<BasicDocumentation xmlns='http://www.agroxml.de/schema/devel'><Storage><Shipment direction='outbound'>"
 				+ "<Quality><Feuchte>16</Feuchte></Quality></Shipment></Storage></BasicDocumentation>");

@@ -75,6 +75,18 @@ namespace Getreideaufkauf.Tests
 			foreach (Control x in c.Controls) { yield return x; foreach (Control y in All(x)) yield return y; }
 		}
 
+		/// <summary>Puts the delivery into batch 1 as the delivery window does: direction × (net − return).</summary>
+		static void InBatch(Instance db, int id, decimal menge)
+		{
+			Sql(db, "INSERT INTO MAP_CHARGE_POS (CHARGE_ID, CHARGE_POS_ID, HKFT_WS_ID, CHARGE_POS_MENGE) VALUES (1, 1, " + id + ", " + menge + ")");
+		}
+
+		/// <summary>The quantities of batch 1 by delivery id.</summary>
+		static string Batch(Instance db)
+		{
+			return string.Join(" ", CHARGE_POS.Select(db, 1).Select("", "HKFT_WS_ID").Select(p => p["HKFT_WS_ID"] + ":" + Convert.ToDecimal(p["CHARGE_POS_MENGE"])));
+		}
+
 		static DataRow Row(Instance db, int id)
 		{
 			DataTable t = WIEGESTR.Select(db, true, id);
@@ -86,6 +98,7 @@ namespace Getreideaufkauf.Tests
 		{
 			Instance db = WithArticle();
 			int id = Lieferung(db, "EW00001", 1, null);
+			InBatch(db, id, 19200m);
 
 			frmWizardStreifenSplit split = new frmWizardStreifenSplit(db, id);
 			split.pageSplit.KundeId = 2;
@@ -103,6 +116,8 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal("EW00001/2", teil2[(int)WIEGESTR.Columns.WS_NR]);
 			Assert.Equal(1, WIEGESTR_QT.Select(db, -id).Rows.Count);
 			Assert.True(WIEGESTR.IsSplit(db, id));
+			// the part takes its share (4850 less 50 return) as its own position in the batch
+			Assert.Equal(-id + ":4800 " + id + ":14400", Batch(db));
 			split.Dispose();
 
 			// the same wizard on the part undoes the split
@@ -113,7 +128,27 @@ namespace Getreideaufkauf.Tests
 			Assert.Null(Row(db, -id));
 			Assert.Equal(19400m, Convert.ToDecimal(Row(db, id)[(int)WIEGESTR.Columns.WS_GW_NETTO]));
 			Assert.Equal(0, WIEGESTR_QT.Select(db, -id).Rows.Count);
+			Assert.Equal(id + ":19200", Batch(db));
 			join.Dispose();
+		}
+
+		[Fact]
+		public void Neuberechnung_Takes_The_New_Moisture_Deduction_Into_Net_And_Batch()
+		{
+			Instance db = WithArticle();
+			int id = Lieferung(db, "EW00001", 1, null);
+			InBatch(db, id, 19200m);
+			Sql(db, "UPDATE MAP_FT_POS SET FT_POS_AB = 4 WHERE FT_POS_ID = 2");
+
+			frmWizardStreifenUpdate wiz = new frmWizardStreifenUpdate(db);
+			wiz.pageStreifen.AddStreifen(Row(db, id));
+			wiz.Show();
+			wiz.Finish();
+			Assert.Equal(DialogResult.OK, wiz.DialogResult);
+			// 20000 less 4 % moisture (800): net 19200, less 200 return in the batch
+			Assert.Equal(19200m, Convert.ToDecimal(Row(db, id)[(int)WIEGESTR.Columns.WS_GW_NETTO]));
+			Assert.Equal(id + ":19000", Batch(db));
+			wiz.Dispose();
 		}
 
 		[Fact]

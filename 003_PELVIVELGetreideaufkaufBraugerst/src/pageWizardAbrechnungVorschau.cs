@@ -510,15 +510,15 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 							System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.AspirationCol] ) +
 							System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.ZusatzZapAbzugCol] );
 
-						// Tax is computed only for a positive rate and rounded to four places. A
+						// Tax is computed only for a positive rate and rounded to cents. A
 						// zero or empty rate keeps the 0 set above. Example: 4,620.63 at 7% gives
-						// 323.4441.
+						// 323.44.
 						if ( drAbrechung[(int)dsAbrechnung.RG_UstCol] != System.DBNull.Value
 							&& System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.RG_UstCol] ) > 0 ) {
 
 							drAbrechung[(int)dsAbrechnung.UmsatzSteuerCol] =
 								decimal.Round( ( System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.RestbetragCol] ) / 100 )
-								* System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.RG_UstCol] ), 4, System.MidpointRounding.AwayFromZero );
+								* System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.RG_UstCol] ), 2, System.MidpointRounding.AwayFromZero );
 						}
 						dtAbrech.Rows.Add( drAbrechung );
 

@@ -273,8 +273,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 					}
 				}
 			}
-			// SelectedItem is read without a null check, so each of the three combo boxes is
-			// expected to hold a list entry. The empty first entry is a valid choice.
+			// SelectedItem is read without a null check: it is the list entry or the typed
+			// element (the moisture element is not in the list). The empty first entry is valid.
 			AGRO_QT.SaveElementFeuchte(dbInstance, cboxFeuchte.SelectedItem.ToString());
 			AGRO_QT.SaveElementHLG(dbInstance, cboxHLG.SelectedItem.ToString());
 			AGRO_QT.SaveElementAspiration(dbInstance, cboxAspiration.SelectedItem.ToString());

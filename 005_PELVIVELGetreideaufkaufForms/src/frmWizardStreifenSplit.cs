@@ -186,6 +186,26 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			}
 			SetGewichte(qry, wsId, teil1);
 			SetGewichte(qry, -wsId, teil2);
+
+			// The part takes its share as its own position in the delivery's batch; the rest stays with the delivery
+			// (net and return are weights 5 and 6).
+			qry.ClearParams();
+			qry.SetParam("WS_ID", wsId);
+			qry.ExecuteCommand("SELECT CHARGE_ID, CHARGE_POS_DATUM, CHARGE_POS_TEXT FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = :WS_ID", SQLQueryType.SQLSelect);
+			if (qry.GetRowCount() > 0)
+			{
+				DataTable tab = CHARGE_POS.Select(dbInstance, -1, null);
+				DataRow pos = tab.NewRow();
+				pos[(int)CHARGE_POS.Columns.CHARGE_ID] = qry[0, 0];
+				pos[(int)CHARGE_POS.Columns.HKFT_WS_ID] = -wsId;
+				pos[(int)CHARGE_POS.Columns.CHARGE_POS_DATUM] = qry[0, 1];
+				pos[(int)CHARGE_POS.Columns.CHARGE_POS_TEXT] = qry[0, 2];
+				tab.Rows.Add(pos);
+				CHARGE_POS.CreateWriter(dbInstance).Insert(pos);
+			}
+			object ea = drWs[(int)WIEGESTR.Columns.WS_EA];
+			CHARGE_POS.UpdateMenge(qry, wsId, ea, teil1[5], teil1[6]);
+			CHARGE_POS.UpdateMenge(qry, -wsId, ea, teil2[5], teil2[6]);
 		}
 
 		/// <summary>Adds the weights of the part -WS_ID back to WS_ID and deletes the part.</summary>
@@ -200,6 +220,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					: (object)((a == DBNull.Value ? 0m : Convert.ToDecimal(a)) + (b == DBNull.Value ? 0m : Convert.ToDecimal(b)));
 			}
 			SetGewichte(qry, wsId, summe);
+			CHARGE_POS.UpdateMenge(qry, wsId, drWs[(int)WIEGESTR.Columns.WS_EA], summe[5], summe[6]);
 			qry.ClearParams();
 			WIEGESTR.PrepareDeleteWS(qry, -wsId);
 			qry.ExecuteCommand("DELETE FROM MAP_WIEGESTR WHERE WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);

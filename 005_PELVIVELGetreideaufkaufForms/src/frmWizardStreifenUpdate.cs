@@ -97,6 +97,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					dr[(int)WIEGESTR.Columns.WS_GW_NETTO] = Decimal.Round(netto, 0, MidpointRounding.AwayFromZero);
 				}
 				writer.Update(dr);
+				// Chargenposition der Lieferung (wie beim Speichern im Lieferungsformular)
+				CHARGE_POS.UpdateMenge(qry, dr[0], dr[(int)WIEGESTR.Columns.WS_EA], dr[(int)WIEGESTR.Columns.WS_GW_NETTO], dr[(int)WIEGESTR.Columns.WS_GW_RETOUR]);
 
 				// Qualitäten (UpdateQT)
 				foreach (DataRow qt in WIEGESTR_QT.Select(dbInstance, dr[0]).Rows)

@@ -543,7 +543,8 @@ namespace DevExpress.XtraEditors
 
 		public object SelectedItem
 		{
-			get { return SelectedIndex >= 0 ? Properties.Items[SelectedIndex] : null; }
+			// A typed value that is no list item is the selected item too (SelectedIndex is -1).
+			get { return SelectedIndex >= 0 ? Properties.Items[SelectedIndex] : EditValue; }
 			set { EditValue = value; }
 		}
 

@@ -332,7 +332,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (focused < 0 && ShownRowCount > 0) focused = 0;
 			if (ShownRowCount == 0) focused = GridControl.InvalidRowHandle;
 			selected.RemoveWhere(delegate(DataRow r) { return r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Detached; });
+			// A removed row: as after a reload, the focused row is the selected one when none is left.
+			bool removed = e.ListChangedType == ListChangedType.ItemDeleted;
+			if (removed && selected.Count == 0 && IsValidRowHandle(focused)) selected.Add(GetDataRow(focused));
 			RefreshDisplay();
+			if (removed) RaiseSelectionChanged();
 		}
 
 		/// <summary>Creates one column per field of the data source, named and captioned by the field.</summary>

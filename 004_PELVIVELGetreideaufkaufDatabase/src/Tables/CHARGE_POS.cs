@@ -93,6 +93,19 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     }
 
     /// <summary>
+    /// Sets the quantity of a slip's position as the delivery window saves it: direction × (net − return),
+    /// null without net or direction.
+    /// </summary>
+    public static void UpdateMenge(ISQLQuery q, object wsId, object ea, object netto, object retour)
+    {
+      q.ClearParams();
+      q.SetParam("WS_ID", wsId);
+      q.SetParam("MENGE", ea == DBNull.Value || netto == DBNull.Value ? DBNull.Value
+        : (object)(Convert.ToDecimal(ea) * (Convert.ToDecimal(netto) - (retour == DBNull.Value ? 0m : Convert.ToDecimal(retour)))));
+      q.ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = :MENGE WHERE HKFT_WS_ID = :WS_ID", SQLQueryType.SQLUpdateData);
+    }
+
+    /// <summary>
     /// Fills missing quantities from the linked weighing slip: net minus returns, times WS_EA,
     /// giving the sign of the direction.
     /// </summary>
