@@ -31,6 +31,7 @@ namespace Getreideaufkauf.Tests
 			ar[(int)ARTIKEL.Columns.ART_ME] = 100m;
 			ar[(int)ARTIKEL.Columns.ART_UST] = 7m;
 			ar[(int)ARTIKEL.Columns.ART_ABR_SPERR] = 0;
+			ar[(int)ARTIKEL.Columns.ART_DELETED] = 0;   // the column's default, as the article window leaves it
 			ARTIKEL.CreateWriter(db).Save(ar);
 			DataTable t = WIEGESTR.Select(db, true);
 			DataWriter w = WIEGESTR.CreateWriter(db);
@@ -54,7 +55,7 @@ namespace Getreideaufkauf.Tests
 		}
 
 		/// <summary>Runs the billing wizard (the general one unless given) over customer 1 / article 1 and returns it after Finish.</summary>
-		static frmWizardAbrechnung Settle(Instance db, bool proforma, frmWizardAbrechnung wiz = null)
+		static frmWizardAbrechnung Settle(Instance db, bool proforma, frmWizardAbrechnung wiz = null, Action onSieving = null)
 		{
 			wiz = wiz ?? new frmWizardAbrechnung(db);
 			wiz.Proforma = proforma;
@@ -67,7 +68,11 @@ namespace Getreideaufkauf.Tests
 			wiz.Next();
 			wiz.Next();
 			wiz.Next();
-			if (wiz is PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung) wiz.Next();   // the sieving page
+			if (wiz is PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung)   // the sieving page
+			{
+				onSieving?.Invoke();
+				wiz.Next();
+			}
 			wiz.pageVorschau.EndAbrechnung = !proforma;
 			Set(wiz.pageVorschau, "edtRgDatum", Tag);
 			wiz.Finish();
@@ -136,7 +141,7 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(2, BUCH.SelectJournal(db, export.JournalId).Rows.Count);
 		}
 
-		/// <summary>The malting barley invoice rounds its VAT to cents, as the general one does.</summary>
+		/// <summary>The sieving page wants the feed barley article; the malting barley invoice rounds its VAT to cents, as the general one does.</summary>
 		[Fact]
 		public void Braugerste_Invoice_Rounds_The_Vat_To_Cents()
 		{
@@ -144,8 +149,27 @@ namespace Getreideaufkauf.Tests
 			db.CreateQuery().ExecuteCommand("INSERT INTO MAP_QT_TAB (QT_TAB_ID, QT_TAB_NAME, QT_TAB_KURZ, QT_TAB_DELETED) VALUES (1, 'Siebung', 'SB', 0)", SQLQueryType.SQLUpdateData);
 			PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung wiz = new PELVIVEL.Getreideaufkauf.Braugerste.frmWizardAbrechnung(db);
 			wiz.pageBrau.Siebung1Id = 1m;
-			wiz.pageBrau.ArtikelId = 1m;
-			Settle(db, false, wiz);
+			Settle(db, false, wiz, () =>
+			{
+				// Without the feed barley article a message is shown, and the page stays.
+				int messages = 0;
+				System.Windows.Forms.Timer box = new System.Windows.Forms.Timer { Interval = 50 };
+				box.Tick += delegate
+				{
+					foreach (System.Windows.Forms.Form m in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+						.Where(d => d.Modal && d.Visible && d.GetType().Name == "MessageBoxForm").ToArray())
+					{
+						messages++;
+						m.DialogResult = System.Windows.Forms.DialogResult.OK;
+					}
+				};
+				box.Start();
+				wiz.Next();
+				box.Stop();
+				Assert.Equal(1, messages);
+				Assert.True(wiz.pageBrau.Visible);
+				wiz.pageBrau.ArtikelId = 1m;
+			});
 
 			DataRow rg = RECH.Select(db, true).Rows[0];
 			DataTable abr = ABRECH.SelectRechnungPos(db, rg[0]);

@@ -121,7 +121,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste
 
 		protected internal override string OnWizardNext()
 		{
-			if (Siebung1Id == DBNull.Value || GetArtikelDataRow() == null)
+			if (Siebung1Id == DBNull.Value || ArtikelId == DBNull.Value || GetArtikelDataRow() == null)
 			{
 				MessageBox.Show(this, "Bitte wählen Sie die Siebung und den Artikel für die Ausputzgerste.", "Braugerste", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return WizardForm.NoPageChange;

@@ -792,7 +792,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 
 					// Entries are inserted only once all settlements of the invoice are summed.
 					// The alternative tax amount is set to net plus tax just before the insert.
-					// Example: 4,620.63 + 323.4441 = 4,944.0741.
+					// Example: 4,620.63 + 323.44 = 4,944.07.
 					if ( drFibu != null ) {
 						dtFibu.Rows.Add( drFibu );
 						drFibu[(int)dsFibuBuchungen.AlternativBetrag_MWSTCol] = System.Convert.ToDecimal( drFibu[(int)dsFibuBuchungen.BetragCol] )
