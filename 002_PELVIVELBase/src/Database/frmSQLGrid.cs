@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Text.RegularExpressions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Utils;
@@ -98,7 +99,7 @@ namespace PELVIVEL.Base.Database
 							// A statement ends when the buffered text, minus its last character
 							// (usually the newline), ends with "go" or ";", or at end of input.
 							// Example: "select 1;\n" is checked as "select 1;".
-							if (sb.ToString(0, sb.Length - 1).ToLower().Trim().EndsWith("go") || 
+							if (Regex.IsMatch(sb.ToString(0, sb.Length - 1).Trim(), @"(^|[\s;])go$", RegexOptions.IgnoreCase) || 
 								sb.ToString(0, sb.Length - 1).ToLower().Trim().EndsWith(";") ||
 								i == sql.Length - 1)
 							{
@@ -106,7 +107,7 @@ namespace PELVIVEL.Base.Database
 								// CRLF becomes a space, then a trailing "go" or ";" is cut off
 								// before running.
 								sql = sql.Replace(Environment.NewLine, " ").Trim();
-								if (sql.ToLower().EndsWith("go"))
+								if (Regex.IsMatch(sql, @"(^|[\s;])go$", RegexOptions.IgnoreCase))
 									sql = sql.Substring(0, sql.Length-2);
 								if (sql.EndsWith(";"))
 									sql = sql.Substring(0, sql.Length-1);
