@@ -570,7 +570,7 @@ namespace PELVIVEL.Base.Forms
       {
         ((RadioButton)ctrl).CheckedChanged += ehNotifyChanges;
       }
-      else if (ctrl is ListControl)
+      else if (ctrl is ListControl && !(ctrl is ComboBox))
       {
         ((ListControl)ctrl).SelectedValueChanged += ehNotifyChanges;
       }
@@ -638,7 +638,7 @@ namespace PELVIVEL.Base.Forms
       {
         ((RadioButton)ctrl).CheckedChanged -= ehNotifyChanges;
       }
-      else if (ctrl is ListControl)
+      else if (ctrl is ListControl && !(ctrl is ComboBox))
       {
         ((ListControl)ctrl).SelectedValueChanged -= ehNotifyChanges;
       }
