@@ -54,13 +54,23 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
             object oArtAbrMenge = CFG.ART_ABRMENGE;
             
             SortedList<string, DataRow> srtDict = new SortedList<string,DataRow>();
+            List<DataRow> lstRest = new List<DataRow>();
             foreach (DataRow dr in dtMap.Rows)
             {
                 string strKey = Copy.CutTrailingNull(dr[(int)Columns.ART_NR].ToString()).TrimEnd();
 
-                // SortedList.Add throws on a duplicate key. Two local articles whose numbers
-                // differ only in trailing NUL or space characters make the whole sync fail.
-                srtDict.Add(strKey, dr);
+                // Local articles with the same trimmed number keep one row for matching,
+                // preferring one that is not deleted. The other rows are handled like rows
+                // without a match.
+                if (!srtDict.ContainsKey(strKey))
+                    srtDict.Add(strKey, dr);
+                else if (srtDict[strKey][(int)Columns.ART_DELETED].ToString() == "1" && dr[(int)Columns.ART_DELETED].ToString() != "1")
+                {
+                    lstRest.Add(srtDict[strKey]);
+                    srtDict[strKey] = dr;
+                }
+                else
+                    lstRest.Add(dr);
             }
 
 			int minRowCount = -1;
@@ -124,11 +134,13 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables {
                 }
             }
 
-            // Rows left in the dictionary had no match in the external list. They are copied as
+            // Rows left in the dictionary had no match in the external list, and the other rows
+            // share a number with a matching row. They are copied as
             // unchanged, and only rows created by the sync ("SCLINE") that are not already deleted
             // get ART_DELETED = 1, so they are saved as modified. Articles entered by hand are
             // never marked here.
-            foreach (DataRow dr in srtDict.Values) //nicht in sc
+            lstRest.AddRange(srtDict.Values);
+            foreach (DataRow dr in lstRest) //nicht in sc
             {
                 DataRow insddr = dtResult.Rows.Add(dr.ItemArray);
 				insddr.AcceptChanges();
