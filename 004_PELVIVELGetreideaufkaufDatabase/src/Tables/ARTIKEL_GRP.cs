@@ -245,8 +245,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       ISQLQuery query = dbInstance.CreateQuery();
       string cmd = SelectStatement;
-      // The cast to int sorts numbers numerically but fails on a group number that is not numeric.
-      cmd += " ORDER BY CAST(ARTGRP_NR as int), ARTGRP_ID" ;
+      // Sorted by the stored number as text, so group numbers that are not numeric load as well.
+      cmd += " ORDER BY ARTGRP_NR, ARTGRP_ID" ;
       query.WaitCursor = System.Windows.Forms.Cursors.WaitCursor;
       query.ExecuteCommand( cmd, SQLQueryType.SQLSelect , false , true ) ;
       query.WaitCursor = null;
