@@ -245,7 +245,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			CFG config = new CFG(dbInstance);
 			int year = dbInstance.GetGJahrForDate(dt);
 			int nr   = config.RG_NR_GetNextValue(year);
-			string nummer =  string.Format(config.RG_NR_FORMAT, new DateTime(year,dt.Month,dt.Day), nr); 
+			string nummer =  string.Format(config.RG_NR_FORMAT, new DateTime(year,dt.Month,Math.Min(dt.Day, DateTime.DaysInMonth(year, dt.Month))), nr); 
 			config.RG_NR_SetNextValue(year, nr+1);
 			return nummer;
 		}
