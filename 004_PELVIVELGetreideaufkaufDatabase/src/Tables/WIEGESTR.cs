@@ -376,7 +376,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 			int gjahr = dbInstance.GetGJahrForDate(dt);
 			int nr = cfg.WS_NR_GetNextValue(gjahr);
 			// Format index 0 is that date and index 1 the running number.
-			string fmt = string.Format(cfg.WS_NR_FORMAT, new DateTime(gjahr, dt.Month, dt.Day), nr);
+			string fmt = string.Format(cfg.WS_NR_FORMAT, new DateTime(gjahr, dt.Month, Math.Min(dt.Day, DateTime.DaysInMonth(gjahr, dt.Month))), nr);
 			// The counter is advanced only after the number is formatted; reading and writing are
 			// separate calls, so two callers at the same time can get the same number.
 			cfg.WS_NR_SetNextValue(gjahr, nr + 1);
