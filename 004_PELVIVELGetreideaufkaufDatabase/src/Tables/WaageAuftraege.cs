@@ -40,7 +40,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
         /// <summary>
         /// Binary search that needs dt sorted ascending by column 1 with the same string
         /// comparison. It matches when column 1 begins with nr, so nr "12" can match "123". A
-        /// column value shorter than nr makes Substring throw.
+        /// column value shorter than nr is compared whole.
         /// </summary>
         private int FindNrInLookupTable(DataTable dt, string nr, int iFirst, int iLast)
         {
@@ -50,7 +50,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             }
 
             int iMid = iFirst + (iLast - iFirst) / 2;
-            int iDif = dt.Rows[iMid][1].ToString().Substring(0, nr.Length).CompareTo(nr);
+            string sVal = dt.Rows[iMid][1].ToString();
+            int iDif = (sVal.Length > nr.Length ? sVal.Substring(0, nr.Length) : sVal).CompareTo(nr);
             if (iDif > 0)
             {
                 return FindNrInLookupTable(dt, nr, iFirst, iMid - 1);
