@@ -248,6 +248,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             // The settlement update, its row save and the commit all go through this writer's
             // transaction.
             writer.BeginTransaction();
+            try
+            {
 
             object stornoDatum = edtStornoDatum.EditValue;
             SQL.ISQLQuery qry = writer.Query;
@@ -298,6 +300,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             }
 
             writer.CommitTransaction();
+            }
+            catch
+            {
+                writer.RollbackTransaction();
+                throw;
+            }
 
             return true;
         }
