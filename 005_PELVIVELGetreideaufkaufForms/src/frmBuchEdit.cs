@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using PELVIVEL.Base.Forms;
@@ -18,6 +19,11 @@ namespace PELVIVEL.Getreideaufkauf.Forms
         /// files, and Save writes the edited values back into this same row.
         /// </summary>
         private DataRow dr;
+        /// <summary>
+        /// Bookings removed in the grid. They are no longer among the view's rows, so Save writes
+        /// them from this list.
+        /// </summary>
+        private List<DataRow> deletedRows = new List<DataRow>();
 
         public frmBuchEdit(Instance dbInstance, DataRow dr)
         {
@@ -161,7 +167,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             int[] selectedRows = this.gridViewList.GetSelectedRows();
             for (int i = 0; i < selectedRows.Length; i++)
             {
+                DataRow deletedRow = this.gridViewList.GetDataRow(selectedRows[i]);
                 this.gridViewList.DeleteRow(selectedRows[i]);
+                if (deletedRow != null && deletedRow.RowState == DataRowState.Deleted)
+                {
+                    deletedRows.Add(deletedRow);
+                }
                 Modified = true;
             }
         }
@@ -199,7 +210,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                 DataRow drBuchung = this.gridViewList.GetDataRow(i);
                 writerPosition.Save(drBuchung);
             }
+            foreach (DataRow drDeleted in deletedRows)
+            {
+                writerPosition.Save(drDeleted);
+            }
             writer.CommitTransaction();
+            deletedRows.Clear();
 
             return true;
         }
