@@ -68,18 +68,18 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             cboxFmtNr.Text = FmtStr.Substring(p2P1, p2P2 - p2P1);
             // (p2P1 - 3) steps back over "{1:" so sep2 is the text between the year's closing
             // brace and the number placeholder.
-            edtSep2.Text = FmtStr.Substring(p1P2 + 1, (p2P1 - 3) - (p1P2 + 1));
+            edtSep2.Text = FmtStr.Substring(p1P2 + 1, (p2P1 - 3) - (p1P2 + 1)).Replace("{{", "{").Replace("}}", "}");
             cboxFmtYYYY.Text = FmtStr.Substring(p1P1, p1P2 - p1P1);
             // A leading "__" marks the "CH" prefix type; it is stripped before sep1 is read so it
             // never shows up as separator text.
             if (FmtStr.StartsWith("__"))
             {
-                edtSep1.Text = FmtStr.Substring(2, (p1P1 - 3) - 2);
+                edtSep1.Text = FmtStr.Substring(2, (p1P1 - 3) - 2).Replace("{{", "{").Replace("}}", "}");
                 cboxFmtTyp.SelectedIndex = 1;
             }
             else
             {
-                edtSep1.Text = FmtStr.Substring(0, p1P1 - 3);
+                edtSep1.Text = FmtStr.Substring(0, p1P1 - 3).Replace("{{", "{").Replace("}}", "}");
                 cboxFmtTyp.SelectedIndex = 0;
             }
 
@@ -102,10 +102,10 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             if (cboxFmtTyp.SelectedIndex > 0)
                 str += "__";
 
-            str += edtSep1.Text;
+            str += edtSep1.Text.Replace("{", "{{").Replace("}", "}}");
             str += "{0:" + cboxFmtYYYY.Text + "}";
             
-            str += edtSep2.Text;
+            str += edtSep2.Text.Replace("{", "{{").Replace("}", "}}");
             str += "{1:" + cboxFmtNr.Text + "}";
 
             return str;
