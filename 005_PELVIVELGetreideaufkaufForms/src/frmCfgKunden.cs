@@ -40,6 +40,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 		protected override bool Save() {
 			// The customer rate update and the settings below are committed together.
 			cfg.Query.BeginTransaction();
+			try {
 
 			cfg.KD_USTPAUSCH = edtKdPausch.EditValue;
 			if (edtKdPausch.EditValue != DBNull.Value) {
@@ -68,6 +69,10 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
                 default: cfg.KD_FMT_DISPLAY = ""; break;
             }
 			cfg.Query.Commit();
+			} catch {
+				cfg.Query.Rollback();
+				throw;
+			}
 
             // The new format only takes effect after a restart, so the user is told only when it
             // actually changed.
