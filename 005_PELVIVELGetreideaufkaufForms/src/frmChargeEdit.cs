@@ -668,6 +668,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			DataWriter chWriter = Tables.CHARGE.CreateWriter(dbInstance);
 			DataWriter writer = Tables.CHARGE_POS.CreateWriter(dbInstance);
 			chWriter.BeginTransaction();
+			try {
 
 			dr[0] = lookUpSilo.EditValue ;
 			dr[1] = lookUpSilo.Text ;
@@ -699,6 +700,11 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				}
 			}
 			chWriter.CommitTransaction() ;
+			}
+			catch {
+				chWriter.RollbackTransaction() ;
+				throw ;
+			}
 			// The lists are cleared after the commit, so a later Save does not delete or insert
 			// the same positions twice.
 			rowsRemoved.Clear(); 
