@@ -342,19 +342,21 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			{
 				// FilterIndex is 1-based and follows the order of the Filter string. Index 1 and
 				// any unexpected value save as JPEG.
+				Bitmap bmp = this.getBitmapForGraph();
+				if (bmp != null)
 				switch (sfd.FilterIndex)
 				{
 					case 2:
-						this.getBitmapForGraph().Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+						bmp.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
 						break;
 					case 3:
-						this.getBitmapForGraph().Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
+						bmp.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Png);
 						break;
 					case 4:
-						this.getBitmapForGraph().Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
+						bmp.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
 						break;
 					default:
-						this.getBitmapForGraph().Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+						bmp.Save(sfd.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 						break;
 				}
 				// The same drawable batches were laid out on an off-screen panel to produce the
