@@ -162,6 +162,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			// The charge row is written inside this transaction. It is committed only after the
 			// optional carry-over position.
 			writer.BeginTransaction();
+			try
+			{
 
 			dr[0] = lookUpSilo.EditValue;
 			dr[1] = lookUpSilo.Text;
@@ -187,6 +189,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 				SaveVorCharge();
 			}
 			writer.CommitTransaction();
+			}
+			catch
+			{
+				writer.RollbackTransaction();
+				throw;
+			}
 
 			// The silo lookups are cached queries. They are dropped so that lists elsewhere are
 			// re-read and reflect the new charge.
