@@ -178,9 +178,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                         {
                             // The surrounding silo group is expanded first, otherwise the master
                             // row stays out of sight when grouping by silo is on.
-                            this.gridViewList.ExpandGroupRow(this.gridViewList.GetParentRowHandle(this.gridViewList.GetRowHandle(i)));
-                            this.gridViewList.ExpandMasterRow(this.gridViewList.GetRowHandle(i));
-                            this.gridViewList.SelectRow(this.gridViewList.GetRowHandle(i));
+                            this.gridViewList.ExpandGroupRow(this.gridViewList.GetParentRowHandle(i));
+                            this.gridViewList.ExpandMasterRow(i);
+                            this.gridViewList.SelectRow(i);
                             return;
                         }
                     }
