@@ -194,8 +194,16 @@ namespace PELVIVEL.Getreideaufkauf.Forms
             string date = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm");
             string destFile = System.IO.Path.Combine(this.edtBackupPath.Text, System.IO.Path.GetFileNameWithoutExtension(sourceFile) + "-" + date + ".bak");
             // File.Copy without overwrite throws if the target exists, so a second backup within
-            // the same minute fails.
-            System.IO.File.Copy(sourceFile, destFile);
+            // the same minute is refused with a message and the dialog stays open.
+            try
+            {
+                System.IO.File.Copy(sourceFile, destFile);
+            }
+            catch (System.IO.IOException ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Die Sicherung konnte nicht erstellt werden." + System.Environment.NewLine + ex.Message, "Fehler", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                return;
+            }
 
             // Settings are written only after the copy returned, so a failed copy leaves the
             // previous date and folder.
