@@ -350,6 +350,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                     // UPDATE in Datenbank
                     writer.Update(row);
                 }
+                // Invalidate neues Suchergebnis
+                dbInstance.InvalidateCachedQueryTable(KUNDE.LookUpStatement(DBNull.Value));
             }
         }
     }
