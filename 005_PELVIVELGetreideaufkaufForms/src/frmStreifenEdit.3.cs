@@ -244,7 +244,15 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.Load(path);
+            try
+            {
+                doc.Load(path);
+            }
+            catch (XmlException ex)
+            {
+                MessageBox.Show(this, "Die Datei '" + path + "' kann nicht eingelesen werden." + Environment.NewLine + "Fehler: " + ex.Message, "Dateiformat nicht unterstützt", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             XmlElement root = doc.DocumentElement;
 
             // StartsWith also accepts namespace URIs that carry a further suffix after the devel
@@ -365,11 +373,10 @@ namespace PELVIVEL.Getreideaufkauf.Forms
                             XmlNode nodeQT = shipment.SelectSingleNode("agro:Quality/agro:" + qtTable.Rows[0][3].ToString(), nsManager);
                             if (nodeQT != null && double.TryParse(nodeQT.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                             {
-                                int rowHandle = gridViewListQT.GetRowHandle(i);
                                 // The value is written to the DataRow, and UpdateQT is then called
-                                // with the grid row handle for the same row index.
+                                // with the grid row handle of that row.
                                 row[4] = Convert.ToDecimal(value);
-                                UpdateQT(rowHandle);
+                                UpdateQT(i);
                             }
                         }
                     }
