@@ -338,12 +338,15 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			edtFTWert.EditValue = DBNull.Value;
 			edtFTAb.EditValue = DBNull.Value;
 			edtFTTr.EditValue = DBNull.Value;
+			edtFTAbKg.EditValue = DBNull.Value;
 			lookUpArtHL.EditValue = DBNull.Value;
 			edtHLWert.EditValue = DBNull.Value;
 			edtHLAb.EditValue = DBNull.Value;
 			lookUpArtAS.EditValue = DBNull.Value;
 			edtASWert.EditValue = DBNull.Value;
 			edtASAb.EditValue = DBNull.Value;
+			edtASWertKg.EditValue = DBNull.Value;
+			UpdateNetto();
 			// Row 0 is deleted repeatedly until the count reaches zero, because the handles shift
 			// after each delete.
 			while (gridViewListQT.DataRowCount > 0)
