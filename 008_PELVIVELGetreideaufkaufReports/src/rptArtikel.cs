@@ -147,27 +147,26 @@ namespace PELVIVEL.Getreideaufkauf.Reports
 						row["QT_TAB_3"] = System.DBNull.Value;
 					}
 
-					// Merge walk over both tables, which are sorted by ART_NR: i indexes articles,
+					// Merge walk over both tables, which share the same ORDER BY: i indexes articles,
 					// k indexes quality table rows, j is the next QT_TAB slot (1 to 3) for the
-					// current article. Equal ART_NR values fill slots, and a mismatch advances
-					// whichever side is smaller and resets j. The loop assumes at least one
+					// current article. Equal ART_ID values fill slots, and a mismatch advances
+					// the article side and resets j. The loop assumes at least one
 					// article row while quality rows remain.
 					int i = 0;
 					int j = 1;
 					int k = 0;
 					while( k < dtbArtikelQT.Rows.Count )
 					{
-						// This is an ordinal-by-culture string comparison of ART_NR, so it has to
-						// agree with the database ORDER BY. If the two orders differ, matches are
-						// skipped and slots stay empty.
-						if (dtbArtikelQT.Rows[k]["ART_NR"].ToString().CompareTo(
-										dtbArtikel.Rows[i]["ART_NR"].ToString()) < 0) 
+						// Both tables come from the same database ORDER BY, so rows are matched
+						// by ART_ID and only the article side needs to advance on a mismatch.
+						if (!dtbArtikelQT.Rows[k]["ART_ID"].Equals(dtbArtikel.Rows[i]["ART_ID"])
+										&& i + 1 >= dtbArtikel.Rows.Count) 
 						{
 							k++;
 							j = 1;
 						}
-						else if (dtbArtikelQT.Rows[k]["ART_NR"].ToString().CompareTo(
-											dtbArtikel.Rows[i]["ART_NR"].ToString()) > 0)
+						else if (!dtbArtikelQT.Rows[k]["ART_ID"].Equals(
+											dtbArtikel.Rows[i]["ART_ID"]))
 						{
 							i++;
 							j = 1;
