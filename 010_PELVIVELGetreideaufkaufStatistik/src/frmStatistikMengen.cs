@@ -138,7 +138,7 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
                 case -1:
                     lblStatistikInfo.Text = "Ausgelieferte "; break;
                 default:
-                    break;
+                    lblStatistikInfo.Text = string.Empty; break;
             }
 
             // decide whether gross, net or net2 selected
