@@ -506,6 +506,11 @@ namespace PELVIVEL.Getreideaufkauf.Statistik
                 query.SetParam("VON", von);
                 query.SetParam("BIS", bis);
 
+                if (statistik == StatistikMenge.Brutto)
+                {
+                    strSql += " AND MAP_WIEGESTR.WS_ID > 0 ";
+                }
+
                 if (ea != 0)
                 {
                     strSql += " AND MAP_WIEGESTR.WS_EA = :EA ";
