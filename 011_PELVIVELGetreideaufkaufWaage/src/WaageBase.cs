@@ -392,9 +392,9 @@ namespace PELVIVEL.Getreideaufkauf.Waage
 
                 Writer.Write("DBG: DiscardOutBuffer");
                 port.DiscardOutBuffer();
-                // restbytes marks bytes already waiting before this weighing. Every count below
-                // subtracts it, so old data is read neither as part of the new telegram nor as a
-                // fresh arrival.
+                // restbytes marks bytes already waiting before this weighing. Both branches below
+                // take those bytes off the port and reset it to zero, so old data is not read as
+                // part of the new telegram.
                 int restbytes = this.port.BytesToRead;
                 Writer.Write("DBG: " + this.port.BytesToRead.ToString( ) + " bytes im Empfangspuffer.");
 
@@ -413,8 +413,9 @@ namespace PELVIVEL.Getreideaufkauf.Waage
                 {
                     Writer.Write("DBG: Wiegen ohne ENQ. Restliche " + port.BytesToRead.ToString() +
                                  " bytes im Empfangspuffer übergehen");
-                    // Because restbytes was taken from BytesToRead just before, this loop runs
-                    // only for bytes that arrive after that snapshot.
+                    // restbytes is reset so that this loop reads the stale bytes at the front
+                    // of the buffer as well as any that arrive after them.
+                    restbytes = 0;
                     while (port.BytesToRead - restbytes > 0)
                     {
                         int l = (port.BytesToRead - restbytes);
