@@ -74,8 +74,8 @@ namespace PELVIVEL.Tools.Flex
 		{
 			if (m_Control is Form && (m_Control as Form).AutoScale)
 			{
-				szAutoScale.Width = (int)Form.GetAutoScaleSize((m_Control as Form).Font).Width/(m_Control as Form).AutoScaleBaseSize.Width;
-				szAutoScale.Height = (int)Form.GetAutoScaleSize((m_Control as Form).Font).Height/(m_Control as Form).AutoScaleBaseSize.Height;
+				szAutoScale.Width = (float)Form.GetAutoScaleSize((m_Control as Form).Font).Width/(m_Control as Form).AutoScaleBaseSize.Width;
+				szAutoScale.Height = (float)Form.GetAutoScaleSize((m_Control as Form).Font).Height/(m_Control as Form).AutoScaleBaseSize.Height;
 			}
 
 			// Each call multiplies the stored size and coordinates again, so repeated calls
