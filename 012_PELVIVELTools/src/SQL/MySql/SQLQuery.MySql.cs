@@ -126,7 +126,7 @@ namespace PELVIVEL.Tools.SQL.MySql
 			for(int i=0; i != src.Parameters.Count; i++)
 			{
 				IDataParameter s = (src.Parameters as IList)[i] as IDataParameter;
-			    result.Parameters.Add(NewParameter(s.ParameterName, s.Value));
+			    result.Parameters.Add(NewParameter(s.ParameterName.TrimStart('?'), s.Value));
 			}
 			return result;
 		}
