@@ -39,7 +39,7 @@ public class SQLQuery : SQLQueryBase
             {
                 // The search runs on a lowercase copy so matching ignores case while the
                 // replacement keeps the original text's case.
-                idx = lcstmt.IndexOf(from);
+                idx = lcstmt.IndexOf(from, idx);
                 if ( idx >= 0 )
                 {
                     // check if there is an letter before or after
