@@ -57,6 +57,15 @@ namespace PELVIVEL.Tools.SQL.Ole
 								}
 							}
 						}
+						// Likewise, a phrase ending in an identifier character is skipped when one follows it.
+						int iEnd=idx+sFrom.Length;
+						char cLast=sFrom[sFrom.Length-1];
+						if (iEnd<stmtLow.Length && ((cLast>='a' && cLast<='z') || (cLast>='0' && cLast<='9') || cLast=='_')) {
+							if ((stmtLow[iEnd]>='a' && stmtLow[iEnd]<='z') || (stmtLow[iEnd]>='0' && stmtLow[iEnd]<='9') || stmtLow[iEnd]=='_') {
+								idx++;
+								continue;
+							}
+						}
 						result=result.Remove(idx,sFrom.Length);
 						result=result.Insert(idx,sTo);
 						
