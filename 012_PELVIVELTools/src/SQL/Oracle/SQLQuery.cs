@@ -507,8 +507,8 @@ namespace PELVIVEL.Tools.SQL.Oracle
                 for (int i = 0; i != cmd.Parameters.Count; i++)
                 {
                     // Cursor parameters are forced to Output so that the provider returns them as
-                    // result sets; they are read below through a DataAdapter, not returned as out
-                    // values.
+                    // result sets; they are read below through their data readers, not returned as
+                    // out values.
                     if ((cmd.Parameters[i] as OracleParameter).OracleType == OracleType.Cursor)
                         (cmd.Parameters[i] as OracleParameter).Direction = ParameterDirection.Output;
 
@@ -595,23 +595,23 @@ namespace PELVIVEL.Tools.SQL.Oracle
                     }
                 }
 
-                // Each output cursor causes the procedure to run again, once through Fill and once
-                // through ExecuteReader, and each pass overwrites dataTable. With several cursors
-                // only the last pass is left, and that table comes from Tables[0].
+                // Each output cursor is read from the data reader that the single execution above
+                // left in its parameter value, and each pass overwrites dataTable. With several
+                // cursors only the last one is left.
                 for (int i = 0; i != cmd.Parameters.Count; i++)
                 {
                     if ((cmd.Parameters[i] as OracleParameter).Direction != ParameterDirection.Input && (cmd.Parameters[i] as OracleParameter).OracleType == OracleType.Cursor)
                     {
-                        // The adapter is built on the same command that has already run, so Fill
-                        // calls the procedure again with the same input values.
-                        IDbDataAdapter adapter = NewDataAdapter(cmd);
+                        // The cursor is read from the parameter value, so the procedure is not
+                        // called again.
                         DataSet dataSet = new DataSet();
                         dataSet.EnforceConstraints = enforceConstraints;
-                        adapter.Fill(dataSet);
+                        dataSet.Tables.Add();
 
-                        IDataReader dataReader = cmd.ExecuteReader();
-                        dataTable = dataSet.Tables[0];
+                        IDataReader dataReader = (cmd.Parameters[i] as OracleParameter).Value as IDataReader;
                         schemaTable = dataReader.GetSchemaTable();
+                        dataSet.Tables[0].Load(dataReader);
+                        dataTable = dataSet.Tables[0];
                         dataReader.Close();
                     }
                 }
