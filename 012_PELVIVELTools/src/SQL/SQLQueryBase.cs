@@ -883,9 +883,8 @@ namespace PELVIVEL.Tools.SQL
          * Exists name, the element will be replaced with the new SQLCommandParameter object.
          */
         public virtual void InsertParam(int Index, string Name, object obj) {
-            // When the name already exists, the new entry overwrites the slot at Index, not the
-            // old entry's slot. The old entry then stays as well, so the name can appear twice. An
-            // Index beyond the list throws.
+            // When the name already exists, the new entry replaces the old entry in its own slot
+            // and Index is ignored, so names stay unique in the list.
             int i = this.UniqueIdentifier(Name);
             if (i == -1) {
                 // An Index past the end appends instead of throwing. An Index equal to Count also
@@ -898,7 +897,7 @@ namespace PELVIVEL.Tools.SQL
                 }
             }
             else
-                parameters[Index] = new SQLCommandParameter(Name, obj);
+                parameters[i] = new SQLCommandParameter(Name, obj);
         }
         public virtual void InsertParam(int Index, string CursorName) {
             int i = this.UniqueIdentifier(CursorName);
@@ -911,7 +910,7 @@ namespace PELVIVEL.Tools.SQL
                 }
             }
             else
-                this.parameters[Index] = new SQLCommandCursorParameter(CursorName);
+                this.parameters[i] = new SQLCommandCursorParameter(CursorName);
         }
         public virtual object GetParam(int Index) {
             // A negative Index is not checked and makes the list throw.
@@ -1038,6 +1037,10 @@ namespace PELVIVEL.Tools.SQL
                     else
                         throw;
                 }
+                finally {
+                    if (CloseAfterExecute && Transaction == null)
+                        DisConnectDatabase();
+                }
             }
             catch (System.Exception ex) {
                 this.HandleException(ex, "ExecuteNonQuery " + CommandText);
@@ -1092,9 +1095,8 @@ namespace PELVIVEL.Tools.SQL
                 || prevType == SQLQueryType.SQLUpdateData
                 || prevType == SQLQueryType.SQLSelectExecuteDirect
                 || prevType == SQLQueryType.SQLUpdateDataExecuteDirect) {
-                // On a re-execute the statement text is empty. The split at 1026 then returns
-                // null, and Parameters.Length throws unless Type is one of the ExecuteDirect
-                // kinds.
+                // On a re-execute the statement text is empty. The parameter names are then
+                // taken from the text of the cloned previous command.
                 return ExecuteSelectOrUpdateCommand("", false, this.prevType);
             }
             else if (prevType == SQLQueryType.SQLStoredProcedure) {
@@ -1156,7 +1158,7 @@ namespace PELVIVEL.Tools.SQL
                     // the very start of the text, or after a newline or another character, is not
                     // found. Tabs are turned into spaces in ExecuteCommand before this runs.
                     string[] Separator = new string[] { " :", "(:", ",:", ">:", "=:", "<:" };
-                    string[] Parameters = this.Split(CommandText, Separator);
+                    string[] Parameters = this.Split(firstExecute ? CommandText : oCmd.CommandText, Separator);
                     char[] EndOfParameter = new char[] { ' ', ',', ')' };
                     // Every name found must already be registered with SetParam. An unknown name
                     // makes CheckParamName show a message box and return null, and the whole
