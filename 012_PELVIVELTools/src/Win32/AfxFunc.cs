@@ -155,11 +155,14 @@ namespace PELVIVEL.Tools.Win32
             // we might need to change the startup path
             if (ApplicationDeployment.IsNetworkDeployed)
             {
-                // This expects the update location's LocalPath to contain a backslash and keeps
-                // the part before the last one. For example, \\server\share\App.application gives
-                // \\server\share.
+                // If the update location's LocalPath contains a backslash, this keeps the part
+                // before the last one; otherwise the startup path is kept. For example,
+                // \\server\share\App.application gives \\server\share.
                 int pos = ApplicationDeployment.CurrentDeployment.UpdateLocation.LocalPath.LastIndexOf(Path.DirectorySeparatorChar);
-                rtnVal = ApplicationDeployment.CurrentDeployment.UpdateLocation.LocalPath.Substring(0, pos);
+                if (pos >= 0)
+                {
+                    rtnVal = ApplicationDeployment.CurrentDeployment.UpdateLocation.LocalPath.Substring(0, pos);
+                }
             }
             return rtnVal;
         }
