@@ -257,7 +257,13 @@ namespace PELVIVEL.Tools.Wizard
         {
             base.OnLoad(e);
             if (m_pages.Count > 0)
+            {
+                int selectedIndex = m_selectedIndex;
+                m_selectedIndex = -1;
                 ActivatePage(0);
+                if (m_selectedIndex == -1)
+                    m_selectedIndex = selectedIndex;
+            }
         }
 
         protected override void OnHelpRequested(HelpEventArgs hevent)
