@@ -185,8 +185,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       int GJAHR = dbInstance.GetGJahrForDate(dt);
       int no = cfg.CH_NR_GetNextValue(GJAHR);
       // The date handed to the format takes the fiscal year in place of the calendar year; 29
-      // February throws if that year is not a leap year.
-      string nr = String.Format(cfg.CH_NR_FORMAT, new DateTime(GJAHR, dt.Month, dt.Day), no);
+      // February becomes the 28th if that year is not a leap year.
+      string nr = String.Format(cfg.CH_NR_FORMAT, new DateTime(GJAHR, dt.Month, Math.Min(dt.Day, DateTime.DaysInMonth(GJAHR, dt.Month))), no);
       cfg.CH_NR_SetNextValue(GJAHR, no + 1);
       return nr;
     }
