@@ -352,18 +352,18 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 			cboxFmtNr.Text = format.Substring(beginNumber, endNumber - beginNumber);
 			// sep2 is the text between the year's closing brace and the "{1:" opener, so it may be
 			// empty.
-			edtSep2.Text = format.Substring(endYYYY + 1, beginNumber - 3 - endYYYY - 1);
+			edtSep2.Text = format.Substring(endYYYY + 1, beginNumber - 3 - endYYYY - 1).Replace("{{", "{").Replace("}}", "}");
 			cboxFmtYYYY.Text = format.Substring(beginYYYY, endYYYY - beginYYYY);
 			// A leading "__" stands for the ER/AR prefix. It is not part of sep1, so it is skipped
 			// before sep1 is cut out.
 			if (format.StartsWith("__"))
 			{
-				edtSep1.Text = format.Substring(2, beginYYYY - 3 - 2);
+				edtSep1.Text = format.Substring(2, beginYYYY - 3 - 2).Replace("{{", "{").Replace("}}", "}");
 				cboxFmtTyp.SelectedIndex = 1;
 			}
 			else
 			{
-				edtSep1.Text = format.Substring(0, beginYYYY - 3);
+				edtSep1.Text = format.Substring(0, beginYYYY - 3).Replace("{{", "{").Replace("}}", "}");
 				cboxFmtTyp.SelectedIndex = 0;
 			}
 			RemoveNotifyChanges(cboxJahr);
@@ -380,9 +380,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 		{
 			string newFmt = String.Empty;
 			if (cboxFmtTyp.SelectedIndex > 0) newFmt += "__";
-			newFmt += edtSep1.Text;
+			newFmt += edtSep1.Text.Replace("{", "{{").Replace("}", "}}");
 			newFmt += "{0:" + cboxFmtYYYY.Text + "}";
-			newFmt += edtSep2.Text;
+			newFmt += edtSep2.Text.Replace("{", "{{").Replace("}", "}}");
 			newFmt += "{1:" + cboxFmtNr.Text + "}";
 			return newFmt;
 		}
