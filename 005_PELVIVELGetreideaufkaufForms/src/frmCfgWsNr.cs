@@ -81,16 +81,16 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 			this.cboxFmtNr.Text = nr_fmt.Substring(nrStart, nrEnd - nrStart);
 			// Sep2 is the text between the "}" closing the date field and the "{1:" marker, so
 			// "-{0:yy}/{1:0000}" gives "/".
-			this.edtSep2.Text = nr_fmt.Substring((monthEnd+1),((nrStart-3) - (monthEnd+1))); 
+			this.edtSep2.Text = nr_fmt.Substring((monthEnd+1),((nrStart-3) - (monthEnd+1))).Replace("{{", "{").Replace("}}", "}");
 			this.cboxFmtYYYY.Text = nr_fmt.Substring(monthStart, monthEnd - monthStart);
 
 			// A leading "__" marks the EW/AW type; it is skipped so Sep1 holds only the text
 			// before "{0:".
 			if (nr_fmt.StartsWith("__")) {
-				this.edtSep1.Text = nr_fmt.Substring(2, (monthStart-3)-2);
+				this.edtSep1.Text = nr_fmt.Substring(2, (monthStart-3)-2).Replace("{{", "{").Replace("}}", "}");
 				this.cboxFmtTyp.SelectedIndex = 1;
 			} else {
-				this.edtSep1.Text = nr_fmt.Substring(0, monthStart-3);
+				this.edtSep1.Text = nr_fmt.Substring(0, monthStart-3).Replace("{{", "{").Replace("}}", "}");
 				this.cboxFmtTyp.SelectedIndex = 0;
 			}
 
@@ -120,9 +120,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms {
 			if (this.cboxFmtTyp.SelectedIndex > 0) {
 				nr_fmt += "__";
 			} 
-			nr_fmt += this.edtSep1.Text;
+			nr_fmt += this.edtSep1.Text.Replace("{", "{{").Replace("}", "}}");
 			nr_fmt += "{0:" + this.cboxFmtYYYY.Text + "}"; 
-			nr_fmt += this.edtSep2.Text;
+			nr_fmt += this.edtSep2.Text.Replace("{", "{{").Replace("}", "}}");
 			nr_fmt += "{1:" + this.cboxFmtNr.Text + "}";
 			return nr_fmt;
 		}
