@@ -327,6 +327,7 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 					gridViewList.UpdateCurrentRow();
 					writer.Update(row);
 				}
+				this.dbInstance.InvalidateCachedQueryTable(ARTIKEL.LookUpStatement(System.DBNull.Value));
 			}
 		}
 	}
