@@ -66,13 +66,23 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     {
       System.Data.DataTable tbResult = dtMap.Clone();
       System.Collections.Generic.SortedList<string,System.Data.DataRow> slMap = new System.Collections.Generic.SortedList<string,System.Data.DataRow>();
+      System.Collections.Generic.List<System.Data.DataRow> lstRest = new System.Collections.Generic.List<System.Data.DataRow>();
       string strKey;
       foreach ( DataRow drMap in dtMap.Rows )
       {
-        // The key is the number without trailing null characters and spaces. Two stored groups
-        // with the same key make Add throw.
+        // The key is the number without trailing null characters and spaces. Stored groups with
+        // the same key keep one row for matching, preferring one that is not deleted; the other
+        // rows are handled like rows without a match.
         strKey = Copy.CutTrailingNull( drMap[ (int)Columns.ARTGRP_NR ].ToString() ).TrimEnd();
-        slMap.Add( strKey , drMap );
+        if ( ! slMap.ContainsKey( strKey ) )
+          slMap.Add( strKey , drMap );
+        else if ( slMap[ strKey ][ (int)Columns.ARTGRP_DELETED ].ToString() == "1" && drMap[ (int)Columns.ARTGRP_DELETED ].ToString() != "1" )
+        {
+          lstRest.Add( slMap[ strKey ] );
+          slMap[ strKey ] = drMap;
+        }
+        else
+          lstRest.Add( drMap );
       }
       int iNegativeMapID = -1; // Negative ID for lines present in dtSC but not in dtMap
       string strKeySC; DataRow drValueMap; object[] aOriginalRow; DataRow drNew; DataRow drAdd;
@@ -110,7 +120,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
           tbResult.Rows.Add( drAdd );
         }
       }
-      foreach ( DataRow drRest in slMap.Values )
+      lstRest.AddRange( slMap.Values );
+      foreach ( DataRow drRest in lstRest )
       {
         drNew = tbResult.Rows.Add( drRest.ItemArray );
         // Accepted before setting the flag, so only the deletion makes the row Modified; rows from
