@@ -94,6 +94,32 @@ namespace Getreideaufkauf.Tests
 		}
 
 		[Fact]
+		public void Number_Ranges_Keep_Braces_Typed_As_Separators_And_Number_29_February_Of_A_Fiscal_Year_Begun_In_July()
+		{
+			Instance db = DatabaseTests.NewDatabase();
+			var ranges = new Tuple<Func<Form>, Func<string>>[] {
+				Tuple.Create<Func<Form>, Func<string>>(() => new frmCfgWsNr(db), () => WIEGESTR.NextNr(db, new DateTime(2024, 2, 29))),
+				Tuple.Create<Func<Form>, Func<string>>(() => new frmCfgChNr(db), () => CHARGE.NextNr(db, new DateTime(2024, 2, 29))),
+				Tuple.Create<Func<Form>, Func<string>>(() => new frmCfgRgNr(db), () => RECH.NextNr(db, new DateTime(2024, 2, 29))) };
+			foreach (var range in ranges)
+			{
+				db.SetGJahr(DateTime.Today.Year, 1, 1);
+				Assert.Equal(DialogResult.OK, Ok(range.Item1(), f =>
+				{
+					Field<ComboBoxEdit>(f, "cboxFmtTyp").SelectedIndex = 0;
+					Field<TextEdit>(f, "edtSep1").Text = "{";
+					Field<ComboBoxEdit>(f, "cboxFmtYYYY").Text = "yy";
+					Field<TextEdit>(f, "edtSep2").Text = "}";
+					Field<ComboBoxEdit>(f, "cboxFmtNr").Text = "0000";
+				}));
+				Assert.Equal(DialogResult.OK, Ok(range.Item1(), f => Assert.Equal("{", Field<TextEdit>(f, "edtSep1").Text)));
+				// 29 February 2024 lies in the fiscal year 2023, which has no 29 February.
+				db.SetGJahr(2023, 7, 1);
+				Assert.Equal("{23}0001", range.Item2());
+			}
+		}
+
+		[Fact]
 		public void Number_Range_Shows_And_Stores_The_Number_Of_The_Year_Chosen()
 		{
 			Instance db = DatabaseTests.NewDatabase();

@@ -77,6 +77,17 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(1, WIEGESTR_QT.Select(db, dr[0]).Rows.Count);
 			Assert.Equal(Path.GetFileName(agroXml), AGRO_XML.Select(db, dr[0]).Rows[0][(int)AGRO_XML.Columns.AGROXML_FILENAME]);
 			frm.Dispose();
+
+			// Clearing the article clears its deductions, and the net weight is the gross again.
+			frm = NewDelivery(db, out dr);
+			Field<LookUpEdit>(frm, "lookUpArtikel").EditValue = 1;
+			Type(frm, "edtWaage", "25000", "edtAbfall");
+			Type(frm, "edtFTWert", "16", "edtAbfall");
+			Type(frm, "edtASWert", "2", "edtTxt1");
+			Assert.Equal(23750m, Convert.ToDecimal(Field<BaseEdit>(frm, "edtNetto").EditValue));
+			Field<LookUpEdit>(frm, "lookUpArtikel").EditValue = DBNull.Value;
+			Assert.Equal(25000m, Convert.ToDecimal(Field<BaseEdit>(frm, "edtNetto").EditValue));
+			frm.Dispose();
 		}
 
 		[Fact]
