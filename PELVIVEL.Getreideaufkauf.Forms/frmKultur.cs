@@ -121,8 +121,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
     protected override void OnCopy(XGridRowCancelEventArgs e)
     {
-      // Clearing column 1 before saving lets the copy be stored as a new row instead of
-      // overwriting the source.
+      // The copy is a new row, so Save inserts it under a new key. Its number in column 1 is
+      // cleared, so it does not repeat the source's number.
       e.RowData[1] = DBNull.Value;
       // The name gets a prefix, e.g. "Weizen" becomes "Kopie von Weizen", so copy and source can
       // be told apart.
