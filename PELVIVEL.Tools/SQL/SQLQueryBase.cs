@@ -1096,7 +1096,8 @@ namespace PELVIVEL.Tools.SQL
                 || prevType == SQLQueryType.SQLSelectExecuteDirect
                 || prevType == SQLQueryType.SQLUpdateDataExecuteDirect) {
                 // On a re-execute the statement text is empty. The parameter names are then
-                // taken from the text of the cloned previous command.
+                // taken from the text of the cloned previous command; that text is already
+                // translated, so a provider that rewrites ":name" finds no parameters there.
                 return ExecuteSelectOrUpdateCommand("", false, this.prevType);
             }
             else if (prevType == SQLQueryType.SQLStoredProcedure) {
