@@ -84,7 +84,7 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 				System.Data.DataRow drBrauQT1 = wiz.pageBrau.GetSiebung1QTDataRow();
 				// A missing or zero statistics factor becomes 1 so the divisions below never
 				// divide by zero.
-				decimal dStatistikFaktor = ( drArtikel[7] != System.DBNull.Value ) ? System.Convert.ToDecimal( drArtikel[7] ) : 1;
+				decimal dStatistikFaktor = ( drArtikel != null && drArtikel[7] != System.DBNull.Value ) ? System.Convert.ToDecimal( drArtikel[7] ) : 1;
 				if ( dStatistikFaktor == 0 )
 					dStatistikFaktor = 1;
 
@@ -382,12 +382,12 @@ namespace PELVIVEL.Getreideaufkauf.Braugerste {
 							decimal dbSatz = System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG_PREIS] )
 											* System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG] );
 
-							// The drying deduction is EW / statistics factor × TROCKNUNG, rounded
-							// to cents and stored negative. Example: 25,000 / 100 × 1.20 gives
-							// −300.00. EW and TROCKNUNG_PREIS must also be set, or the conversions
-							// throw.
+							// The drying deduction is EW / statistics factor × the position's rate
+							// (TROCKNUNG_PREIS × TROCKNUNG), rounded to cents and stored negative.
+							// Example: 25,000 / 100 × 1 × 1.20 gives −300.00. EW and
+							// TROCKNUNG_PREIS must also be set, or the conversions throw.
 							drAbrechung[(int)dsAbrechnung.TrocknungCol] = - decimal.Round( ( System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.EW] ) / dStatistikFaktor )
-								* System.Convert.ToDecimal( drSource[(int)dsWiegeStreifen.TROCKNUNG] ), 2, System.MidpointRounding.AwayFromZero );
+								* dbSatz, 2, System.MidpointRounding.AwayFromZero );
 
 							if ( menge < 0 )
 								drAbrechung[(int)dsAbrechnung.TrocknungCol] = - System.Convert.ToDecimal( drAbrechung[(int)dsAbrechnung.TrocknungCol] );

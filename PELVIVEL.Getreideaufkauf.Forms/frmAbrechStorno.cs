@@ -277,7 +277,8 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             // Stornobuchungen erstellen
             DataTable buchungen = Database.Tables.BUCH.SelectRech(this.dbInstance, this.dr[0]);
-            // Booking inserts use their own writer, outside the settlement writer's transaction.
+            // Booking inserts use their own writer; its query shares the connection and so the
+            // settlement writer's transaction.
             SQL.DataWriter buchWriter = Database.Tables.BUCH.CreateWriter(this.dbInstance);
             for (int i = 0; i < buchungen.Rows.Count; i++)
             {

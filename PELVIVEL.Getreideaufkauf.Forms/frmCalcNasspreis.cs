@@ -177,7 +177,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             decimal nPreis = (gLesPreis / 100) * (100 + UstSatz);
 
-            edtNPreis.EditValue = Decimal.Round(nPreis / nMenge, 4, MidpointRounding.AwayFromZero);
+            // Without a wet quantity there is no price per wet unit; the field is left as it is.
+            if (nMenge != 0)
+                edtNPreis.EditValue = Decimal.Round(nPreis / nMenge, 4, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -197,9 +199,9 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
             gLesPreis += trKosten;
 
-            // Decimal division throws DivideByZeroException when MengeTrocken is zero, so it must
-            // be set before this runs.
-            edtGPreis.EditValue = Decimal.Round(gLesPreis / tMenge, 4, MidpointRounding.AwayFromZero);
+            // Without a dry quantity there is no price per dry unit; the field is left as it is.
+            if (tMenge != 0)
+                edtGPreis.EditValue = Decimal.Round(gLesPreis / tMenge, 4, MidpointRounding.AwayFromZero);
         }
 
         private void edtNPreis_Validated(object sender, EventArgs e)

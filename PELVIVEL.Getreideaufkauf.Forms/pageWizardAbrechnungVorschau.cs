@@ -366,10 +366,12 @@ namespace PELVIVEL.Getreideaufkauf.Forms
 
 				if (wiz.pageParam.Trocknung && drSource[(int)dsWiegeStreifen.TROCKNUNG] != DBNull.Value)
 				{
-					decimal tr = -decimal.Round(Dec(drSource[(int)dsWiegeStreifen.EW]) / faktor * Dec(drSource[(int)dsWiegeStreifen.TROCKNUNG]), 2, MidpointRounding.AwayFromZero);
+					// The rate is the drying cost times the delivery's drying factor (1 when none is set).
+					decimal satz = Dec(drSource[(int)dsWiegeStreifen.TROCKNUNG]) * (drSource[(int)dsWiegeStreifen.TROCKNUNG_PREIS] == DBNull.Value ? 1m : Dec(drSource[(int)dsWiegeStreifen.TROCKNUNG_PREIS]));
+					decimal tr = -decimal.Round(Dec(drSource[(int)dsWiegeStreifen.EW]) / faktor * satz, 2, MidpointRounding.AwayFromZero);
 					if (menge < 0) tr = -tr;
 					drAbrechung[(int)dsAbrechnung.TrocknungCol] = tr;
-					AddPos(drAbrechung, ref rowper, "TR", "Trocknungskosten", -Dec(drSource[(int)dsWiegeStreifen.TROCKNUNG]), tr);
+					AddPos(drAbrechung, ref rowper, "TR", "Trocknungskosten", -satz, tr);
 				}
 				if (wiz.pageParam.Aspiration && drSource[(int)dsWiegeStreifen.ASPIRATION] != DBNull.Value)
 				{

@@ -292,7 +292,8 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 "FROM ( MAP_ABRECH_POS  " +
 " INNER JOIN MAP_ABRECH ON MAP_ABRECH_POS.ABR_ID = MAP_ABRECH.ABR_ID ) " +
 " WHERE MAP_ABRECH.RG_ID IN (" + keys + ") AND NOT MAP_ABRECH_POS.ABR_POS_BETRAG IS NULL " +
-"GROUP BY MAP_ABRECH.RG_ID, MAP_ABRECH_POS.ABR_POS_CODE, MAP_ABRECH_POS.ABR_POS_TEXT " , SQLQueryType.SQLSelect , false , false );
+"GROUP BY MAP_ABRECH.RG_ID, MAP_ABRECH_POS.ABR_POS_CODE, MAP_ABRECH_POS.ABR_POS_TEXT " +
+"ORDER BY MAP_ABRECH.RG_ID " , SQLQueryType.SQLSelect , false , false );
 
 						DataTable dt3 = query.GetTable();
 						dt3.TableName = "SUMMEN";
@@ -773,8 +774,10 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 								DataRow newRow = dt1.Rows.Add( values );
 
 								// Position amounts are not negated here; only the header and
-								// summary totals change sign.
+								// summary totals change sign. ABR_ID is negated with RG_ID, so the
+								// copy links only to the copied details.
 								newRow["RG_ID"] = - Convert.ToDecimal(newRow["RG_ID"]);
+								newRow["ABR_ID"] = - Convert.ToDecimal(newRow["ABR_ID"]);
 							}
 
 							// neue Zeilen in dt3
@@ -796,6 +799,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports {
 								DataRow newRow = dt2.Rows.Add( values );
 
 								newRow["RG_ID"] = - Convert.ToDecimal(newRow["RG_ID"]);
+								newRow["ABR_ID"] = - Convert.ToDecimal(newRow["ABR_ID"]);
 
 							}
 

@@ -178,7 +178,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                                 " '' AS SILO_NAME, '' AS CHARGE_NR, '' AS CHARGE_POS_TEXT " +
                                 " FROM MAP_WIEGESTR " +
                                 " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                                " ORDER BY MAP_WIEGESTR.WG_ID "
+                                " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR "
                                 );
                         }
                         else
@@ -195,7 +195,7 @@ namespace PELVIVEL.Getreideaufkauf.Reports
                                 " '' AS SILO_NAME, '' AS CHARGE_NR, '' AS CHARGE_POS_TEXT " +
                                 " FROM MAP_WIEGESTR " +
                                 " WHERE MAP_WIEGESTR.WG_ID IN (" + s_key + ") " +
-                                " ORDER BY MAP_WIEGESTR.WG_ID "
+                                " ORDER BY MAP_WIEGESTR.WG_ID, MAP_WIEGESTR.WS_NR "
                                 );
                         }
 

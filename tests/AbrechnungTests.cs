@@ -19,7 +19,7 @@ namespace Getreideaufkauf.Tests
 
 		/// <summary>
 		/// Customer Huber (KD_ID 1), article Weizen per 100 kg at 7 % VAT, and two deliveries:
-		/// 10,000 kg at 20.00 with drying 0.50 on 10,500 kg, and 5,000 kg at 22.00.
+		/// 10,000 kg at 20.00 with drying 0.50 × factor 1.5 on 10,500 kg, and 5,000 kg at 22.00.
 		/// </summary>
 		static Instance WithDeliveries()
 		{
@@ -35,7 +35,7 @@ namespace Getreideaufkauf.Tests
 			ARTIKEL.CreateWriter(db).Save(ar);
 			DataTable t = WIEGESTR.Select(db, true);
 			DataWriter w = WIEGESTR.CreateWriter(db);
-			foreach (object[] v in new[] { new object[] { "1", 10000m, 20m, 0.5m, 10500m }, new object[] { "2", 5000m, 22m, DBNull.Value, 5000m } })
+			foreach (object[] v in new[] { new object[] { "1", 10000m, 20m, 0.5m, 10500m, 1.5m }, new object[] { "2", 5000m, 22m, DBNull.Value, 5000m, 1m } })
 			{
 				DataRow ws = t.Rows.Add();
 				ws[(int)WIEGESTR.Columns.WS_NR] = v[0];
@@ -46,7 +46,7 @@ namespace Getreideaufkauf.Tests
 				ws[(int)WIEGESTR.Columns.WS_GW_NETTO] = v[1];
 				ws[(int)WIEGESTR.Columns.WS_ART_PREIS] = v[2];
 				ws[(int)WIEGESTR.Columns.WS_FT_TR] = v[3];
-				ws[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = 1;   // as the delivery window sets it
+				ws[(int)WIEGESTR.Columns.WS_FT_TR_FAKTOR] = v[5];   // the delivery window sets 1
 				ws[(int)WIEGESTR.Columns.WS_GW_BRUTTO] = v[4];
 				ws[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
 				w.Save(ws);
@@ -97,21 +97,22 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(rg[(int)RECH.Columns.RG_ID].ToString(), wiz.pageVorschau.GetRechnungCSV());
 			Assert.Equal("23/0001", rg[(int)RECH.Columns.RG_NR]);
 			Assert.Equal("Aufkauf", rg[(int)RECH.Columns.RG_KOPF]);
-			// 10,000/100 x 20 = 2,000.00 less drying 10,500/100 x 0.50 = 52.50; 5,000/100 x 22 = 1,100.00.
+			// 10,000/100 x 20 = 2,000.00 less drying 10,500/100 x 0.50 x 1.5 = 78.75; 5,000/100 x 22 = 1,100.00.
 			DataTable abr = ABRECH.SelectRechnungPos(db, rg[0]);
 			Assert.Equal(2, abr.Rows.Count);
 			Assert.Equal(2000m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_WARE]));
-			Assert.Equal(-52.5m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_TR]));
-			Assert.Equal(1947.5m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_NETTO]));
-			Assert.Equal(136.33m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
-			Assert.Equal(3047.5m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_NETTO]));
-			Assert.Equal(213.33m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
+			Assert.Equal(-78.75m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_TR]));
+			Assert.Equal(-0.75m, Convert.ToDecimal(ABRECH_POS.Select(db, abr.Rows[0][(int)ABRECH.Columns.ABR_ID]).Select("ABR_POS_CODE = 'TR'")[0][(int)ABRECH_POS.Columns.ABR_POS_PREIS]));
+			Assert.Equal(1921.25m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_NETTO]));
+			Assert.Equal(134.49m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
+			Assert.Equal(3021.25m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_NETTO]));
+			Assert.Equal(211.49m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
 			Assert.Equal("BP,TR,WW", string.Join(",", new[] { "BP", "TR", "WW" }.Where(c =>
 				ABRECH_POS.Select(db, abr.Rows[0][(int)ABRECH.Columns.ABR_ID]).Select("ABR_POS_CODE = '" + c + "'").Length == 1)));
 			Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM MAP_WIEGESTR WHERE WS_ABR_SPERR = 1"));
 			DataTable buch = BUCH.SelectRech(db, rg[0]);
 			Assert.Single(buch.Rows);
-			Assert.Equal(3047.5m, Convert.ToDecimal(buch.Rows[0][(int)BUCH.Columns.BUCH_NETTO]));
+			Assert.Equal(3021.25m, Convert.ToDecimal(buch.Rows[0][(int)BUCH.Columns.BUCH_NETTO]));
 
 			// Cancellation: a new number from the range and a reversing booking.
 			frmAbrechStorno storno = new frmAbrechStorno(db, rg, RECH.CreateWriter(db));
@@ -125,6 +126,9 @@ namespace Getreideaufkauf.Tests
 			buch = BUCH.SelectRech(db, rg[0]);
 			Assert.Equal(2, buch.Rows.Count);
 			Assert.Equal("Storno: Aufkauf", buch.Rows[1][(int)BUCH.Columns.BUCH_TEXT]);
+			// Printed, the invoice and its cancellation copy each show every position's details once.
+			DataSet printed = ((DataTable)new PELVIVEL.Getreideaufkauf.Reports.rptAbrech(db, rg[0].ToString(), "").DataSource).DataSet;
+			Assert.Equal(new[] { 3, 2, 3, 2 }, printed.Tables[1].Rows.Cast<DataRow>().Select(p => p.GetChildRows("Abrechnungsdetails").Length));
 
 			// Booking export: both bookings into the SC-Line files and a journal.
 			string dir = Directory.CreateDirectory(SqlLayerTests.NewFile("")).FullName;
@@ -141,7 +145,7 @@ namespace Getreideaufkauf.Tests
 			Assert.Equal(2, BUCH.SelectJournal(db, export.JournalId).Rows.Count);
 		}
 
-		/// <summary>The sieving page wants the feed barley article; the malting barley invoice rounds its VAT to cents, as the general one does.</summary>
+		/// <summary>The sieving page wants the feed barley article; the malting barley invoice applies the drying factor and rounds its VAT to cents, as the general one does.</summary>
 		[Fact]
 		public void Braugerste_Invoice_Rounds_The_Vat_To_Cents()
 		{
@@ -173,8 +177,9 @@ namespace Getreideaufkauf.Tests
 
 			DataRow rg = RECH.Select(db, true).Rows[0];
 			DataTable abr = ABRECH.SelectRechnungPos(db, rg[0]);
-			Assert.Equal(136.33m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
-			Assert.Equal(213.33m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
+			Assert.Equal(-78.75m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_BETRAG_TR]));
+			Assert.Equal(134.49m, Convert.ToDecimal(abr.Rows[0][(int)ABRECH.Columns.ABR_UST]));
+			Assert.Equal(211.49m, Convert.ToDecimal(rg[(int)RECH.Columns.ABR_SUM_UST]));
 		}
 
 		static void Set(object form, string field, object value)

@@ -144,6 +144,17 @@ namespace Getreideaufkauf.Tests
 			// Druckvorschau prints the selected rows (WG_ID IN (...)): the focused one
 			Assert.Equal(new[] { view.FocusedRowHandle }, view.GetSelectedRows());
 			main.Close();
+
+			// the print of weighing 1 names the silo of each of its deliveries, whatever order they were entered in
+			foreach (int i in new[] { 1, 2 })
+			{
+				Sql(db, "INSERT INTO MAP_SILO (SILO_ID, SILO_NAME) VALUES (" + i + ", 'Zelle " + i + "')");
+				Sql(db, "INSERT INTO MAP_WIEGESTR (WS_ID, WG_ID, WS_NR, WS_EA, WS_ABR_SPERR) VALUES (" + i + ", 1, 'EW" + (3 - i) + "', 1, 0)");
+				Sql(db, "INSERT INTO MAP_CHARGE (CHARGE_ID, SILO_ID, CHARGE_NR) VALUES (" + i + ", " + i + ", 'CH" + i + "')");
+				Sql(db, "INSERT INTO MAP_CHARGE_POS (CHARGE_ID, CHARGE_POS_ID, HKFT_WS_ID, CHARGE_POS_MENGE) VALUES (" + i + ", 1, " + i + ", 1000)");
+			}
+			System.Data.DataTable strips = ((System.Data.DataTable)new PELVIVEL.Getreideaufkauf.Reports.rptWaage(db, "1", "").DataSource).DataSet.Tables[1];
+			Assert.Equal(new[] { "EW1:Zelle 2", "EW2:Zelle 1" }, strips.Rows.Cast<System.Data.DataRow>().Select(r => r["WS_NR"] + ":" + r["SILO_NAME"]));
 		}
 
 		[Fact]

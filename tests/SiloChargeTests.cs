@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using DevExpress.XtraEditors;
 using PELVIVEL.Getreideaufkauf.Database;
@@ -81,6 +82,7 @@ namespace Getreideaufkauf.Tests
 			ws[(int)WIEGESTR.Columns.WS_NR] = "1001";
 			ws[(int)WIEGESTR.Columns.WS_EA] = 1;
 			ws[(int)WIEGESTR.Columns.WS_GW_NETTO] = 12000m;
+			ws[(int)WIEGESTR.Columns.WS_FT_WERT] = 14m;
 			ws[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
 			WIEGESTR.CreateWriter(db).Save(ws);
 			DataWriter posWriter = CHARGE_POS.CreateWriter(db);
@@ -112,12 +114,34 @@ namespace Getreideaufkauf.Tests
 			Assert.True(bmp.Width > boxes[0].Width + boxes[1].Width);
 			graph.Close();
 
+			// printed together, each batch keeps its own moisture: A its 12000 kg, B the 5000 kg taken over
+			DataTable avg = CHARGE.Durchschnittswerte(db, a[2] + "," + b[2], 10);
+			Assert.Equal(new[] { a[2] + ":12000", b[2] + ":5000" }, avg.Select("QT_ID = -3", "CHARGE_ID").Select(r => r["CHARGE_ID"] + ":" + Convert.ToDecimal(r["QT_MENGE"]).ToString("0")));
+			b[5] = DateTime.Today;
+			CHARGE.CreateWriter(db).Save(b);
+			DataRow c = NewCharge(db, silo[0], 0);
+			Assert.Equal(b[2].ToString(), CHARGE.Durchschnittswerte(db, b[2] + "," + c[2], 10).Rows.Cast<DataRow>().Single()["CHARGE_ID"].ToString());
+
 			// taking the position out of B removes the mirror from A again
 			DataRow inB = CHARGE_POS.Select(db, b[2], null).Rows[0];
 			pageWizardSilobuchFinish.ChargeUmzugRemovePosFromHkftCharge(db, posWriter, inB);
 			posWriter.Delete(inB);
 			Assert.Equal(12000m, Convert.ToDecimal(Figures(db, a[2])[12]));
 			Assert.Equal(DBNull.Value, Figures(db, b[2])[12]);
+
+			// opening the batch list fills an empty slip quantity and keeps one changed by hand
+			db.CreateQuery().ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = 11000 WHERE HKFT_WS_ID = " + ws[0], SQLQueryType.SQLUpdateData);
+			DataRow ws2 = WIEGESTR.Select(db, true, -1).Rows.Add();
+			ws2[(int)WIEGESTR.Columns.WS_NR] = "1002";
+			ws2[(int)WIEGESTR.Columns.WS_EA] = 1;
+			ws2[(int)WIEGESTR.Columns.WS_GW_NETTO] = 8000m;
+			ws2[(int)WIEGESTR.Columns.WS_ABR_SPERR] = 0;
+			WIEGESTR.CreateWriter(db).Save(ws2);
+			DataRow empty = CHARGE_POS.Select(db, a[2], null).Rows.Add();
+			empty[0] = a[2]; empty[2] = ws2[0]; empty[10] = DateTime.Today;
+			posWriter.Insert(empty);
+			new frmChargen(db).Dispose();
+			Assert.Equal(new[] { 11000m, 8000m }, new[] { ws[0], ws2[0] }.Select(id => Convert.ToDecimal(db.CreateQuery().ExecuteScalar("SELECT CHARGE_POS_MENGE FROM MAP_CHARGE_POS WHERE HKFT_WS_ID = " + id, false, false))));
 		}
 	}
 }

@@ -174,6 +174,8 @@ namespace Getreideaufkauf.Tests
 			q.PassException = true;
 			q.ExecuteNonQuery("DROP TABLE IF EXISTS T_MY");
 			RoundTrip(q, "T_MY");
+			q.ClearParams();
+			Assert.Equal("Weizen 1", q.ExecuteScalar("SELECT NAME || ' 1' FROM T_MY", false, false));
 		}
 
 		[Fact]

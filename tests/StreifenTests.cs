@@ -187,6 +187,20 @@ namespace Getreideaufkauf.Tests
 			// (20 * 10 / 107 * 100 + 1.2 * 10) / 9 = 22.1018
 			Assert.Equal(22.1018m, dlg.GPreis);
 			dlg.Dispose();
+
+			// before the weighing (no quantities) a preset price leaves the other one empty, and nothing fails
+			Exception failed = null;
+			System.Threading.ThreadExceptionEventHandler failure = (s, e) => failed = e.Exception;
+			Application.ThreadException += failure;
+			frmCalcNasspreis nass = new frmCalcNasspreis(db) { NPreis = 20m };
+			nass.Show();
+			frmCalcNasspreis trocken = new frmCalcNasspreis(db) { GPreis = 20m };
+			trocken.Show();
+			Application.ThreadException -= failure;
+			Assert.Null(failed);
+			Assert.Equal(new[] { 0m, 0m }, new[] { nass.GPreis, trocken.NPreis });
+			nass.Dispose();
+			trocken.Dispose();
 		}
 
 		[Fact]

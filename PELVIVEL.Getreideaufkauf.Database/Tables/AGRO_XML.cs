@@ -27,9 +27,10 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
     public static DataWriter CreateWriter(Instance dbInstance)
     {
       DataWriter dbWriter = new DataWriter(dbInstance.CreateQuery(), "MAP_AGRO_XML");
-      // WS_ID is a plain key, so its value comes from the row and is not generated.
+      // WS_ID and AGROXML_LFDNR are plain keys, so their values come from the row and are not
+      // generated, and a statement hits only the one part.
       dbWriter.AddField((int)Columns.WS_ID, "WS_ID", PELVIVEL.Tools.SQL.DataWriter.FieldType.Key);
-      dbWriter.AddField((int)Columns.AGROXML_LFDNR, "AGROXML_LFDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
+      dbWriter.AddField((int)Columns.AGROXML_LFDNR, "AGROXML_LFDNR", PELVIVEL.Tools.SQL.DataWriter.FieldType.Key);
       dbWriter.AddField((int)Columns.AGROXML_FILENAME, "AGROXML_FILENAME", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       dbWriter.AddField((int)Columns.AGROXML_CONTENT, "AGROXML_CONTENT", PELVIVEL.Tools.SQL.DataWriter.FieldType.Value);
       return dbWriter;

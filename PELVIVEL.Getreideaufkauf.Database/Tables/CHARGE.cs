@@ -287,7 +287,7 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
 
       if (depth > 0)
       {
-        q.ExecuteCommand("SELECT MAP_CHARGE_POS.HKFT_CHARGE_ID, CHARGE_POS_MENGE FROM "
+        q.ExecuteCommand("SELECT MAP_CHARGE_POS.HKFT_CHARGE_ID, CHARGE_POS_MENGE, CHARGE_ID FROM "
             + "MAP_CHARGE_POS "
             + "WHERE CHARGE_ID IN ( " + keys + " ) AND NOT MAP_CHARGE_POS.HKFT_CHARGE_ID IS NULL  AND CHARGE_POS_MENGE > 0 ", SQLQueryType.SQLSelect, false, false);
         DataTable poscharges = q.GetTable();
@@ -298,9 +298,9 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
           DataTable newDurchschnitt = Durchschnittswerte(dbInstance, posrow[0], depth - 1);
           foreach (DataRow drAvg in newDurchschnitt.Rows)
           {
-            // Matches on QT_ID only, not on CHARGE_ID, so with several keys every batch row with
-            // that quality is blended.
-            DataRow[] dra = dt.Select("QT_ID = " + drAvg[1].ToString());
+            // Matches on QT_ID and on the batch that holds the position, so with several keys
+            // only that batch's row is blended.
+            DataRow[] dra = dt.Select("QT_ID = " + drAvg[1].ToString() + " AND CHARGE_ID = " + posrow[2].ToString());
             foreach (DataRow dr in dra)
             {
               decimal new_menge = Convert.ToDecimal(dr[(int)AvgColumns.QT_MENGE]) + menge;
@@ -314,8 +314,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
             if (dra.Length == 0)
             {
               DataRow drNew = dt.NewRow();
-              // New rows take the whole key, so with a list key CHARGE_ID holds the list string.
-              drNew[(int)AvgColumns.CHARGE_ID] = key;
+              // New rows take the batch that holds the position, also with a list key.
+              drNew[(int)AvgColumns.CHARGE_ID] = posrow[2];
               drNew[(int)AvgColumns.QT_ID] = drAvg[(int)AvgColumns.QT_ID];
               drNew[(int)AvgColumns.QT_NAME] = drAvg[(int)AvgColumns.QT_NAME];
               drNew[(int)AvgColumns.QT_WERT] = drAvg[(int)AvgColumns.QT_WERT];

@@ -115,9 +115,8 @@ namespace PELVIVEL.Getreideaufkauf.Database.Tables
       object o = q.ExecuteScalar("SELECT COUNT(CHARGE_POS_ID) FROM MAP_CHARGE_POS WHERE NOT HKFT_WS_ID IS NULL AND CHARGE_POS_MENGE IS NULL", false, false);
       if ((o != null) && (o != DBNull.Value) && (Convert.ToDecimal(o) > 0))
       {
-        // Once any gap exists, every slip-linked entry is recomputed, not only the empty ones, so
-        // manually changed quantities are overwritten.
-        q.ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = (SELECT (WS_GW_NETTO - isnull(WS_GW_RETOUR, 0)) * WS_EA FROM MAP_WIEGESTR WHERE HKFT_WS_ID = WS_ID) WHERE NOT HKFT_WS_ID IS NULL ", SQLQueryType.SQLUpdateData);
+        // Only the empty slip-linked entries are filled; manually changed quantities stay.
+        q.ExecuteCommand("UPDATE MAP_CHARGE_POS SET CHARGE_POS_MENGE = (SELECT (WS_GW_NETTO - isnull(WS_GW_RETOUR, 0)) * WS_EA FROM MAP_WIEGESTR WHERE HKFT_WS_ID = WS_ID) WHERE NOT HKFT_WS_ID IS NULL AND CHARGE_POS_MENGE IS NULL ", SQLQueryType.SQLUpdateData);
       }
     }
 

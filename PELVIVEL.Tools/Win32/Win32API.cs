@@ -7,7 +7,7 @@ namespace PELVIVEL.Tools.Win32
     /// </summary>
     public struct COPYDATASTRUCT
     {
-        public int dwData;    // A value that identifies the type of data being passed, which is useful when your application receives several types of data but needs to identify each different type.  The application sending the message and the receiving application must agree on dwData's meaning.
+        public IntPtr dwData;    // A value that identifies the type of data being passed, which is useful when your application receives several types of data but needs to identify each different type.  The application sending the message and the receiving application must agree on dwData's meaning.
         public int cbData;  // Size of the data being passed.
         public IntPtr lpData; // A pointer to the data being passed.
     }

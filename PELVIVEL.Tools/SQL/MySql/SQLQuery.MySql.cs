@@ -10,10 +10,10 @@ namespace PELVIVEL.Tools.SQL.MySql
 	{
 		/// <summary>
 		/// Flat list of pairs read two at a time: source phrase, then its MySQL replacement, so the
-		/// length must stay even.
+		/// length must stay even. "||" stays as written: each session runs with PIPES_AS_CONCAT
+		/// (see NewConnection), so it joins strings, where "+" would add them as numbers.
 		/// </summary>
 		private string[] PhrasesTotranslate = new string[] {
-															"||", "+"
 														};
 		
 
@@ -150,7 +150,13 @@ namespace PELVIVEL.Tools.SQL.MySql
 
 		protected override IDbConnection		NewConnection(string connectionString)
 		{
-			return new MySqlConnection(connectionString);
+			MySqlConnection connection = new MySqlConnection(connectionString);
+			connection.StateChange += delegate(object sender, StateChangeEventArgs e)
+			{
+				if (e.CurrentState == ConnectionState.Open)
+					new MySqlCommand("SET SESSION sql_mode = CONCAT(@@sql_mode, ',PIPES_AS_CONCAT')", connection).ExecuteNonQuery();
+			};
+			return connection;
 		}
 
 		protected override void DeriveParameters(IDbCommand command)
